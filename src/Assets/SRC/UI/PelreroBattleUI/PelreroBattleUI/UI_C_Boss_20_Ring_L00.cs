@@ -1,0 +1,22 @@
+namespace PelreroBattleUI
+{
+	public class UI_C_Boss_20_Ring_L00: FairyGUI.GComponent
+	{
+		public UI_C_Boss_20_Ring_L01 m_n31;
+		public FairyGUI.Transition m_Idle;
+		public new const string URL = "ui://rkteh6xhv0t6b1z4";
+
+		public static UI_C_Boss_20_Ring_L00 CreateInstance()
+		{
+			return (UI_C_Boss_20_Ring_L00)FairyGUI.UIPackage.CreateObject("PelreroBattleUI", "C_Boss_20_Ring_L00");
+		}
+
+		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_n31 = (UI_C_Boss_20_Ring_L01)GetChildAt(0);
+			m_Idle = GetTransitionAt(0);
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace PelreroBattleUI
+{
+    public class UI_C_Boss_17_ShowBoss_Left : GComponent
+    {
+        public UI_C_Boss_17_Show_Loop_Left m_n34;
+        public UI_C_Boss_17_Show_Left_Head m_n35;
+        public Transition m_Show;
+        public Transition m_Idle;
+        public const string URL = "ui://rkteh6xhnxrvkk";
+
+        public static UI_C_Boss_17_ShowBoss_Left CreateInstance()
+        {
+            return (UI_C_Boss_17_ShowBoss_Left)UIPackage.CreateObject("PelreroBattleUI", "C_Boss_17_ShowBoss_Left");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_n34 = (UI_C_Boss_17_Show_Loop_Left)GetChildAt(0);
+            m_n35 = (UI_C_Boss_17_Show_Left_Head)GetChildAt(1);
+            m_Show = GetTransitionAt(0);
+            m_Idle = GetTransitionAt(1);
+        }
+    }
+}

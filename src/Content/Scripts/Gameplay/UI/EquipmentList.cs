@@ -1,0 +1,9 @@
+using FairyGUI;
+using UnityEngine;
+
+namespace Pelrero.Gameplay
+{
+	public class EquipmentList : BaseList<EquipmentListItem>
+	{
+	}
+}

@@ -1,0 +1,40 @@
+using FairyGUI;
+
+namespace PelreroBattleUI
+{
+    using FairyGUI;
+    using FairyGUI.Utils;
+    using UnityEngine;
+
+    public class UI_C_GameTip_Core_Btn : GButton
+    {
+        public Controller m_button;
+        public GGraph m_Tooltip_CoreTip;
+        public GImage m_n56;
+        public GImage m_n51;
+        public GImage m_n54;
+        public Transition m_UpToOver;
+        public Transition m_OverToUp;
+        public Transition m_Idle;
+        public const string URL = "ui://rkteh6xhhpq2b26n";
+
+        public static UI_C_GameTip_Core_Btn CreateInstance()
+        {
+            return (UI_C_GameTip_Core_Btn)UIPackage.CreateObject("PelreroBattleUI", "C_GameTip_Core_Btn");
+        }
+
+        public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_button = GetControllerAt(0);
+            m_Tooltip_CoreTip = (GGraph)GetChildAt(0);
+            m_n56 = (GImage)GetChildAt(1);
+            m_n51 = (GImage)GetChildAt(2);
+            m_n54 = (GImage)GetChildAt(3);
+            m_UpToOver = GetTransitionAt(0);
+            m_OverToUp = GetTransitionAt(1);
+            m_Idle = GetTransitionAt(2);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using Pelrero;
+using Pelrero.Gameplay;
+namespace Pelrero.Gameplay
+{
+	public enum SystemPluginEffectDurationTypes
+	{
+		[InspectorName("持续型")]
+		Sustain = 0,
+		[InspectorName("永久型")]
+		Permanent = 1,
+		[InspectorName("消耗型")]
+		Consume = 2
+	}
+}

@@ -1,0 +1,7 @@
+namespace Pelrero.Gameplay
+{
+	public interface IFogField
+	{
+		bool IsInside();
+	}
+}

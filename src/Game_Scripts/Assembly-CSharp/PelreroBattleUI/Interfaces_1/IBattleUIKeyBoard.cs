@@ -1,0 +1,10 @@
+namespace PelreroBattleUI
+{
+	public interface IBattleUIKeyBoard
+	{
+		void SetOn();
+		void SetOff();
+		void SetUnselected();
+		void SetSelected();
+	}
+}

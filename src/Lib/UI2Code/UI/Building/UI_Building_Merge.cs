@@ -1,0 +1,9 @@
+namespace PelreroUI
+{
+	public class UI_Building_Merge
+	{
+		public UI_Building_Merge()
+		{
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+using UnityEngine.UIElements;
+
+namespace PelreroBattleUI
+{
+    public partial class UI_Z_Slimes_B00_Face_Y : GComponent
+    {
+        public UI_Z_Slimes_B00_Face_Y_X m_n19;
+        public Transition m_Show;
+        public Transition m_Idle;
+        public const string URL = "ui://rkteh6xhh0hgb2a6";
+
+        public static UI_Z_Slimes_B00_Face_Y CreateInstance()
+        {
+            return (UI_Z_Slimes_B00_Face_Y)UIPackage.CreateObject("PelreroBattleUI", "Z_Slimes_B00_Face_Y");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_n19 = (UI_Z_Slimes_B00_Face_Y_X)GetChildAt(0);
+            m_Show = GetTransitionAt(0);
+            m_Idle = GetTransitionAt(1);
+        }
+    }
+}

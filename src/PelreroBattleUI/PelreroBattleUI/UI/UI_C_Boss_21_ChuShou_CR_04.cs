@@ -1,0 +1,25 @@
+namespace PelreroBattleUI
+{
+    using FairyGUI;
+    using FairyGUI.Utils;
+
+    public class UI_C_Boss_21_ChuShou_CR_04 : GComponent
+    {
+        public GImage m_CR_04;
+        public Transition m_Idle;
+        public const string URL = "ui://rkteh6xhtsgjb1zu";
+
+        public static UI_C_Boss_21_ChuShou_CR_04 CreateInstance()
+        {
+            return (UI_C_Boss_21_ChuShou_CR_04)UIPackage.CreateObject("PelreroBattleUI", "C_Boss_21_ChuShou_CR_04");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_CR_04 = (GImage)GetChildAt(0);
+            m_Idle = GetTransitionAt(0);
+        }
+    }
+}

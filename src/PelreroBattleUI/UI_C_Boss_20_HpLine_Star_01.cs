@@ -1,0 +1,27 @@
+namespace PelreroBattleUI
+{
+    using FairyGUI;
+    using UnityEngine;
+
+    public class UI_C_Boss_20_HpLine_Star_01 : FairyGUI.GComponent
+    {
+        public FairyGUI.GImage m_n17;
+        public FairyGUI.GImage m_n18;
+        public FairyGUI.Transition m_Show;
+        public const string URL = "ui://rkteh6xhg6p59c";
+        public bool Dead { get; set; }
+
+        public static UI_C_Boss_20_HpLine_Star_01 CreateInstance()
+        {
+            return ((UI_C_Boss_20_HpLine_Star_01)(UIPackage.CreateObject("PelreroBattleUI", "C_Boss_20_HpLine_Star_01")));
+        }
+
+        public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+        {
+            base.ConstructFromXML(xml);
+            this.m_n17 = ((FairyGUI.GImage)(base.GetChildAt(0)));
+            this.m_n18 = ((FairyGUI.GImage)(base.GetChildAt(1)));
+            this.m_Show = base.GetTransitionAt(0);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace PelreroBattleUI
+{
+    public class UI_C_Elite_13_BJ_02_00 : GComponent
+    {
+        public GImage m_n38;
+        public GImage m_n39;
+        public Transition m_Show;
+        public Transition m_Idle;
+
+        public const string URL = "ui://rkteh6xhp829b2ft";
+
+        public static UI_C_Elite_13_BJ_02_00 CreateInstance()
+        {
+            return (UI_C_Elite_13_BJ_02_00)UIPackage.CreateObject("PelreroBattleUI", "C_Elite_13_BJ_02_00");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_n38 = (GImage)GetChildAt(0);
+            m_n39 = (GImage)GetChildAt(1);
+            m_Show = GetTransitionAt(0);
+            m_Idle = GetTransitionAt(1);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace PelreroBattleUI
+{
+    public class UI_Z_Slimes_B01_Face_Y_X : GComponent
+    {
+        public UI_Z_Slimes_B01_Face_Y_Y m_n17;
+        public Transition m_Show;
+        public Transition m_Idle;
+        public const string URL = "ui://rkteh6xhh0hgb2a8";
+
+        public static UI_Z_Slimes_B01_Face_Y_X CreateInstance()
+        {
+            return (UI_Z_Slimes_B01_Face_Y_X)UIPackage.CreateObject("PelreroBattleUI", "Z_Slimes_B01_Face_Y_X");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_n17 = (UI_Z_Slimes_B01_Face_Y_Y)GetChildAt(0);
+            m_Show = GetTransitionAt(0);
+            m_Idle = GetTransitionAt(1);
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using FairyGUI;
+using FairyGUI.Utils;
+namespace PelreroBattleUI
+{
+	public class UI_Component33 : GComponent
+	{
+		public GImage m_n21;
+		public GImage m_n22;
+		public GImage m_n23;
+		public GImage m_n24;
+		public GImage m_n25;
+		public GImage m_n26;
+		public Transition m_Show;
+		public Transition m_Idle;
+
+		public const string URL = "ui://rkteh6xhkqn3b2k0";
+
+		public static UI_Component33 CreateInstance()
+		{
+			return (UI_Component33)UIPackage.CreateObject("PelreroBattleUI", "Component33");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+			m_n21 = (GImage)GetChildAt(0);
+			m_n22 = (GImage)GetChildAt(1);
+			m_n23 = (GImage)GetChildAt(2);
+			m_n24 = (GImage)GetChildAt(3);
+			m_n25 = (GImage)GetChildAt(4);
+			m_n26 = (GImage)GetChildAt(5);
+			m_Show = GetTransitionAt(0);
+			m_Idle = GetTransitionAt(1);
+		}
+	}
+}

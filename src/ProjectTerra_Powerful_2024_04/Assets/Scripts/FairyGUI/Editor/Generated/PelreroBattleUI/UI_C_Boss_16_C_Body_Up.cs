@@ -1,0 +1,24 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace PelreroBattleUI
+{
+    public class UI_C_Boss_16_C_Body_Up : GComponent
+    {
+        public GImage m_n42;
+        public const string URL = "ui://rkteh6xhp9slb23x";
+
+        public static UI_C_Boss_16_C_Body_Up CreateInstance()
+        {
+            return (UI_C_Boss_16_C_Body_Up)UIPackage.CreateObject("PelreroBattleUI", "C_Boss_16_C_Body_Up");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_n42 = (GImage)GetChildAt(0);
+        }
+    }
+}

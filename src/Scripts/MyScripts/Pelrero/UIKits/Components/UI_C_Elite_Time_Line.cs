@@ -1,0 +1,171 @@
+namespace PelreroBattleUI
+{
+    using FairyGUI;
+    using UnityEngine;
+
+    public class UI_C_Elite_Time_Line : GComponent
+    {
+        public GImage m_n86;
+        public GImage m_n87;
+        public GTextField m_n88;
+        public GTextField m_n89;
+        public GImage m_n90;
+        public GImage m_n91;
+        public GTextField m_n92;
+        public GTextField m_n93;
+        public GImage m_n94;
+        public GImage m_n95;
+        public GTextField m_n96;
+        public GTextField m_n97;
+        public GImage m_n98;
+        public GImage m_n99;
+        public GTextField m_n100;
+        public GTextField m_n101;
+        public GImage m_n102;
+        public GImage m_n103;
+        public GTextField m_n104;
+        public GTextField m_n105;
+        public GImage m_n106;
+        public GImage m_n107;
+        public GTextField m_n108;
+        public GTextField m_n109;
+        public GImage m_n110;
+        public GImage m_n111;
+        public GTextField m_n112;
+        public GTextField m_n113;
+        public GImage m_n114;
+        public GImage m_n115;
+        public GTextField m_n116;
+        public GTextField m_n117;
+        public GImage m_n118;
+        public GImage m_n119;
+        public GTextField m_n120;
+        public GTextField m_n121;
+        public GImage m_n122;
+        public GImage m_n123;
+        public GTextField m_n124;
+        public GTextField m_n125;
+        public GImage m_n126;
+        public GImage m_n127;
+        public GTextField m_n128;
+        public GTextField m_n129;
+        public GImage m_n140;
+        public GImage m_n141;
+        public GTextField m_n142;
+        public GTextField m_n143;
+        public GImage m_n144;
+        public GImage m_n145;
+        public GTextField m_n146;
+        public GTextField m_n147;
+        public GImage m_n148;
+        public GImage m_n149;
+        public GTextField m_n150;
+        public GTextField m_n151;
+        public GImage m_n152;
+        public GImage m_n153;
+        public GTextField m_n154;
+        public GTextField m_n155;
+        public Transition m_9to8;
+        public Transition m_8to7;
+        public Transition m_7to6;
+        public Transition m_6to5;
+        public Transition m_5to4;
+        public Transition m_4to3;
+        public Transition m_3to2;
+        public Transition m_2to1;
+        public Transition m_1to0;
+        public Transition m_0to9;
+        public Transition m_Init3;
+        public Transition m_Init0;
+        public Transition m_2toBoom;
+        public Transition m_Boom;
+        public Transition m_Loop;
+        public const string URL = "ui://rkteh6xhnxrvqv";
+
+        public static UI_C_Elite_Time_Line CreateInstance()
+        {
+            return (UI_C_Elite_Time_Line)UIPackage.CreateObject("PelreroBattleUI", "C_Elite_Time_Line");
+        }
+
+        public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_n86 = (GImage)GetChildAt(0);
+            m_n87 = (GImage)GetChildAt(1);
+            m_n88 = (GTextField)GetChildAt(2);
+            m_n89 = (GTextField)GetChildAt(3);
+            m_n90 = (GImage)GetChildAt(4);
+            m_n91 = (GImage)GetChildAt(5);
+            m_n92 = (GTextField)GetChildAt(6);
+            m_n93 = (GTextField)GetChildAt(7);
+            m_n94 = (GImage)GetChildAt(8);
+            m_n95 = (GImage)GetChildAt(9);
+            m_n96 = (GTextField)GetChildAt(10);
+            m_n97 = (GTextField)GetChildAt(11);
+            m_n98 = (GImage)GetChildAt(12);
+            m_n99 = (GImage)GetChildAt(13);
+            m_n100 = (GTextField)GetChildAt(14);
+            m_n101 = (GTextField)GetChildAt(15);
+            m_n102 = (GImage)GetChildAt(16);
+            m_n103 = (GImage)GetChildAt(17);
+            m_n104 = (GTextField)GetChildAt(18);
+            m_n105 = (GTextField)GetChildAt(19);
+            m_n106 = (GImage)GetChildAt(20);
+            m_n107 = (GImage)GetChildAt(21);
+            m_n108 = (GTextField)GetChildAt(22);
+            m_n109 = (GTextField)GetChildAt(23);
+            m_n110 = (GImage)GetChildAt(24);
+            m_n111 = (GImage)GetChildAt(25);
+            m_n112 = (GTextField)GetChildAt(26);
+            m_n113 = (GTextField)GetChildAt(27);
+            m_n114 = (GImage)GetChildAt(28);
+            m_n115 = (GImage)GetChildAt(29);
+            m_n116 = (GTextField)GetChildAt(30);
+            m_n117 = (GTextField)GetChildAt(31);
+            m_n118 = (GImage)GetChildAt(32);
+            m_n119 = (GImage)GetChildAt(33);
+            m_n120 = (GTextField)GetChildAt(34);
+            m_n121 = (GTextField)GetChildAt(35);
+            m_n122 = (GImage)GetChildAt(36);
+            m_n123 = (GImage)GetChildAt(37);
+            m_n124 = (GTextField)GetChildAt(38);
+            m_n125 = (GTextField)GetChildAt(39);
+            m_n126 = (GImage)GetChildAt(40);
+            m_n127 = (GImage)GetChildAt(41);
+            m_n128 = (GTextField)GetChildAt(42);
+            m_n129 = (GTextField)GetChildAt(43);
+            m_n140 = (GImage)GetChildAt(44);
+            m_n141 = (GImage)GetChildAt(45);
+            m_n142 = (GTextField)GetChildAt(46);
+            m_n143 = (GTextField)GetChildAt(47);
+            m_n144 = (GImage)GetChildAt(48);
+            m_n145 = (GImage)GetChildAt(49);
+            m_n146 = (GTextField)GetChildAt(50);
+            m_n147 = (GTextField)GetChildAt(51);
+            m_n148 = (GImage)GetChildAt(52);
+            m_n149 = (GImage)GetChildAt(53);
+            m_n150 = (GTextField)GetChildAt(54);
+            m_n151 = (GTextField)GetChildAt(55);
+            m_n152 = (GImage)GetChildAt(56);
+            m_n153 = (GImage)GetChildAt(57);
+            m_n154 = (GTextField)GetChildAt(58);
+            m_n155 = (GTextField)GetChildAt(59);
+            m_9to8 = GetTransitionAt(0);
+            m_8to7 = GetTransitionAt(1);
+            m_7to6 = GetTransitionAt(2);
+            m_6to5 = GetTransitionAt(3);
+            m_5to4 = GetTransitionAt(4);
+            m_4to3 = GetTransitionAt(5);
+            m_3to2 = GetTransitionAt(6);
+            m_2to1 = GetTransitionAt(7);
+            m_1to0 = GetTransitionAt(8);
+            m_0to9 = GetTransitionAt(9);
+            m_Init3 = GetTransitionAt(10);
+            m_Init0 = GetTransitionAt(11);
+            m_2toBoom = GetTransitionAt(12);
+            m_Boom = GetTransitionAt(13);
+            m_Loop = GetTransitionAt(14);
+        }
+    }
+}

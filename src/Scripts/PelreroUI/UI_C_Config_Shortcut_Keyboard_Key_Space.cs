@@ -1,0 +1,72 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace PelreroUI
+{
+    public class UI_C_Config_Shortcut_Keyboard_Key_Space : GButton, IUIKeyBoard
+    {
+        public Controller m_button;
+        public Controller m_State;
+        public Controller m_Type;
+        public GGraph m_Img_BackGround;
+        public UI_C_Config_Shortcut_Keyboard_Keyz_Over m_Img_Over;
+        public GGraph m_Img_Line;
+        public GImage m_n53;
+        public GTextField m_Text_KeyCode;
+        public Transition m_UpToOver;
+        public Transition m_OverToUp;
+        public Transition m_OverToSelectedOver;
+        public Transition m_SelectedOverToOver;
+        public Transition m_DownToUp;
+        public Transition m_Null;
+        public Transition m_Function;
+        public const string URL = "ui://jsuuai76ppqbb2p4";
+
+        public static UI_C_Config_Shortcut_Keyboard_Key_Space CreateInstance()
+        {
+            return (UI_C_Config_Shortcut_Keyboard_Key_Space)UIPackage.CreateObject("PelreroUI", "C_Config_Shortcut_Keyboard_Key_Space");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_button = GetControllerAt(0);
+            m_State = GetControllerAt(1);
+            m_Type = GetControllerAt(2);
+            m_Img_BackGround = (GGraph)GetChildAt(0);
+            m_Img_Over = (UI_C_Config_Shortcut_Keyboard_Keyz_Over)GetChildAt(1);
+            m_Img_Line = (GGraph)GetChildAt(2);
+            m_n53 = (GImage)GetChildAt(3);
+            m_Text_KeyCode = (GTextField)GetChildAt(4);
+            m_UpToOver = GetTransitionAt(0);
+            m_OverToUp = GetTransitionAt(1);
+            m_OverToSelectedOver = GetTransitionAt(2);
+            m_SelectedOverToOver = GetTransitionAt(3);
+            m_DownToUp = GetTransitionAt(4);
+            m_Null = GetTransitionAt(5);
+            m_Function = GetTransitionAt(6);
+        }
+
+        public void SetOn()
+        {
+            m_State.SetSelectedIndex(1);
+        }
+
+        public void SetOff()
+        {
+            m_State.SetSelectedIndex(0);
+        }
+
+        public void SetSelected()
+        {
+            m_Type.SetSelectedIndex(1);
+        }
+
+        public void SetUnselected()
+        {
+            m_Type.SetSelectedIndex(0);
+        }
+    }
+}

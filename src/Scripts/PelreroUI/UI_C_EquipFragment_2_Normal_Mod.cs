@@ -1,0 +1,50 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace PelreroUI
+{
+    public class UI_C_EquipFragment_2_Normal_Mod : GButton
+    {
+        public Controller m_Type;
+        public Controller m_button;
+        public GGraph m_Size;
+        public GImage m_n18;
+        public GImage m_n16;
+        public GList m_List_Equip;
+        public GImage m_n11;
+        public GTextField m_n12;
+        public GImage m_n17;
+        public GImage m_n19;
+        public Transition m_UpToOver;
+        public Transition m_OverToUp;
+        public Transition m_C;
+        public Transition m_D;
+        public const string URL = "ui://jsuuai76taazb2rk";
+
+        public static UI_C_EquipFragment_2_Normal_Mod CreateInstance()
+        {
+            return (UI_C_EquipFragment_2_Normal_Mod)UIPackage.CreateObject("PelreroUI", "C_EquipFragment_2_Normal_Mod");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_Type = GetControllerAt(0);
+            m_button = GetControllerAt(1);
+            m_Size = (GGraph)GetChildAt(0);
+            m_n18 = (GImage)GetChildAt(1);
+            m_n16 = (GImage)GetChildAt(2);
+            m_List_Equip = (GList)GetChildAt(3);
+            m_n11 = (GImage)GetChildAt(4);
+            m_n12 = (GTextField)GetChildAt(5);
+            m_n17 = (GImage)GetChildAt(6);
+            m_n19 = (GImage)GetChildAt(7);
+            m_UpToOver = GetTransitionAt(0);
+            m_OverToUp = GetTransitionAt(1);
+            m_C = GetTransitionAt(2);
+            m_D = GetTransitionAt(3);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using FairyGUI;
+using FairyGUI.Utils;
+
+
+namespace PelreroBattleUI
+{
+    public class UI_C_BossHp_Boss_20_Des : GComponent
+    {
+        public GImage m_n22;
+        public GTextField m_Text_Des;
+        public const string URL = "ui://rkteh6xhk0zfb2qh";
+
+        public static UI_C_BossHp_Boss_20_Des CreateInstance()
+        {
+            return (UI_C_BossHp_Boss_20_Des)UIPackage.CreateObject("PelreroBattleUI", "C_BossHp_Boss_20_Des");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_n22 = (GImage)GetChildAt(0);
+            m_Text_Des = (GTextField)GetChildAt(1);
+        }
+    }
+}

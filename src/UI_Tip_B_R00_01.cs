@@ -1,0 +1,29 @@
+using PelreroBattleUI;
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace PelreroBattleUI
+{
+	public class UI_Tip_B_R00_01 : GComponent
+	{
+		public GImage m_Tip0_R00;
+		public GImage m_Tip1_R00;
+		public Transition m_Idle;
+
+		public const string URL = "ui://rkteh6xheywpb202";
+
+		public static UI_Tip_B_R00_01 CreateInstance()
+		{
+			return (UI_Tip_B_R00_01)UIPackage.CreateObject("PelreroBattleUI","Tip_B_R00_01");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_Tip0_R00 = (GImage)GetChildAt(0);
+			m_Tip1_R00 = (GImage)GetChildAt(1);
+			m_Idle = GetTransitionAt(0);
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace PelreroBattleUI
+{
+	public class UI_Btn_Upgrade : GButton
+	{
+		public Controller m_button;
+		public GGraph m_Supply_Upgrade;
+		public GGraph m_n17;
+		public GTextField m_n15;
+		public GTextField m_n16;
+		public GTextField m_Text_Cost;
+		public GGraph m_n19;
+		public Transition m_UpToOver;
+		public Transition m_OverToUp;
+		public Transition m_OverToDown;
+		public Transition m_DownToOver;
+		public Transition m_DownToUp;
+		public const string URL = "ui://rkteh6xhdfeheg";
+
+		public static UI_Btn_Upgrade CreateInstance()
+		{
+			return (UI_Btn_Upgrade)UIPackage.CreateObject("PelreroBattleUI", "Btn_Upgrade");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_button = GetControllerAt(0);
+			m_Supply_Upgrade = (GGraph)GetChildAt(0);
+			m_n17 = (GGraph)GetChildAt(1);
+			m_n15 = (GTextField)GetChildAt(2);
+			m_n16 = (GTextField)GetChildAt(3);
+			m_Text_Cost = (GTextField)GetChildAt(4);
+			m_n19 = (GGraph)GetChildAt(5);
+			m_UpToOver = GetTransitionAt(0);
+			m_OverToUp = GetTransitionAt(1);
+			m_OverToDown = GetTransitionAt(2);
+			m_DownToOver = GetTransitionAt(3);
+			m_DownToUp = GetTransitionAt(4);
+		}
+	}
+}
