@@ -83,7 +83,7 @@ namespace Pelrero.MonsterSystem
         public static IEnumerable<MonsterSetting> GetSpecialMonsterSettings()
         {
             return SettingCenter.GetSettings<MonsterSetting>()
-                .Where(s => s.Type != MonsterTypes.Normal);
+                .Where(s => s.Type != MonsterTypes.Ordinary);
         }
 
         public string GetLocalName()

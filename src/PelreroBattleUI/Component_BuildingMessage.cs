@@ -1,5 +1,4 @@
 using FairyGUI;
-using FairyGUI.Dynamic;
 using Utility.GameSystem.LocalizationSystem;
 
 namespace PelreroBattleUI
@@ -37,7 +36,7 @@ namespace PelreroBattleUI
 			// 任意
 			if (!slotSetting.SpecificSetting && 
 				slotSetting.CategoryLimitType == Pelrero.Gameplay.CategoryLimitTypes.Specific 
-				&& slotSetting.Category == Pelrero.TurretSystem.Turret.Category.None) {
+				&& slotSetting.Category == Pelrero.TurretSystem.Turret.Category.A) {
 				m_Loader_Icon.url = "ui://jsuuai76fwf1b22b";
 				m_Text_Name.text = "A?";
 				return;

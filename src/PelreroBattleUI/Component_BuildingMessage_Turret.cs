@@ -1,8 +1,6 @@
 using System;
 using FairyGUI;
-using FairyGUI.Dynamic;
 using UnityEngine;
-using UnityEngine.UIElements;
 using Utility.GridSystem;
 using Utility.GameSystem.LocalizationSystem;
 using Pelrero;

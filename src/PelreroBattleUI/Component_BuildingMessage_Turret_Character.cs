@@ -1,6 +1,5 @@
 using System.Linq;
 using FairyGUI;
-using FairyGUI.Dynamic;
 using Pelrero;
 using Pelrero.TurretSystem;
 

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using FairyGUI;
-using FairyGUI.Dynamic;
 using Pelrero.TurretSystem;
 using Utility.GridSystem;
 

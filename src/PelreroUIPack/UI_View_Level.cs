@@ -2,8 +2,6 @@ using FairyGUI;
 using Utility.GameSystem.LogicFramework;
 using Pelrero;
 using Pelrero.Gameplay;
-using Utility.Defines;
-using Utility.GameSystem;
 using Utility.GeneralObject;
 
 namespace PelreroUI

@@ -1,15 +1,10 @@
 using FairyGUI;
-using Toolbox;
 using UnityEngine;
 using Utility.GameSystem.LogicFramework;
 using Pelrero;
 using Pelrero.Gameplay;
 using Pelrero.FragmentSystem;
-using Pelrero.HandbookSystem;
-using Utility.Defines;
-using Pelrero.Data;
 using Utility.GeneralObject;
-using Utility.Interface;
 
 namespace PelreroUI
 {

@@ -3,11 +3,8 @@ namespace PelreroUI
     using FairyGUI;
     using FairyGUI.Utils;
     using System;
-    using Toolbox;
     using UnityEngine;
-    using UnityEngine.Events;
     using Utility;
-    using Utility.GameSystem;
     using Utility.GameSystem.LocalizationSystem;
     using Vector2 = UnityEngine.Vector2;
     public class UI_Btn_MainPage_Lottery : GComponent

@@ -3,9 +3,7 @@ namespace PelreroUI
     using FairyGUI;
     using FairyGUI.Utils;
     using System.Collections.Generic;
-    using Toolbox;
     using UnityEngine;
-    using UnityEngine.Events;
     using Utility;
 
     public class UI_Btn_MainPage_Upgrade : GComponent

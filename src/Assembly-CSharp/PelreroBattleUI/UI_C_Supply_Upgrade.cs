@@ -7,7 +7,6 @@ namespace PelreroBattleUI
     using Utility.GameSystem.LocalizationSystem;
     using Pelrero;
     using Pelrero.Gameplay;
-    using Pelrero.SoundSystem;
 
     public class UI_C_Supply_Upgrade : GComponent
     {

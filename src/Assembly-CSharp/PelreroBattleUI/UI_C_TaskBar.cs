@@ -124,10 +124,10 @@ namespace PelreroBattleUI
 
         private void SetHoverObject(FairyGUI.GObject obj)
         {
-            obj.onRollOver.Add(delegate {
+            obj.onRollOver.Add(() => {
                 this.newObj = obj;
             });
-            obj.onRollOut.Add(delegate {
+            obj.onRollOut.Add(() => {
                 this.newObj = null;
             });
         }

@@ -2,7 +2,6 @@ namespace PelreroBattleUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using Pelrero.SoundSystem;
 
     public class UI_C_Title_Speed : GComponent
     {
@@ -41,7 +40,7 @@ namespace PelreroBattleUI
         public override void ConstructFromResource()
         {
             base.ConstructFromResource();
-            base.onClick.Add(delegate {
+            base.onClick.Add(() => {
                 UICenter.PlaySE("OnClickTopPanel");
                 Main.SetNextTimeScale();
             });

@@ -55,7 +55,7 @@ namespace Pelrero.Gameplay
 
                     double hpMax;
 
-                    if (setting.GetMonsterType() == MonsterTypes.Normal)
+                    if (setting.GetMonsterType() == MonsterTypes.Ordinary)
                     {
                         if (waveData.type == C_StageBattleLogic.WaveTypes.Base)
                         {

@@ -11,15 +11,9 @@ using Utility.GameSystem.SaveSystem;
 using Utility.GeneralObject;
 using Utility.GridSystem;
 using Utility.TaskSystem;
-using Utility.UI_System;
 using Pelrero.ConstructSystem;
-using Pelrero.FPS_System;
 using Pelrero.Gameplay;
-using Pelrero.Gameplay.Progress;
 using Pelrero.TurretSystem;
-using Pelrero.UI_System;
-using Pelrero.UI_System.Ext;
-using Pelrero.Utility;
 
 namespace Pelrero.EquipmentSystem
 {

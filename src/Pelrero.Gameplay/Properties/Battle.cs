@@ -9,7 +9,6 @@ using Utility.GameSystem.LogicFramework;
 using Utility.GridSystem;
 using Utility.TaskSystem;
 using Utility.UpdaterSystem;
-using Pelrero.Utility;
 using Pelrero.ConstructSystem;
 using Pelrero.MonsterSystem;
 using Pelrero.TurretSystem;
@@ -17,7 +16,8 @@ using Pelrero.TurretSystem;
 
 #nullable enable
 
-namespace Pelrero.Gameplay;
+namespace Pelrero.Gameplay
+{
 
 public partial class Battle
 {
@@ -744,4 +744,5 @@ public partial class Battle
             }
         }
     }
+}
 }

@@ -2,17 +2,11 @@ using UnityEngine;
 
 using Utility;
 using Utility.GameSystem.LogicFramework;
-using Utility.GameSystem.LogicFramework.Behaviour;
 using Utility.GameSystem.LogicFramework.Definition;
 using Utility.GameSystem.SaveSystem;
-using Utility.GameSystem.SaveSystem.Behaviour;
-using Variables.Definition;
-using Variables.EquipmentSystem;
 
 using Pelrero;
 using Pelrero.ConstructSystem;
-using Pelrero.DameSystem;
-using Pelrero.EnemySystem;
 using Pelrero.TurretSystem;
 
 namespace Pelrero.Gameplay

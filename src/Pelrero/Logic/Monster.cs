@@ -4,7 +4,6 @@ using System.Linq;
 using UnityEngine;
 using Utility;
 using Utility.DataStruct;
-using Utility.GameSystem;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;
 using Utility.GameSystem.StatusSystem;
@@ -18,7 +17,6 @@ using Pelrero.ConstructSystem;
 using Pelrero.Gameplay;
 using Pelrero.PerformSystem;
 using Pelrero.TurretSystem;
-using Pelrero.Utility;
 using PelreroBattleUI;
 using MinAttribute = Utility.GameSystem.LogicFramework.Definition.MinAttribute;
 namespace Pelrero.MonsterSystem

@@ -1,7 +1,6 @@
 namespace Pelrero
 {
     using static MiscKeys;
-    using TurretSystem; // 翻译类尽量放在单独的命名空间内，以免对常量中的枚举名造成影响
 
     public class LocalizationHelper
     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Utility.GameSystem.PerformerSystem;
 using Utility.PoolSystem;
-using Pelrero.EventSystem;
 
 namespace Pelrero.PerformSystem {
     public class CoreMapObjectPerformerHelper : MapObjectPerformerHelper {

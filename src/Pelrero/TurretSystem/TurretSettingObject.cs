@@ -2,7 +2,6 @@ using global::Utility;
 using global::Utility.SettingSystem;
 using global::Utility.GameSystem.LogicFramework;
 using global::Utility.GameSystem.LogicFramework.Effector;
-using global::Pelrero.UnitySystem;
 
 namespace Pelrero.TurretSystem {
     [System.Serializable]
@@ -55,11 +54,11 @@ namespace Pelrero.TurretSystem {
 
         public bool IsBaseTurret() {
             switch (Category) {
-                case Turret.Category.单:
-                case Turret.Category.双:
-                case Turret.Category.四:
-                case Turret.Category.月:
-                case Turret.Category.日:
+                case Turret.Category.A:
+                case Turret.Category.B:
+                case Turret.Category.C:
+                case Turret.Category.D:
+                case Turret.Category.E:
                     return true;
             }
 

@@ -131,7 +131,7 @@ namespace Pelrero.Gameplay
             {
                 coreNodeKeyList.Add(Map.GetPathNodeKey(
                     coord: core.Coord,
-                    p: default));
+                    op: default));
             }
             var finder = new GraphPathfinder<GamePathNodeKey>();
             foreach (var floor in floorGroup)

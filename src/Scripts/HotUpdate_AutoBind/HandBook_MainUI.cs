@@ -1,7 +1,6 @@
 using FairyGUI;
 using FairyGUI.Utils;
 using UnityEngine;
-using Utility.GameSystem;
 
 namespace PelreroUI
 {

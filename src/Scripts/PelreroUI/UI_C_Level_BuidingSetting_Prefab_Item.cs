@@ -2,10 +2,8 @@ using FairyGUI;
 using FairyGUI.Utils;
 using UnityEngine;
 using Utility;
-using Pelrero.Gameplay.Level;
 using Pelrero.Gameplay;
 using Pelrero.ConstructSystem;
-using Utility.FairyGUI.ExtendDynamicFont;
 
 namespace PelreroUI
 {
@@ -81,7 +79,7 @@ namespace PelreroUI
                     var construct = Construct.Spawn(subConstructSetting.Setting);
                     construct.Coord = new Utility.GridSystem.CubicGridCoord(subConstructSetting.ItemCoord + platform.Offset.ToVector3Int());
                     construct.Rotate = subConstructSetting.ItemRotate;
-                    battle.ConstructLogic.PlaceConstruct(construct, skipInventory: true, playerGainted: true);
+                    battle.ConstructLogic.PlaceConstruct(construct, newAdd: true);
                 }
             }
         }

@@ -7,7 +7,6 @@ using Pelrero.Gameplay;
 using Pelrero;
 using System.Linq;
 using Utility.GridSystem;
-using Utility.FairyGUI.ExtendDynamicFont;
 
 namespace PelreroUI
 {

@@ -5,7 +5,6 @@ using Utility.GameSystem.LocalizationSystem;
 using Pelrero;
 using Pelrero.MonsterSystem;
 using PelreroBattleUI;
-using Toolbox;
 
 namespace PelreroBattleUI
 {

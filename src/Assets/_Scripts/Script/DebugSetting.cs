@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 
 using UnityEngine;
 using Utility.GameSystem.LogicFramework;
-using Utility.GameSystem.MoneySystem;
 using Utility.SettingSystem;
 
 using Debug = UnityEngine.Debug;

@@ -7,7 +7,6 @@ using Utility.GridSystem;
 using Utility.SettingSystem;
 using Pelrero.ConstructSystem;
 using UnityEngine;
-using Utility.SpatialSystem;
 
 namespace Pelrero.Gameplay
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Utility.SettingSystem;
 using Pelrero.ConstructSystem;
-using Toolbox;
 
 namespace Pelrero.Gameplay
 {

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Utility;
-using Utility.GameSystem.TilingSystem.Masks;
 using Utility.SettingSystem;
 using UnityEngine;
 using Utility.Serializable;
-using Utility.Debugging;
 
 namespace Pelrero.Gameplay
 {

@@ -1,7 +1,5 @@
 using Utility.GameSystem.StatusSystem;
-using Utility.LifeSystem;
 using Utility.PoolSystem;
-using Utility.UISystem;
 
 namespace Pelrero.Gameplay
 {

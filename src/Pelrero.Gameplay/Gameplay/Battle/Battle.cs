@@ -1,32 +1,20 @@
 using System;
 using Pelrero.AchievementSystem;
 using Pelrero.ConstructSystem;
-using Pelrero.ConstructSystem.EffectSystem;
 using Pelrero.EquipmentSystem;
-using Pelrero.InteractionSystem;
-using Pelrero.MessageSystem;
 using Pelrero.MonsterSystem;
-using Pelrero.RecipeSystem;
 using Utility;
-using Utility.AudioSystem;
-using Utility.BuilderSystem.Variables;
 using Utility.DataStruct;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;
 using Utility.GameSystem.SaveSystem;
-using Utility.Message;
 using Utility.Random;
 using Utility.SettingSystem;
-using Utility.Voxels;
-using Utility.UI.MessageSystem;
-using Pelrero._SpecialSetting;
 using Utility.GridSystem;
 using Utility.PoolSystem;
 
 namespace Pelrero.Gameplay
 {
-    [LogicDefinition("Battle", "\u6218\u6597")]
-    [CustomDefinerAttribute(typeof(Battle.CustomDefiner))]
     public partial class Battle
         : LogicGeneralObject<Battle>
         , ISavable
@@ -437,7 +425,7 @@ namespace Pelrero.Gameplay
                         foreach (var monster in MonsterLogic.Monsters)
                         {
                             if (monster.IsDead) { continue; }
-                            if (monster != tall && monster.Setting.Type == MonsterTypes.Normal) { monster.StatusGroup.Add(statusKey2, context.InvokerEntity.Id, 9999, 1, 0, 0, 0, 0); }
+                            if (monster != tall && monster.Setting.Type == MonsterTypes.Ordinary) { monster.StatusGroup.Add(statusKey2, context.InvokerEntity.Id, 9999, 1, 0, 0, 0, 0); }
                             else { monster.StatusGroup.Add(statusKey, context.InvokerEntity.Id, 9999, 1, 0, 0, 0, 0); }
                         }
                         return true;

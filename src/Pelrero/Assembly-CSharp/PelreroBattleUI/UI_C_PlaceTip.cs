@@ -1,7 +1,7 @@
 using System;
 using FairyGUI;
 using FairyGUI.Utils;
-using Pelrero.Gameplay.Map;
+using static Pelrero.Gameplay.Map;
 
 namespace PelreroBattleUI
 {

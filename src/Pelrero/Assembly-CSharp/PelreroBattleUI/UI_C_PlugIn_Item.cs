@@ -1,12 +1,9 @@
 using FairyGUI;
 using FairyGUI.Utils;
 using Pelrero.Gameplay;
-using Main;
 using System;
 using System.Runtime.CompilerServices;
-using Toolbox;
 using UnityEngine;
-using Utility.GameSystem.GameEvents;
 using Utility.GameSystem.LocalizationSystem;
 
 namespace PelreroBattleUI
@@ -59,7 +56,7 @@ namespace PelreroBattleUI
         {
             m_setting = setting;
 
-            SystemPlugin plugin = Battle.SystemPluginLogic.TryGetSystemPluginBySetting(m_setting);
+            SystemPlugin plugin = Main.Battle.SystemPluginLogic.TryGetSystemPluginBySetting(m_setting);
             SystemPluginEffect positiveEffect = plugin?.PositiveEffect;
             SystemPluginEffect negativeEffect = plugin?.NegativeEffect;
             
@@ -111,7 +108,7 @@ namespace PelreroBattleUI
 
             if (effect.Actived == false && effect.Active == false)
             {
-                int wave = effect.WaveNumberToActive(Battle.StageBattleLogic.WaveNumber);
+                int wave = effect.WaveNumberToActive(Main.Battle.StageBattleLogic.WaveNumber);
                 if (LocalizationCenter.CurrentLanguage == "Chinese")
                     return $"{wave}波后生效";
                 return $"Activated After {wave} Waves";

@@ -1,6 +1,4 @@
-using Main;
 using System.Runtime.CompilerServices;
-using Toolbox;
 using UnityEngine;
 using Utility.GameSystem.LocalizationSystem;
 using Pelrero.Gameplay;
@@ -150,7 +148,7 @@ namespace PelreroBattleUI
 
         private void Mod50_SetVar(GTextField text)
         {
-            int num = Battle.SystemPluginLogic.OwnPluginNumber;
+            int num = Main.Battle.SystemPluginLogic.OwnPluginNumber;
             string mod50SetVar = LocalizationCenter.GetText("Misc", "SelectMod_50", "Name") + num.ToString("0");
             text.SetVar("val", mod50SetVar).FlushVars();
         }

@@ -1,9 +1,6 @@
 namespace PelreroUI
 {
 	using Pelrero;
-	using Utility.FairyGUI.Config;
-	using Utility.FairyGUI.GeneralObject;
-	using FGUIExpand;
 	using Utility.GeneralObject;
 	using FairyGUI;
 	using FairyGUI.Utils;

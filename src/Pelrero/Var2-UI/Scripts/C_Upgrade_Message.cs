@@ -1,11 +1,7 @@
 namespace PelreroUI
 {
-	using UITool;
 	using Pelrero;
 	using Pelrero.Gameplay;
-	using Utility.FairyGUI.Config;
-	using Utility.FairyGUI.GeneralObject;
-	using FGUIExpand;
 	using Utility.GeneralObject;
 	using FairyGUI;
 	using FairyGUI.Utils;

@@ -2,9 +2,6 @@ namespace PelreroUI
 {
 	using Pelrero;
 	using Pelrero.Gameplay;
-	using Utility.FairyGUI.Config;
-	using Utility.FairyGUI.GeneralObject;
-	using FGUIExpand;
 	using Utility.GeneralObject;
 	using FairyGUI;
 	using FairyGUI.Utils;

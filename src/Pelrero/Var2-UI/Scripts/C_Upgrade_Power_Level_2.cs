@@ -1,8 +1,5 @@
 namespace PelreroUI
 {
-	using Utility.FairyGUI.Config;
-	using Utility.FairyGUI.GeneralObject;
-	using FGUIExpand;
 	using Utility.GeneralObject;
 	using FairyGUI;
 	using FairyGUI.Utils;

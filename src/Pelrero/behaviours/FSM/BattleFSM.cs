@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Pelrero.ConstructSystem;
-using Utility.CoordSystem;
 using Utility.FSMSystem;
 using Utility.UpdaterSystem;
 using static Pelrero.Gameplay.BattleFSM;

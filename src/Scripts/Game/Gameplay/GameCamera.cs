@@ -1,6 +1,5 @@
 using FairyGUI;
 using Pelrero.Container;
-using Pelrero.FieldHandling;
 using Pelrero.MonsterSystem;
 using Pelrero.PerformSystem;
 using Pelrero.TurretSystem;

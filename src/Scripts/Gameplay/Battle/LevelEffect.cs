@@ -1,6 +1,5 @@
 using System;
 using Utility;
-using Utility.Attributes;
 using Utility.GameSystem.LocalizationSystem;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;

@@ -267,7 +267,7 @@ namespace Pelrero.Gameplay
                     case TargetOfTurretType.Basic:
                         foreach (Turret.Category turretCategory in Enum.GetValues(typeof(Turret.Category)))
                         {
-                            if (turretCategory < Turret.Category.Special_1)
+                            if (turretCategory < Turret.Category.F)
                             {
                                 filteredTypes.Add(turretCategory);
                             }
@@ -277,7 +277,7 @@ namespace Pelrero.Gameplay
                     case TargetOfTurretType.Merged:
                         foreach (Turret.Category turretCategory in Enum.GetValues(typeof(Turret.Category)))
                         {
-                            if (turretCategory >= Turret.Category.Special_1)
+                            if (turretCategory >= Turret.Category.F)
                             {
                                 filteredTypes.Add(turretCategory);
                             }

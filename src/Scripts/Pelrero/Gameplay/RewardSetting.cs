@@ -2,7 +2,6 @@ using System;
 using Utility.SettingSystem;
 using Utility.Random;
 using Pelrero.ConstructSystem;
-using Pelrero.GameSystem;
 
 namespace Pelrero.Gameplay
 {

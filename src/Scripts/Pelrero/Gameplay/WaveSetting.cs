@@ -4,7 +4,6 @@ using Utility;
 using Utility.SettingSystem;
 using UnityEngine;
 using Pelrero.Gameplay;
-using Pelrero.Map;
 using Pelrero.TurretSystem;
 using Object = UnityEngine.Object;
 

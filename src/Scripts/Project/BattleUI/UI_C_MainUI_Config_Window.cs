@@ -1,15 +1,9 @@
 using Pelrero.Gameplay;
-using Pelrero.TowerSystem;
 using FairyGUI;
 using Newtonsoft.Json;
 using UnityEngine;
 using Utility;
-using Utility.GameSystem.AchievementSystem;
-using Utility.GameSystem.ConstellationSystem;
-using Utility.GameSystem.DescriptionSystem;
 using Utility.GameSystem.LocalizationSystem;
-using Utility.UI;
-using Utility.UI.FairyGUI;
 
 /** This is an automatically generated class by FairyGUI. Please do not modify it. **/
 

@@ -1,10 +1,7 @@
 using Pelrero.ConstructSystem;
-using Pelrero.ResourceSystem;
-using Pelrero.TowerSystem;
 using FairyGUI;
 using FairyGUI.Utils;
 using Utility.GameSystem.LocalizationSystem;
-using Pelrero.UI.Binder;
 using Pelrero.TurretSystem;
 
 /** This is an automatically generated class by FairyGUI. Please do not modify it. **/

@@ -3,7 +3,6 @@ using Pelrero.MonsterSystem;
 using FairyGUI;
 using System.Collections.Generic;
 using UnityEngine;
-using Pelrero.ResourceSystem;
 
 /** This is an automatically generated class by FairyGUI. Please do not modify it. **/
 

@@ -1,7 +1,6 @@
 using FairyGUI;
 using FairyGUI.Utils;
 using System;
-using Toolbox;
 using UnityEngine;
 using Pelrero;
 using Pelrero.AchievementSystem;

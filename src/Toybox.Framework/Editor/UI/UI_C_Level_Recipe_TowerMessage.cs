@@ -5,7 +5,6 @@ using Pelrero;
 using Pelrero.ConstructSystem;
 using Pelrero.Gameplay;
 using Pelrero.TurretSystem;
-using ToyBox;
 
 namespace PelreroUI
 {

@@ -8,9 +8,7 @@ using static Pelrero.StatusGroups.StatusIndex;
 using Utility.GameSystem.EffectSystem;
 using DamageHandler = Utility.GameSystem.EffectSystem.DamageHandler;
 using Pelrero.Gameplay;
-using Pelrero.EffectHandlers;
 using Pelrero.MonsterSystem;
-using Utility.GameSystem;
 
 namespace PelreroBattleUI
 {

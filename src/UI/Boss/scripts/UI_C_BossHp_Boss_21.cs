@@ -1,6 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using Utility.GameSystem;
 using Utility.GameSystem.StatusSystem;
 using Pelrero.StatusGroups;
 using PelreroBattleUI;

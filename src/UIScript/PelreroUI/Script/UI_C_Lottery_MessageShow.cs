@@ -3,11 +3,9 @@ using Utility.GameSystem.LocalizationSystem;
 using FairyGUI;
 using FairyGUI.Utils;
 using Pelrero;
-using Main;
 using Pelrero.EquipmentSystem;
 using Pelrero.Gameplay;
 using Pelrero.ConstructSystem;
-using Toolbox;
 
 namespace PelreroUI
 {
@@ -113,7 +111,7 @@ namespace PelreroUI
         private void SetPluginEffect(SystemPluginEffectSetting setting)
         {
             var itm = this.m_List_Plugin_Effect.AddItemFromPool(UI_C_Lottery_MessageShow_Plugin_Effect.URL) as UI_C_Lottery_MessageShow_Plugin_Effect;
-            if (setting.DurationType == DurationType.Temporary)
+            if (setting.DurationType == SystemPluginEffectDurationTypes.Wave)
             {
                 itm.m_State.SetSelectedIndex(0);
                 itm.m_Text_Time.text = LocalizationCenter.GetText("Misc", "PluginEffect_Duration", "Name");
@@ -136,7 +134,7 @@ namespace PelreroUI
         public void SetMessageBox_CrossReveal()
         {
             this.m_MessageShow.selectedIndex = 2;
-            this.m_Loader_BigPrize.m_Loader_BigPrize.url = ResourceManager.Inst.GetTextureUrl(Game.Setting.CrossRevealIcon);
+            this.m_Loader_BigPrize.m_Loader_BigPrize.url = ResourceManager.Inst.GetTextureUrl(Main.Game.Setting.CrossRevealIcon);
             this.m_Text_BigPrize_Name.text = LocalizationCenter.GetText("Misc", "CrossReveal", "Name");
             this.m_Text_BigPrize_Effect0.text = LocalizationCenter.GetText("Misc", "CrossReveal", "Title");
         }

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using FairyGUI;
 using FairyGUI.Utils;
-using Main;
+using static Main;
 using Pelrero;
 
 namespace PelreroUI

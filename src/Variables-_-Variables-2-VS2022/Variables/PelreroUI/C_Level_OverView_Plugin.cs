@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using FairyGUI;
 using FairyGUI.Utils;
 using Pelrero.FragmentSystem;
+using Pelrero.Gameplay;
 
 namespace PelreroUI
 {

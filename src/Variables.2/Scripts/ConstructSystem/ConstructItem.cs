@@ -8,7 +8,7 @@ using Utility.GeneralObject;
 using Utility.GridSystem;
 using Utility.PoolSystem;
 using Pelrero.Gameplay;
-using Pelrero.Gameplay.Map;
+using static Pelrero.Gameplay.Map;
 using Pelrero.PerformSystem;
 using Object = UnityEngine.Object;
 

@@ -7,7 +7,6 @@ namespace PelreroBattleUI
     using Pelrero.TurretSystem;
     using Pelrero;
     using Pelrero.MonsterSystem;
-    using Utility.GameSystem;
     using Utility.GridSystem;
 
     /// <summary>

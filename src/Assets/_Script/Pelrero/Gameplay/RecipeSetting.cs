@@ -166,7 +166,7 @@ namespace Pelrero.Gameplay
 			}
 			switch (CategoryLimitType)
 			{
-			case CategoryLimitTypes.NoLimit:
+			case CategoryLimitTypes.None:
 				break;
 			case CategoryLimitTypes.Specific:
 				if (turretSetting.Category != Category)
@@ -179,7 +179,7 @@ namespace Pelrero.Gameplay
 			}
 			switch (LevelLimitType)
 			{
-			case LevelLimitTypes.NoLimit:
+			case LevelLimitTypes.None:
 				break;
 			case LevelLimitTypes.Specific:
 				if (turretSetting.Level != Level && (!enableHighLevelReplacement || Level >= turretSetting.Level))

@@ -1,17 +1,9 @@
 using FairyGUI;
 using Utility;
-using Utility.ExtensionMethodSystem;
-using Utility.LogicSequence;
-using Utility.Management.Setting;
 using Utility.SettingSystem;
-using Utility.VersionSystem;
-using Utility.ViolenceKit;
 using Pelrero;
 using Pelrero.Gameplay;
-using Pelrero.Gameplay.UnitStage;
-using Pelrero.RequestSystem;
 using Pelrero.TurretSystem;
-using Pelrero.UnitSystem;
 
 namespace PelreroBattleUI
 {

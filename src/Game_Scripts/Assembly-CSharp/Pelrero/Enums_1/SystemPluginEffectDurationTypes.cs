@@ -6,9 +6,9 @@ namespace Pelrero.Gameplay
 	public enum SystemPluginEffectDurationTypes
 	{
 		[InspectorName("持续型")]
-		Sustain = 0,
+		Wave = 0,
 		[InspectorName("永久型")]
-		Permanent = 1,
+		StageEnd = 1,
 		[InspectorName("消耗型")]
 		Consume = 2
 	}

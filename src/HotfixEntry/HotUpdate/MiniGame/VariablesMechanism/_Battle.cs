@@ -1,14 +1,7 @@
-using Toolbox;
-using Utility.GameSystem.ConfigSystem;
-using Utility.GameSystem.ConfigSystem.Table;
-using Utility.GameSystem.DialogGirlSystem;
 using Utility.GameSystem.EffectSystem;
-using Utility.GameSystem.LanguageSystem;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;
-using Utility.GameSystem.PackageSystem;
 using Utility.GameSystem.SaveSystem;
-using Utility.GameSystem.TimerSystem;
 
 
 namespace Pelrero.Gameplay

@@ -1,7 +1,6 @@
 using FairyGUI;
 using FairyGUI.Utils;
 using UnityEngine;
-using UnityEngine.UIElements;
 
 namespace PelreroBattleUI
 {

@@ -5,29 +5,21 @@ using System.Linq;
 using UnityEngine;
 
 using Utility;
-using Utility.Attributes;
-using Utility.GameObjectSystem;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;
 using Utility.GameSystem.SaveSystem;
 using Utility.GridSystem;
 using Utility.Meta.Keywords;
 using Utility.PoolSystem;
-using Utility.Tasks;
 using Utility.UpdaterSystem;
 
 using Pelrero.AchievementSystem;
 using Pelrero.ConstructSystem;
 using Pelrero.ConstructSystem.Obstacle;
 using Pelrero.EquipmentSystem;
-using Pelrero.EquipmentSystem.EquipmentEffects;
 using Pelrero.FragmentSystem;
 using Pelrero.GameTaskSystem;
-using Pelrero.RenderingSystem.Utility;
-using Pelrero.RuleSystem;
-using Pelrero.RuleSystem.Filters;
 using Pelrero.TurretSystem;
-using Utility.CommandSystem;
 
 namespace Pelrero.Gameplay
 {
@@ -61,7 +53,6 @@ namespace Pelrero.Gameplay
 
         // Constants
         public const string CategoryKey = "Battle";
-        public readonly Type saveDataType = typeof(BattleSaveData);
 
         #region Settings
         public BattleSetting Setting => SettingLogic.Setting;
@@ -128,7 +119,6 @@ namespace Pelrero.Gameplay
         public GameTaskProcedure GameTaskProcedure { get; private set; } = null;
 
         #region Equipment
-        [Reset] readonly HashSet<Equipment> m_oldEquipments;
         public ISet<Equipment> OldEquipmentSet => m_oldEquipments;
         #endregion
 
@@ -196,11 +186,9 @@ namespace Pelrero.Gameplay
                 return list;
             }
         }
-        readonly List<Turret> m_turrets;
         #endregion
 
         #region Equipment
-        readonly List<Equipment> m_equipments;
         public IReadOnlyList<Equipment> Equipments => m_equipments;
         #endregion
 
@@ -214,7 +202,6 @@ namespace Pelrero.Gameplay
         #endregion
 
         #region 实体环境
-        List<LevelEffect> m_levelEffects;
         public IReadOnlyList<LevelEffect> LevelEffects => m_levelEffects;
         public PathIndicator PathIndicator => m_pathIndicator;
         #endregion

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Utility;
-using Utility.Components;
 using Utility.DataStruct;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;

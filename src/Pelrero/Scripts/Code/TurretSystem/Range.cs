@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Utility;
 using Utility.GridSystem;
-using Utility.Math;
 
 namespace Pelrero.TurretSystem
 {

@@ -3,7 +3,6 @@ using Utility;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;
 using Utility.GeneralObject;
-using Utility.Math;
 using Utility.Random;
 
 namespace Pelrero.TurretSystem

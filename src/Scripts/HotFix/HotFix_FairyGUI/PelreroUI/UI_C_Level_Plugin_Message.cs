@@ -67,7 +67,7 @@ namespace PelreroUI
         {
             UI_C_Level_Plugin_Message_Effect UI_Item;
             UI_Item = this.m_List_Effect.AddItemFromPool("ui://jsuuai76k5ytb2mb") as UI_C_Level_Plugin_Message_Effect;
-            if (setting.DurationType == PluginDurationType.once)
+            if (setting.DurationType == SystemPluginEffectDurationTypes.Wave)
             {
                 UI_Item.m_State.SetSelectedIndex(0);
                 UI_Item.m_Text_Time.text = Utility.GameSystem.LocalizationSystem.LocalizationCenter.

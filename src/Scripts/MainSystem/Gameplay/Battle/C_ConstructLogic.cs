@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Toolbox;
 using UnityEngine;
 using Utility;
 using Utility.GameSystem.StatusSystem;
-using Utility.GameSystem.StatusSystem.Extension;
 using Utility.GridSystem;
 using Utility.PoolSystem;
-using Utility.StringBuilderPlus;
 using Pelrero.ConstructSystem;
 using Pelrero.PerformSystem;
 using Pelrero.TurretSystem;
@@ -100,7 +97,7 @@ namespace Pelrero.Gameplay
             /// <param name="newAdd"></param>
             public void PlaceConstruct(Construct construct, bool playEffect = true, bool newAdd = true, bool isRaw = false)
             {
-                if (construct.State != ConstructStates.Inventory)
+                if (construct.State != ConstructStates.None)
                     throw new Exception($"Invalid construct state : {construct.State}.");
                 foreach (var subConstruct in construct.SubConstructs)
                 {
@@ -306,8 +303,8 @@ namespace Pelrero.Gameplay
                 ConstructStates state,
                 int levelMin,
                 int levelMax,
-                bool containBase,
-                bool containSpecial
+                bool includeBase,
+                bool includeMine
             )
             {
                 bool Pred(Construct c)
@@ -317,7 +314,7 @@ namespace Pelrero.Gameplay
                         var tsetting = c.Setting.TurretSetting;
                         if (
                             tsetting.Level >= levelMin && tsetting.Level <= levelMax
-                            && ((tsetting.IsBaseTurret() && containBase) || (tsetting.IsAdvancedTurret() && containSpecial))
+                            && ((tsetting.IsBaseTurret() && includeBase) || (tsetting.IsAdvancedTurret() && includeMine))
                         )
                             return true;
                     }

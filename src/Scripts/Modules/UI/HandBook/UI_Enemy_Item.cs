@@ -2,8 +2,6 @@ namespace PelreroUI
 {
 	using FairyGUI;
 	using FairyGUI.Utils;
-	using Pelrero.Controller.UIController;
-	using Pelrero.Event;
 	using Pelrero.MonsterSystem;
 	using Utility;
 

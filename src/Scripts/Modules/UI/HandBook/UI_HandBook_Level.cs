@@ -3,10 +3,8 @@ namespace PelreroUI
 	using FairyGUI;
 	using FairyGUI.Utils;
 	using Pelrero.Gameplay;
-	using Pelrero.Controller.UIController;
 	using Utility.SettingSystem;
 	using Pelrero;
-	using Main;
 	using static Pelrero.Authority.AuthorityCollection;
 
 

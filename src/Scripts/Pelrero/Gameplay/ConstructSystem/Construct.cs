@@ -24,7 +24,6 @@ using Pelrero.Gameplay;
 using Pelrero.MonsterSystem;
 using Pelrero.PerformSystem;
 using Pelrero.TurretSystem;
-using Pelrero.Utility;
 using Range = Pelrero.TurretSystem.Range;
 
 namespace Pelrero.ConstructSystem
@@ -129,7 +128,7 @@ namespace Pelrero.ConstructSystem
         public static ConstructSettingObject SubConstructsToNewSettingObject(
             IReadOnlyList<Construct> constructs,
             string settingKey,
-            bool isCreatedByPlayer)
+            bool isCreatedByPlayer = true)
         {
             return DataToNewSettingObject(
                 SubConstructsToData(

@@ -43,7 +43,7 @@ namespace Pelrero.Gameplay
 
         public override void Add(Construct construct)
         {
-            if (construct.State != ConstructStates.Pristine)
+            if (construct.State != ConstructStates.None)
             {
                 throw new Exception("Invalid construct state.");
             }

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Utility;
 using Pelrero.EquipmentSystem;
 using Pelrero.FragmentSystem;
-using Pelrero.SkillSystem;
-using Pelrero.SkillSystem.Abilities;
 using static Utility.Buffers;
 
 namespace Pelrero.Gameplay

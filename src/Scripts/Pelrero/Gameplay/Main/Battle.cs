@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using FairyGUI;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using Utility.Attributes;
-using Utility.ConfigSystem;
-using Utility.Designer;
 using Utility.GameSystem.EffectSystem;
 using Utility.DataStructure;
 using Utility.GameSystem.LogicFramework;
@@ -13,9 +10,7 @@ using Utility.GameSystem.LogicFramework.Definition;
 using Utility.GameSystem.LogicFramework.Internal;
 using Utility.GameSystem.StatusSystem;
 using Utility.GameSystem.SaveSystem;
-using Utility.EventSystem;
 using Utility.GeneralObject;
-using Utility.ResourceSystem;
 using Utility.PoolSystem;
 
 using Utility.Random;
@@ -501,7 +496,7 @@ namespace Pelrero.Gameplay
 
             #region 怪物生成
 
-            public Monster GenerateMonster(MonsterSetting setting, double hpMax)
+            public Monster GenerateMonster(MonsterSetting setting, double hpMax = 0)
             {
                 var monster = SpawnMonster(setting, hpMax);
                 m_monsters.Add(monster);

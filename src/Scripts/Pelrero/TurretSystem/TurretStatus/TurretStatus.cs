@@ -3,7 +3,6 @@ using Utility.DataStruct;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;
 using Utility.GameSystem.SaveSystem;
-using Pelrero.Common;
 using Utility.GameSystem.StatusSystem;
 using System;
 using Utility.UpdaterSystem;

@@ -2,23 +2,16 @@ namespace Pelrero.PerformSystem
 {
     using System.Linq.Expressions;
     using FairyGUI;
-    using Polyglot;
     using Pelrero;
     using Pelrero.MonsterSystem;
     using Pelrero.PerformSystem;
-    using Pelrero.SkillSystem;
     using Pelrero.TurretSystem;
     using global::Utility;
     using global::Utility.GameSystem.PerformerSystem;
-    using Game.CameraSystem;
-    using Game.SoundSystem;
-    using Game.UI;
     using global::Utility.PoolSystem;
     using global::Utility.UpdaterSystem;
 
     using ET;
-    using deVoid.UIFramework;
-    using Pelrero.TycoonSystem;
 
     public class MonsterPerformer : Performer
     {

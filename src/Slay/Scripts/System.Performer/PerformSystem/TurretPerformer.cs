@@ -1,6 +1,5 @@
 namespace Pelrero.PerformSystem
 {
-    using Polyglot;
     using global::Utility;
     using System;
     using System.Collections.Generic;
@@ -10,20 +9,13 @@ namespace Pelrero.PerformSystem
     using Pelrero;
     using Pelrero.MonsterSystem;
     using Pelrero.PerformSystem;
-    using Pelrero.SkillSystem;
     using Pelrero.TurretSystem;
     using global::Utility.GameSystem.PerformerSystem;
-    using Game.CameraSystem;
-    using Game.SoundSystem;
-    using Game.UI;
     using global::Utility.PoolSystem;
     using global::Utility.UpdaterSystem;
 
     using ET;
     using UnityEngine;
-    using deVoid.UIFramework;
-    using Pelrero.TycoonSystem;
-    using Pelrero.Utility;
 
     public class TurretPerformer : Performer, global::Utility.IReset 
     {

@@ -1,5 +1,4 @@
 using Pelrero.MonsterSystem;
-using Game;
 using FairyGUI;
 
 namespace PelreroBattleUI

@@ -1,4 +1,3 @@
-using Game;
 using Pelrero.MonsterSystem;
 
 namespace PelreroBattleUI

@@ -1,29 +1,15 @@
 using UnityEngine;
-using UnityEngine.Events;
 using FairyGUI;
 using Utility.GameSystem.LocalizationSystem;
 
 using Utility.GameSystem.LogicFramework;
 using Pelrero.TurretSystem;
-using Pelrero.StageSystem;
-using Pelrero.UiSystem.Core;
-using Pelrero.UiSystem;
-using Pelrero.LotterySystem;
-using Pelrero.RecipeSystem;
-using Pelrero.ResourceType;
-using Pelrero.AudioSystem;
-using Pelrero.TemperatureSystem;
-using LogicFrame;
-using UnityEngine.PostProcessing;
 using Pelrero.EquipmentSystem;
-using Pelrero.PluginSystem;
-using Pelrero.ComponentSystem;
 using Pelrero.ConstructSystem;
 using Pelrero.MonsterSystem;
 using Pelrero.PerformSystem;
 using Utility.GridSystem;
 using Pelrero.AchievementSystem;
-using Utility.GameSystem.StageSystem;
 using Utility.GameSystem.AudioSystem;
 using Utility.GameSystem.SaveSystem;
 using Newtonsoft.Json;
@@ -31,7 +17,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Utility.GameSystem.LogicFramework.Definition;
 using Utility;
-using Utility.GameSystem.ResourceSystem;
 
 namespace Pelrero.Gameplay
 {
@@ -470,7 +455,7 @@ namespace Pelrero.Gameplay
 
             var waveData = StageBattleLogic.Wave_GetCurrentWaveData();
             var difficultyLevel = Difficulty_Level;
-            if (4 <= difficultyLevel && waveData.type == StageBattleLogic.WaveTypes.Endless)
+            if (4 <= difficultyLevel && waveData.type == C_StageBattleLogic.WaveTypes.Endless)
             {
                 var endlessWaveNumber = StageBattleLogic.EndlessWaveNumber;
                 Game.Achievements.Unlock("42", endlessWaveNumber);
@@ -514,11 +499,11 @@ namespace Pelrero.Gameplay
                         break;
                 }
 
-                if (currentWaveData.type == StageBattleLogic.WaveTypes.Base)
+                if (currentWaveData.type == C_StageBattleLogic.WaveTypes.Base)
                 {
                     Statistic_Add("Battle_Sum_PassedWaveNumber_Base", 1);
                 }
-                else if (currentWaveData.type == StageBattleLogic.WaveTypes.Endless)
+                else if (currentWaveData.type == C_StageBattleLogic.WaveTypes.Endless)
                 {
                     Statistic_Add("Battle_Sum_PassedWaveNumber_Endless", 1);
                 }

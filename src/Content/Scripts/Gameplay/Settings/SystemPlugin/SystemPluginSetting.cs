@@ -164,7 +164,7 @@ namespace Pelrero.Gameplay
 		{
 			switch (DurationType)
 			{
-				case SystemPluginEffectDurationTypes.WaveNumberAbsolute:
+				case SystemPluginEffectDurationTypes.Wave:
 					if (LocalizationCenter.CurrentLanguage == "Chinese")
 					{
 						return $"{Duration}波次";

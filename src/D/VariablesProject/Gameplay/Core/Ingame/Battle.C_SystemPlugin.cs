@@ -5,16 +5,11 @@ using Utility;
 using static Utility.Buffers;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.SaveSystem;
-using Utility.LogicEvents;
-using Utility.Observing;
 using Utility.PoolSystem;
 using Utility.Random;
-using Utility.Saving;
 using Utility.SettingSystem;
 using Pelrero.FragmentSystem;
 using Pelrero.MonsterSystem;
-using Pelrero.PluginSystem;
-using Pelrero.Saving;
 
 namespace Pelrero.Gameplay
 {

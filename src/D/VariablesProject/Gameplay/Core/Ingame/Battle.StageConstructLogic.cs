@@ -1,36 +1,19 @@
 using FairyGUI;
 using System.Collections.Generic;
 using UnityEngine;
-using UIEvents;
 using Utility;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;
-using Utility.GameSystem.QuestSystem;
 using Utility.GameSystem.StatusSystem;
 using Utility.GeneralObject;
 using Utility.GridSystem;
-using Utility.IDGenerator;
-using Utility.LifeTimeSystem;
-using Utility.LogicEvents;
-using Utility.MathEX;
-using Utility.Observing;
 using Utility.PoolSystem;
 using Utility.Random;
-using Utility.Saving;
 using Utility.SettingSystem;
-using Utility.SingletonSystem;
-using Utility.StateMachines;
 using Pelrero.ConstructSystem;
 using Pelrero.GridSystem;
-using Pelrero.MapSystem;
 using Pelrero.MonsterSystem;
-using Pelrero.PluginSystem;
-using Pelrero.WeatherSystem;
-using Pelrero.DamageSystem;
-using Toolbox.EnhancedTriggers;
-using Pelrero.Saving;
 using Utility.GameSystem.SaveSystem;
-using Pelrero.TechSystem.Update;
 
 namespace Pelrero.Gameplay
 {

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using UnityEngine;
 using Utility;
-using Utility.Events;
-using Utility.Graphics;
 using Utility.SettingSystem;
 
 namespace Pelrero.ConstructSystem

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Utility;
-using Utility.Graphics;
 using Utility.SettingSystem;
 
 namespace Pelrero.ConstructSystem

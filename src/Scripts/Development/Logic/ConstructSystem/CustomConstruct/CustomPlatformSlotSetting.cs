@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Utility;
-using Utility.Graphics;
 using Utility.SettingSystem;
 
 namespace Pelrero.ConstructSystem

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Utility.SettingSystem;
 using Utility;
-using Pelrero.GameInputSystem;
-using Pelrero.Modifier;
 using Pelrero.Gameplay;
-using Pelrero.Gameplay.Map;
 using Utility.GridSystem;
 
 namespace Pelrero.ConstructSystem

@@ -1,12 +1,10 @@
 namespace PelreroBattleUI
 {
     using FairyGUI;
-    using UnitEditor.MapClasses.Building;
     using UnityEngine;
     using Utility;
     using Pelrero;
     using Pelrero.EquipmentSystem;
-    using Pelrero.Gameplay.Stage.Building;
     using Pelrero.Gameplay.Towers;
     using static Pelrero.Gameplay.Towers.Tower;
 

@@ -123,7 +123,7 @@ namespace PelreroBattleUI
         private void MinionDeath(Monster minion, Monster.DeathTypes deathType)
         {
             UI_C_Elite_06_Summon minionUI = m_MinionUIDict.TryGetValue(minion);
-            if (deathType == Monster.DeathTypes.Default)
+            if (deathType == Monster.DeathTypes.Kill)
             {
                 minionUI.m_Die.Play(() => {
                     m_MinionUIDict.Remove(minion);

@@ -2,11 +2,8 @@ using FairyGUI;
 using UnityEngine;
 using Pelrero;
 using Pelrero.TurretSystem;
-using Pelrero.LevelSystem;
-using Pelrero.BattleLogSystem;
 using Pelrero.BattleSystem;
 using Pelrero.Gameplay;
-using Pelrero.TowerSystem;
 
 namespace PelreroBattleUI
 {

@@ -1,16 +1,7 @@
 using FairyGUI;
 using UnityEngine;
-using UnityEngine.UI;
-using Pelrero.IO;
-using Pelrero.PrefixSystem;
-using Pelrero.ResourceManagement;
-using Pelrero.TowerSystem;
-using Pelrero.TPP;
 using Pelrero.TurretSystem;
-using Pelrero.UI;
 using Utility;
-using Utility.FairyGUI;
-using Utility.GameSystem.OptionSystem;
 using Pelrero;
 using Pelrero.EquipmentSystem;
 using Pelrero.GridSystem;

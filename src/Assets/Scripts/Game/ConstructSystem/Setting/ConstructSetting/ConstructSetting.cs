@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using UnityEngine;
 using Utility;
-using Utility.GameSystem;
 using Utility.GameSystem.LocalizationSystem;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Effector;

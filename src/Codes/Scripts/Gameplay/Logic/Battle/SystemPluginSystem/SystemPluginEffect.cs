@@ -147,7 +147,7 @@ namespace Pelrero.Gameplay
 		public SystemPlugin systemPlugin;
 		[Reset]
 		public int ActiveWaveNumber { get; set; }
-		public bool IsOutOfDuration => Setting.DurationType == SystemPluginEffectDurationTypes.WaveNumberAbsolute &&
+		public bool IsOutOfDuration => Setting.DurationType == SystemPluginEffectDurationTypes.Wave &&
 			Setting.Duration <= (ActiveWaveNumber);
 
 		public SystemPluginEffectSetting Setting => SettingLogic.Setting;

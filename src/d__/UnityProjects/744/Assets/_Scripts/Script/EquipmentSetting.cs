@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Toolbox;
 using UnityEngine;
 using Utility;
 using static Utility.Buffers;
@@ -8,8 +7,6 @@ using Utility.GameSystem.LocalizationSystem;
 using Utility.GameSystem.LogicFramework.Effector;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Effector.EffectFramework;
-using Utility.GameSystem.LogicFramework.Effector.EffectFramework.Actions.Properties;
-using Utility.GameSystem.StatSystem;
 using Utility.SettingSystem;
 using Pelrero.TurretSystem;
 using Component = Utility.GameSystem.LogicFramework.Component;

@@ -305,7 +305,7 @@ namespace PelreroBattleUI
                 var construct = tempInventory[i];
                 var turret = construct.Turret;
                 //未指定种类或种类相符
-                if (category == Turret.Category.None || category == turret.Setting.Category)
+                if ((int)category == -1 || category == turret.Setting.Category)
                 {
                     //未指定等级或等级相符
                     if (level == -1 || level == turret.Setting.Level)

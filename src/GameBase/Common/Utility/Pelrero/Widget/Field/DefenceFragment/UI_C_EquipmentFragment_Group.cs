@@ -2,18 +2,12 @@ using FairyGUI;
 using System;
 using System.Collections.Generic;
 using Utility;
-using Utility.ExtensionMethodSystem;
-using Utility.LogicSequence;
-using Utility.Management.Setting;
 using Utility.SettingSystem;
-using Utility.VersionSystem;
-using Utility.ViolenceKit;
 using Pelrero;
 using CEquipment = Pelrero.Gameplay.Battle.C_EquipmentLogic.ItemData;
 using UnityEngine;
 using Pelrero.Gameplay;
 using Pelrero.TurretSystem;
-using Utility.ReflectionSystem;
 namespace PelreroBattleUI
 {
     public partial class UI_C_FragmentPanel

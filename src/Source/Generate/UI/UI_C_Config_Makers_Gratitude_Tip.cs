@@ -1,0 +1,15 @@
+// FairyGUI binding of PelreroUI component C_Config_Makers_Gratitude_Tip (missing from the sources; only the binder names it, no child is read by the code).
+using FairyGUI;
+
+namespace PelreroUI
+{
+	public class UI_C_Config_Makers_Gratitude_Tip : GComponent
+	{
+		public const string URL = "ui://jsuuai76c1x4b2ju";
+
+		public static UI_C_Config_Makers_Gratitude_Tip CreateInstance()
+		{
+			return (UI_C_Config_Makers_Gratitude_Tip)UIPackage.CreateObject("PelreroUI", "C_Config_Makers_Gratitude_Tip");
+		}
+	}
+}
