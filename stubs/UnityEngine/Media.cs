@@ -139,6 +139,12 @@ namespace UnityEngine
         public string text { get; }
     }
 
+    // A blank placeholder clip: no samples, length 0.
+    public class AudioClip : Object
+    {
+        public float length { get; }
+    }
+
     public class Animation : Behaviour
     {
     }
@@ -264,18 +270,54 @@ namespace UnityEngine.Audio
 
 namespace UnityEngine.Video
 {
+    // A blank placeholder clip: no frames, length 0.
     public class VideoClip : Object
     {
+        public double length { get; }
     }
 
-    // Nothing is decoded in the headless player: Play and Stop only change isPlaying.
+    // Nothing is decoded: while playing, the clock follows real time; at the end of the clip playback stops
+    // and loopPointReached is raised.
     public class VideoPlayer : Behaviour
     {
+        public delegate void EventHandler(VideoPlayer source);
+
+        public event EventHandler loopPointReached;
+
+        private int m_run;
+
         public VideoClip clip { get; set; }
         public bool isPlaying { get; private set; }
+        public double clockTime { get; private set; }
 
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public void Play()
+        {
+            if (isPlaying)
+                return;
+            isPlaying = true;
+            int run = ++m_run;
+            void Tick()
+            {
+                if (run != m_run || !this)
+                    return;
+                clockTime += Time.unscaledDeltaTime;
+                if (clockTime < (clip ? clip.length : 0))
+                {
+                    PlayerLoop.Schedule(0f, true, Tick);
+                    return;
+                }
+                Stop();
+                loopPointReached?.Invoke(this);
+            }
+            PlayerLoop.Schedule(0f, true, Tick);
+        }
+
+        public void Stop()
+        {
+            m_run++;
+            isPlaying = false;
+            clockTime = 0;
+        }
     }
 }
 

@@ -10,7 +10,7 @@ namespace UnityEngine
     public class Object
     {
         private static int s_nextId;
-        private readonly int m_id = ++s_nextId;
+        private int m_id = ++s_nextId;
         internal bool m_destroyed;
         private string m_name;
 
@@ -50,6 +50,7 @@ namespace UnityEngine
                     return (T)(Object)copy.m_components[c.gameObject.m_components.IndexOf(c)];
                 default:
                     var o = (T)original.MemberwiseClone();
+                    o.m_id = ++s_nextId;
                     o.m_destroyed = false;
                     return o;
             }
@@ -416,7 +417,14 @@ namespace UnityEngine
                 if (p.frame < Time.frameCount && (p.realtime ? Time.unscaledTime : Time.time) >= p.at)
                 {
                     s_pending.Remove(p);
-                    p.action();
+                    try
+                    {
+                        p.action();
+                    }
+                    catch (Exception e)
+                    {
+                        Debug.LogException(e);
+                    }
                 }
             foreach (var b in live)
                 if (Live(b) && b.m_started)

@@ -137,6 +137,12 @@ namespace UnityEngine
         public static float GetAxis(string axisName) => 0f;
     }
 
+    public enum SystemLanguage
+    {
+        Chinese,
+        English
+    }
+
     public enum CursorLockMode
     {
         None,

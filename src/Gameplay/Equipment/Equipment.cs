@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Utility;
-using Utility.Buffers;
 using Utility.DataStruct;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;

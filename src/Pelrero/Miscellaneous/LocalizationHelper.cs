@@ -1,6 +1,7 @@
 namespace Pelrero
 {
     using static MiscKeys;
+    using Pelrero.TurretSystem;
 
     public class LocalizationHelper
     {

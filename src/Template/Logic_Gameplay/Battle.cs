@@ -17,7 +17,7 @@ using Pelrero.EquipmentSystem;
 using Utility.GameSystem.LogicFramework;
 using Utility.DataStruct;
 using static Pelrero.Gameplay.Battle;
-using Utility.Buffers;
+using static Utility.Buffers;
 using static Utility.GameSystem.LogicFramework.LogicCenter;
 using Random = Utility.Random.Random;
 

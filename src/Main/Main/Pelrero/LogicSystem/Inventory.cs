@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.Generic;
 using Utility;
 using Utility.GameSystem.SaveSystem;
-using Utility.Buffers;
 using Utility.DataStructure;
 
 /// <summary>

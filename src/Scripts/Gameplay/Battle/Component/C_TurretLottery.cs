@@ -1,9 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Utility;
-using Utility.Buffers;
+using static Utility.Buffers;
 using Utility.GameSystem.SaveSystem;
 using Utility.GeneralObject;
 using Utility.Random;
@@ -13,6 +12,7 @@ using Pelrero.TurretSystem;
 
 namespace Pelrero.Gameplay
 {
+    using System.Collections.Generic; // inside the namespace: List<> is this one, not Buffers.List<>
     public class C_TurretLottery : GeneralObject.BaseComponent
     {
         public const int ResultNumberMax = 9;

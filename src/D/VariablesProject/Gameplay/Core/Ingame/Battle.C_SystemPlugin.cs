@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Utility;
 using static Utility.Buffers;
@@ -13,6 +12,7 @@ using Pelrero.MonsterSystem;
 
 namespace Pelrero.Gameplay
 {
+    using System.Collections.Generic; // inside the namespace: List<> is this one, not Buffers.List<>
     public partial class Battle : LogicGeneralObject<Battle>, ISavable
     {
         public class C_SystemPluginLogic : BaseComponent

@@ -1,0 +1,204 @@
+// Replacement of the in-house Utility framework (not available), written from this game's callers: pooled buffers, collection helpers.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace Utility
+{
+    // Pooled collections: Spawn* takes one from the pool, Dispose (use `using`) clears it and gives it back.
+    public static class Buffers
+    {
+        public sealed class List<T> : System.Collections.Generic.List<T>, IDisposable
+        {
+            internal static readonly Stack<List<T>> s_pool = new Stack<List<T>>();
+            internal bool m_pooled;
+
+            public void Dispose()
+            {
+                if (m_pooled)
+                    return;
+                Clear();
+                m_pooled = true;
+                s_pool.Push(this);
+            }
+        }
+
+        public sealed class Set<T> : HashSet<T>, IDisposable
+        {
+            internal static readonly Stack<Set<T>> s_pool = new Stack<Set<T>>();
+            internal bool m_pooled;
+
+            public void Dispose()
+            {
+                if (m_pooled)
+                    return;
+                Clear();
+                m_pooled = true;
+                s_pool.Push(this);
+            }
+        }
+
+        public sealed class Dict<TKey, TValue> : Dictionary<TKey, TValue>, IDisposable
+        {
+            internal static readonly Stack<Dict<TKey, TValue>> s_pool = new Stack<Dict<TKey, TValue>>();
+            internal bool m_pooled;
+
+            public void Dispose()
+            {
+                if (m_pooled)
+                    return;
+                Clear();
+                m_pooled = true;
+                s_pool.Push(this);
+            }
+        }
+
+        // A pooled list holding the items (if any).
+        public static List<T> SpawnList<T>(IEnumerable<T> items = null)
+        {
+            var list = List<T>.s_pool.Count > 0 ? List<T>.s_pool.Pop() : new List<T>();
+            list.m_pooled = false;
+            if (items != null)
+                list.AddRange(items);
+            return list;
+        }
+
+        public static List<T> SpawnList<T>(out List<T> list) => list = SpawnList<T>();
+
+        public static List<T> SpawnList<T>(IEnumerable<T> items, out List<T> list) => list = SpawnList(items);
+
+        public static Set<T> SpawnSet<T>(IEnumerable<T> items = null)
+        {
+            var set = Set<T>.s_pool.Count > 0 ? Set<T>.s_pool.Pop() : new Set<T>();
+            set.m_pooled = false;
+            if (items != null)
+                set.UnionWith(items);
+            return set;
+        }
+
+        public static Dict<TKey, TValue> SpawnDict<TKey, TValue>()
+        {
+            var dict = Dict<TKey, TValue>.s_pool.Count > 0 ? Dict<TKey, TValue>.s_pool.Pop() : new Dict<TKey, TValue>();
+            dict.m_pooled = false;
+            return dict;
+        }
+    }
+
+    // Extension methods on lists and other collections.
+    public static class ListEX
+    {
+        public enum ClampOption
+        {
+            NonNegative
+        }
+
+        public static bool IsNullOrEmpty<T>(this ICollection<T> items) => items == null || items.Count == 0;
+
+        // Adds the item unless the collection holds it; true if added.
+        public static bool AddUnique<T>(this ICollection<T> collection, T item)
+        {
+            if (collection.Contains(item))
+                return false;
+            collection.Add(item);
+            return true;
+        }
+
+        public static void AddRangeUnique<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                collection.AddUnique(item);
+        }
+
+        public static void AddIfNotNull<T>(this ICollection<T> collection, T item) where T : class
+        {
+            if (item != null)
+                collection.Add(item);
+        }
+
+        // Adds the items; a null sequence adds nothing.
+        public static void AddRangeOrNull<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            if (items == null)
+                return;
+            foreach (var item in items)
+                collection.Add(item);
+        }
+
+        public static void RemoveRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                collection.Remove(item);
+        }
+
+        // Removes the first item matching the predicate; true if one was removed.
+        public static bool RemoveFirst<T>(this IList<T> list, Predicate<T> match)
+        {
+            for (var i = 0; i < list.Count; i++)
+                if (match(list[i]))
+                {
+                    list.RemoveAt(i);
+                    return true;
+                }
+            return false;
+        }
+
+        // A pooled copy of the items (to iterate while the source changes), also given out; dispose it after use.
+        public static Buffers.List<T> BuildTempList<T>(this IEnumerable<T> items, out Buffers.List<T> list) => list = Buffers.SpawnList(items);
+
+        public static void ClearAndAdd<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            collection.Clear();
+            collection.AddRangeOrNull(items);
+        }
+
+        // A read-only view of the list.
+        public static ReadOnlyCollection<T> ToReadOnly<T>(this IList<T> list) => new ReadOnlyCollection<T>(list);
+
+        public static T First<T>(this IList<T> list) => list[0];
+
+        public static T TryGetFirst<T>(this IList<T> list) => list.Count > 0 ? list[0] : default;
+
+        public static T TryGetLast<T>(this IList<T> list) => list.Count > 0 ? list[list.Count - 1] : default;
+
+        // The item at the index, or the default value when the index is out of range.
+        public static T TryGet<T>(this IList<T> list, int index) => index >= 0 && index < list.Count ? list[index] : default;
+
+        // As TryGet; NonNegative first raises a negative index to 0.
+        public static T TryGetItem<T>(this IList<T> list, int index, ClampOption option) => list.TryGet(Math.Max(index, 0));
+
+        public static void Swap<T>(this IList<T> list, int i, int j)
+        {
+            var item = list[i];
+            list[i] = list[j];
+            list[j] = item;
+        }
+    }
+
+    public static class DictionaryEX
+    {
+        // The value of the key, or the default value when absent (then added to the dictionary if addDefault).
+        public static TValue TryGetValue<TKey, TValue>(this IDictionary<TKey, TValue> dict, TKey key, bool addDefault = false)
+        {
+            if (dict.TryGetValue(key, out var value))
+                return value;
+            if (addDefault)
+                dict.Add(key, value);
+            return value;
+        }
+
+        // Removes the entries matching the predicate; returns how many.
+        public static int RemoveAll<TKey, TValue>(this IDictionary<TKey, TValue> dict, Func<TKey, TValue, bool> predicate)
+        {
+            var keys = new System.Collections.Generic.List<TKey>();
+            foreach (var pair in dict)
+                if (predicate(pair.Key, pair.Value))
+                    keys.Add(pair.Key);
+            foreach (var key in keys)
+                dict.Remove(key);
+            return keys.Count;
+        }
+
+        public static ReadOnlyDictionary<TKey, TValue> ToReadOnly<TKey, TValue>(this IDictionary<TKey, TValue> dict) =>
+            new ReadOnlyDictionary<TKey, TValue>(dict);
+    }
+}
