@@ -18,9 +18,14 @@ namespace FairyGUI
         public Container container => m_container ??= new Container();
         public ScrollPane scrollPane => m_scrollPane ??= new ScrollPane();
 
-        // Called once the object is created from its package item. The package description (when there is one) adds
-        // the controllers, children and transitions here; then the bindings of ConstructFromXML read them.
-        public virtual void ConstructFromResource() => ConstructFromXML(null);
+        // Called once the object is created from its package item: the parts its description lists are added, then
+        // the bindings of ConstructFromXML read them.
+        public virtual void ConstructFromResource()
+        {
+            if (packageItem != null)
+                UIPackage.MakeParts(this);
+            ConstructFromXML(null);
+        }
 
         // For the generated bindings to override.
         public virtual void ConstructFromXML(FairyGUI.Utils.XML xml) { }
@@ -89,7 +94,7 @@ namespace FairyGUI
 
     public class Controller
     {
-        // The page count comes from the package description; without it any index is accepted.
+        // Page counts are not in the package descriptions: any index is kept.
         public int selectedIndex { get; set; }
 
         public void SetSelectedIndex(int value) => selectedIndex = value;

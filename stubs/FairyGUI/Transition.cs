@@ -62,7 +62,7 @@ namespace FairyGUI
                 m_hooks.Add((label, callback));
         }
 
-        // Values for the keyframes of a label; kept for the timeline (none without a package description).
+        // Values for the keyframes of a label; kept (the package descriptions carry no timelines).
         public void SetValue(string label, params object[] values) => m_values[label] = values;
 
         internal void Advance(float deltaTime)

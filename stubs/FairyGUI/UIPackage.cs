@@ -1,101 +1,119 @@
 // Stand-in for FairyGUI (the UI library), written from this game's callers: packages, their items and the object factory.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace FairyGUI
 {
-    // An item (component, image...) of a package, known by its URL "ui://" + package id + item id.
+    // An item (component) of a package, known by its URL "ui://" + package id + item id. Its parts are the description's
+    // records in order: k (controller), c (child: kind, name[, item id]), t (transition), i (list, item ids pre-filled in
+    // it), d (list, its default item id).
     internal class PackageItem
     {
         public UIPackage owner;
-        public string id, name;
-        public Type type;
+        public string id, name, kind;
+        public readonly List<string[]> parts = new List<string[]>();
 
         public string url => "ui://" + owner.id + id;
     }
 
-    // Packages are known by id and by name. Their items are learnt from the binders' SetPackageItemExtension calls for
-    // now (a package description will give the rest: items without a class, their children, controllers, transitions).
+    // A package is read from resources/UI/<name>.txt (the folder is searched from the running assembly's folder and the
+    // current directory upwards): tab-separated lines "package name id", then per component "C id name kind" and its parts.
     public class UIPackage
     {
         private static readonly Dictionary<string, UIPackage> s_byId = new Dictionary<string, UIPackage>();
         private static readonly Dictionary<string, UIPackage> s_byName = new Dictionary<string, UIPackage>();
+        private static readonly Dictionary<string, Type> s_kinds = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["component"] = typeof(GComponent), ["button"] = typeof(GButton), ["label"] = typeof(GLabel),
+            ["progressbar"] = typeof(GProgressBar), ["slider"] = typeof(GSlider), ["combobox"] = typeof(GComboBox),
+            ["image"] = typeof(GImage), ["graph"] = typeof(GGraph), ["movieclip"] = typeof(GMovieClip), ["loader"] = typeof(GLoader),
+            ["list"] = typeof(GList), ["text"] = typeof(GTextField), ["richtext"] = typeof(GRichTextField), ["input"] = typeof(GTextInput),
+        };
         internal string id, name;
-        private readonly Dictionary<string, PackageItem> m_itemsById = new Dictionary<string, PackageItem>();
-        private readonly Dictionary<string, PackageItem> m_itemsByName = new Dictionary<string, PackageItem>();
+        private readonly Dictionary<string, PackageItem> m_items = new Dictionary<string, PackageItem>();
 
         // The package's name is the file name of the asset path.
-        public static UIPackage AddPackage(string assetPath) => Get(null, assetPath.Substring(assetPath.LastIndexOf('/') + 1));
-
-        public static GObject CreateObject(string pkgName, string resName) => Create(FindItem(pkgName, resName));
-        public static GObject CreateObjectFromURL(string url) => Create(ItemByURL(url, null));
-        public static string GetItemURL(string pkgName, string resName) => FindItem(pkgName, resName)?.url;
-
-        // Finds the package by id, else an id-less one of that name (added by name), else makes it; fills in what it lacked.
-        internal static UIPackage Get(string id, string name)
+        public static UIPackage AddPackage(string assetPath)
         {
-            UIPackage pkg = null;
-            if (id != null)
-                s_byId.TryGetValue(id, out pkg);
-            if (pkg == null && name != null && s_byName.TryGetValue(name, out var named) && (named.id == null || id == null))
-                pkg = named;
-            pkg ??= new UIPackage();
-            if (pkg.id == null && id != null)
-                s_byId[pkg.id = id] = pkg;
-            if (pkg.name == null && name != null && !s_byName.ContainsKey(name))
-                s_byName[pkg.name = name] = pkg;
-            return pkg;
+            var name = assetPath.Substring(assetPath.LastIndexOf('/') + 1);
+            if (s_byName.TryGetValue(name, out var pkg))
+                return pkg;
+            var file = new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() }
+                .SelectMany(start => Ancestors(new DirectoryInfo(start))).Select(dir => Path.Combine(dir.FullName, "resources", "UI", name + ".txt"))
+                .FirstOrDefault(File.Exists) ?? throw new FileNotFoundException("No description of UI package " + name + " in resources/UI");
+            pkg = new UIPackage();
+            PackageItem item = null;
+            foreach (var f in File.ReadAllLines(file).Where(l => l.Length > 0).Select(l => l.Split('\t')))
+                if (f[0] == "package")
+                    (pkg.name, pkg.id) = (f[1], f[2]);
+                else if (f[0] == "C")
+                    pkg.m_items[f[1]] = item = new PackageItem { owner = pkg, id = f[1], name = f[2], kind = f[3] };
+                else
+                    item.parts.Add(f);
+            return s_byName[pkg.name] = s_byId[pkg.id] = pkg;
         }
 
-        // Item names are compared as the code generator turns them into class names (other characters become '_').
-        private static string Key(string name) => new string(name.Select(c => char.IsLetterOrDigit(c) ? c : '_').ToArray());
-
-        private static PackageItem FindItem(string pkgName, string resName) =>
-            s_byName.TryGetValue(pkgName, out var pkg) && pkg.m_itemsByName.TryGetValue(Key(resName), out var item) ? item : null;
-
-        // The item of a URL ("ui://" + 8-character package id + item id); with a package name it is added when unknown.
-        internal static PackageItem ItemByURL(string url, string pkgName)
+        private static IEnumerable<DirectoryInfo> Ancestors(DirectoryInfo dir)
         {
-            if (url == null || !url.StartsWith("ui://") || url.Length <= 13)
-                return null;
-            string pkgId = url.Substring(5, 8), itemId = url.Substring(13);
-            if (pkgName == null)
-                return s_byId.TryGetValue(pkgId, out var known) && known.m_itemsById.TryGetValue(itemId, out var found) ? found : null;
-            var pkg = Get(pkgId, pkgName);
-            if (!pkg.m_itemsById.TryGetValue(itemId, out var item))
-                pkg.m_itemsById[itemId] = item = new PackageItem { owner = pkg, id = itemId };
-            return item;
+            for (; dir != null; dir = dir.Parent)
+                yield return dir;
         }
 
-        internal void SetItemName(PackageItem item, string itemName)
-        {
-            item.name = itemName;
-            m_itemsByName[Key(itemName)] = item;
-        }
+        public static GObject CreateObject(string pkgName, string resName) =>
+            Create(s_byName.TryGetValue(pkgName, out var pkg) ? pkg.m_items.Values.FirstOrDefault(i => i.name == resName) : null);
 
+        // "ui://" + 8-character package id + item id; an unknown URL gives an empty component.
+        public static GObject CreateObjectFromURL(string url) =>
+            Create(url != null && url.Length > 13 && s_byId.TryGetValue(url.Substring(5, 8), out var pkg) ? pkg.Item(url.Substring(13)) : null);
+
+        private PackageItem Item(string itemId) => m_items.TryGetValue(itemId, out var item) ? item : null;
+
+        // The class registered for the item, else the plain kind; a component then makes its parts (ConstructFromResource).
         private static GObject Create(PackageItem item)
         {
-            if (item?.type == null)
-                return null;
-            var obj = (GObject)Activator.CreateInstance(item.type);
+            if (item == null)
+                return new GComponent();
+            var obj = (GObject)Activator.CreateInstance(UIObjectFactory.TypeOf(item.url) ?? s_kinds[item.kind]);
             obj.packageItem = item;
             (obj as GComponent)?.ConstructFromResource();
             return obj;
+        }
+
+        // Adds the described controllers, children (named, components made from their item), transitions, the items
+        // pre-filled in lists and the lists' default items, in the description's order.
+        internal static void MakeParts(GComponent com)
+        {
+            var pkg = com.packageItem.owner;
+            GList List(string name) => (GList)com.GetChildren().First(c => c.name == name);
+            foreach (var p in com.packageItem.parts)
+                if (p[0] == "k")
+                    com.controllers.Add(new Controller());
+                else if (p[0] == "t")
+                    com.transitions.Add(new Transition());
+                else if (p[0] == "c")
+                {
+                    var child = p.Length > 3 ? Create(pkg.Item(p[3])) : (GObject)Activator.CreateInstance(s_kinds[p[1]]);
+                    child.name = p[2];
+                    com.AddChild(child);
+                }
+                else if (p[0] == "i")
+                    foreach (var itemId in p[2].Split(' '))
+                        List(p[1]).AddChild(Create(pkg.Item(itemId)));
+                else if (p[0] == "d")
+                    List(p[1]).defaultItem = "ui://" + pkg.id + p[2];
         }
     }
 
     public static class UIObjectFactory
     {
-        // Registers the class of an item. A generated class is named "UI_" + item name in a namespace named as the
-        // package, which gives the package and item names until a package description tells them.
-        public static void SetPackageItemExtension(string url, Type type)
-        {
-            var item = UIPackage.ItemByURL(url, type.Namespace) ?? throw new ArgumentException("not a package item URL: " + url);
-            item.type = type;
-            if (item.name == null)
-                item.owner.SetItemName(item, type.Name.StartsWith("UI_") ? type.Name.Substring(3) : type.Name);
-        }
+        private static readonly Dictionary<string, Type> s_types = new Dictionary<string, Type>();
+
+        // Registers the class of an item: objects of that URL are made of this class.
+        public static void SetPackageItemExtension(string url, Type type) => s_types[url] = type;
+
+        internal static Type TypeOf(string url) => s_types.TryGetValue(url, out var type) ? type : null;
     }
 }
 
