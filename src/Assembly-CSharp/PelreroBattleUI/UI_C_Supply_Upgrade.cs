@@ -7,6 +7,7 @@ namespace PelreroBattleUI
     using Utility.GameSystem.LocalizationSystem;
     using Pelrero;
     using Pelrero.Gameplay;
+    using BattleMainPanel = UI_View_BattleMainUI;
 
     public class UI_C_Supply_Upgrade : GComponent
     {
@@ -37,15 +38,15 @@ namespace PelreroBattleUI
         public override void ConstructFromResource()
         {
             base.ConstructFromResource();
-            base.onRollOver.Add(delegate {
+            base.onRollOver.Add(delegate () {
                 BattleMainPanel panel = UICenter.View_Battle_Main;
                 panel.m_C_Supply.m_n25.UpgradeTransition(Main.Battle.SupplyLevel + 1);
             });
-            base.onRollOut.Add(delegate {
+            base.onRollOut.Add(delegate () {
                 BattleMainPanel panel = UICenter.View_Battle_Main;
                 panel.m_C_Supply.m_n25.UpgradeTransition(Main.Battle.SupplyLevel);
             });
-            base.onClick.Add(delegate {
+            base.onClick.Add(delegate () {
                 BattleMainPanel panel = UICenter.View_Battle_Main;
                 if (panel.m_C_Supply.isPermitOperation)
                 {

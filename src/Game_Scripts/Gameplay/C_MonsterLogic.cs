@@ -122,7 +122,7 @@ namespace Pelrero.Gameplay
                 WaveMonsterEnumerator = GetMonsterEnumerator();
 
                 //将关于第一波怪物的引用传送给关卡,以便初始化ui显示
-                LocalEvent(nameof(OnGenerateWaveMonster_End)).Execute();
+                LocalEvent(nameof(Events.OnGenerateWaveMonster_End)).Execute();
 
                 //为boss战初始化UI
                 UICenter.View_Battle_Main.Boss_Clear();

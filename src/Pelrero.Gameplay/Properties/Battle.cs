@@ -238,7 +238,7 @@ public partial class Battle
             foreach (var monster in Battle.MonsterLogic.Monsters)
             {
                 
-                if (monster.State == MonsterStates.Released || !monster.IsAutoRelease) continue;
+                if (monster.State != Monster.MonsterStates.NotPresent || !monster.IsAutoRelease) continue;
 
                 Construct? spawner = null;
                 

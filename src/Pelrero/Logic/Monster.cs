@@ -11,7 +11,6 @@ using Utility.GeneralObject;
 using Utility.GridSystem;
 using Utility.PoolSystem;
 using Utility.SettingSystem;
-using Utility.Test;
 using Utility.UpdaterSystem;
 using Pelrero.ConstructSystem;
 using Pelrero.Gameplay;
@@ -158,7 +157,7 @@ public class Monster: LogicGeneralObject<Monster>
             if (Setting.DisableMove)
                 return 0;
             var speed = LocalQuery("MoveSpeed").ExecuteAsFloat();
-            if (Setting.Type == MonsterType.Elite && speed.FloatEqual(0.1f) && Main.Game != null) 
+            if (Setting.Type == MonsterTypes.Elite && speed.FloatEqual(0.1f) && Main.Game != null) 
                 Main.Game.Achievements.Unlock("68");
             return speed;
         }

@@ -131,14 +131,14 @@ namespace PelreroBattleUI
 
 			m_Bar_music.onChanged.Add(() =>
 			{
-				config.musicVolume = m_Bar_music.value;
+				config.musicVolume = (float)m_Bar_music.value;
 				Main.SetSoundVolume(config);
 				m_Btn_MusicMute.selected = false;
 				m_Btn_MusicMute.m_DownToOver.Play();
 			});
 			m_Bar_SoundEffect.onChanged.Add(() =>
 			{
-				config.effectsVolume = m_Bar_SoundEffect.value;
+				config.effectsVolume = (float)m_Bar_SoundEffect.value;
 				Main.SetSoundVolume(config);
 				m_Btn_SFXMute.selected = false;
 				m_Btn_SFXMute.m_DownToOver.Play();

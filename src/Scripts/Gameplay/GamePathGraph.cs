@@ -120,8 +120,8 @@ namespace Pelrero.Gameplay
             {
                 floor.SetPath(
                     type: PathType,
-                    path: null,
-                    cost: 0f);
+                    edges: null,
+                    pathLength: 0f);
             }
 
             if (coreGroup.Count == 0 || floorGroup.Count == 0) return;
@@ -155,7 +155,7 @@ namespace Pelrero.Gameplay
                     Battle.PathIndicator.AddPath(PathType, path.Edges);
                     foreach (var edge in path.Edges)
                     {
-                        if (edge.Edge.EdgeType != GamePathEdge.EdgeTypes.Teleporte)
+                        if (((GamePathEdge)edge.Edge).EdgeType != GamePathEdge.EdgeTypes.Teleporte)
                         {
                             tmpPath.Add((edge.From.coord, edge.To.coord));
                         }
@@ -166,8 +166,8 @@ namespace Pelrero.Gameplay
                 {
                     floor.SetPath(
                         type: PathType,
-                        path: tmpPath,
-                        cost: ansCost
+                        edges: tmpPath,
+                        pathLength: ansCost
                         );
                 }
                 Debug.Log($"{PathType}路径长度: {ansCost}");

@@ -157,7 +157,7 @@ namespace Pelrero
                 }
             }
 
-            public override void OnUpdate(UpdaterSystem.UpdateContext context)
+            public override void OnUpdate(Utility.UpdaterSystem.UpdateContext context)
             {
                 base.OnUpdate(context);
                 if (!State.IsAnyChildActive) SwitchMusic();

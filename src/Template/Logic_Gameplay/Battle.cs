@@ -19,7 +19,6 @@ using Utility.DataStruct;
 using static Pelrero.Gameplay.Battle;
 using static Utility.Buffers;
 using static Utility.GameSystem.LogicFramework.LogicCenter;
-using Random = Utility.Random.Random;
 
 namespace Pelrero.Gameplay
 {

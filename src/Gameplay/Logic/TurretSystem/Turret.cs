@@ -15,6 +15,7 @@ using Utility.Mathematics;
 using Utility.PoolSystem;
 using Utility.Random;
 using Utility.SettingSystem;
+using Utility.UpdaterSystem;
 using Pelrero.ConstructSystem;
 using Pelrero.EquipmentSystem;
 using Pelrero.Gameplay;

@@ -461,7 +461,7 @@ namespace Pelrero.Gameplay
                         mod.turret.Mod_Remove(mod);
                         using (var list = Utility.Buffers.SpawnList<Construct>())
                         {
-                            ConstructLogic.CollectOwnTurretConstruct(list, p => p.Setting.Type == Pelrero.TurretSystem.Turret.Type.Base);
+                            ConstructLogic.CollectOwnTurretConstruct(list, p => p.Setting.TurretSetting.IsBaseTurret());
                             if (0 < list.Count)
                             {
                                 var randomItem = this.Rnd.GetItem(list);

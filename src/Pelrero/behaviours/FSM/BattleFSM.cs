@@ -182,8 +182,8 @@ namespace Pelrero.Gameplay
                 Battle.OnWaveStart();
 
                 UICenter.View_Battle_Main.AerialUnitWarning_Display(
-                    startCallback: new TransitionHook(() => { m_playingAnim = true; }),
-                    endCallback: new TransitionHook(() => { m_playingAnim = false; }));
+                    callbackStart: new TransitionHook(() => { m_playingAnim = true; }),
+                    callbackEnd: new TransitionHook(() => { m_playingAnim = false; }));
 
                 {
                     if (Battle.StageBattleLogic.WaveNumber <= 17)
@@ -221,7 +221,7 @@ namespace Pelrero.Gameplay
 
                     if (Battle.UIFSM.S_Menu.IsActive || Battle.StageConstructLogic.SelectedConstruct is not null)
                     {
-                        Main.Battle.UIFSMLogic.SendSignal(UIFSMLogic.Signals.ExitMenu);
+                        Main.Battle.UIFSMLogic.SendSignal(BattleUIFSM.Signals.ExitMenu);
                     }
 
                     UICenter.View_Battle_Main.SelectPlugin_SetPlugins(pluginSettings);

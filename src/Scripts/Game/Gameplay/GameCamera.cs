@@ -1,5 +1,4 @@
 using FairyGUI;
-using Pelrero.Container;
 using Pelrero.MonsterSystem;
 using Pelrero.PerformSystem;
 using Pelrero.TurretSystem;

@@ -6,7 +6,6 @@ using Utility.GeneralObject;
 using Utility.TreeModel;
 using Utility.UpdaterSystem;
 using PelreroBattleUI;
-using Pelrero.Levels.Loader;
 using Pelrero.Gameplay;
 
 namespace Pelrero.Gameplay

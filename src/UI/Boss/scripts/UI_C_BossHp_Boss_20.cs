@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using PelreroBattleUI;
-using static Pelrero.StatusGroups.StatusIndex;
 using Utility.GameSystem.EffectSystem;
 using DamageHandler = Utility.GameSystem.EffectSystem.DamageHandler;
 using Pelrero.Gameplay;

@@ -1,9 +1,7 @@
 using FairyGUI;
 using FairyGUI.Utils;
 using Utility.GameSystem.StatusSystem;
-using Pelrero.StatusGroups;
 using PelreroBattleUI;
-using static Pelrero.StatusGroups.StatusIndex;
 using Monster = Pelrero.MonsterSystem.Monster;
 
 namespace PelreroBattleUI

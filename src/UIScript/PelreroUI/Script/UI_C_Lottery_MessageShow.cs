@@ -79,7 +79,7 @@ namespace PelreroUI
             foreach (var item in setting.GetLocalDescriptions(true))
             {
                 var child = this.m_List_Equip_Effects.AddItemFromPool(UI_C_Equipment_Effect.URL) as UI_C_Equipment_Effect;
-                child.m_Text_Tip.text = item.Item1.DescriptionTypeToString();
+                child.m_Text_Tip.text = LocalizationHelper.DescriptionTypeToString(item.Item1);
                 child.m_Text_Equipment_Effect.text = item.Item2;
             }
         }

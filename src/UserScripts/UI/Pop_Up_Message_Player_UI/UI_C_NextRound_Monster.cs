@@ -200,7 +200,7 @@ namespace PelreroBattleUI
                 if (m_bossHPUI != null)
                 {
                     m_bossHPUI.SetMonster(m_boss);
-                    Boss_ShowHPBar();
+                    m_bossHPUI.Show();
                 }
             }
             Battle.IsPlayingCutScene = false;
@@ -208,7 +208,7 @@ namespace PelreroBattleUI
 
         public void Boss_Clear()
         {
-            Boss_HideHPBar();
+            m_bossHPUI?.Hide();
             m_boss = null;
             Boss_DisposeHPBar();
         }

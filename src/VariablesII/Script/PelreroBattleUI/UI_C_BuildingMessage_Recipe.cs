@@ -42,14 +42,14 @@ namespace PelreroBattleUI
         {
             if (setting.IsTextFormula)
             {
-                this.SetTextFormula();
+                SetTextFormula();
                 this.m_Text.SetValue("SetHeight", 330, this.m_Text_Name.height + 10);
                 this.m_State.SetSelectedIndex(1);
             }
             else
             {
                 this.m_State.SetSelectedIndex(0);
-                this.SetMaterials();
+                SetMaterials();
             }
             
             void SetTextFormula()

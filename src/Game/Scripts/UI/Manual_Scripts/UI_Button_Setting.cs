@@ -68,7 +68,7 @@ namespace PelreroBattleUI
             onClick.Add(() =>
             {
                 UICenter.PlaySE("OnClickTopPanel");
-                BattleFSMLogic fsm = Battle.UIFSMLogic;
+                C_UIFSMLogic fsm = Battle.UIFSMLogic;
                 ((C_BaseFSMLogic)fsm).SendSignal("ClickMenu_Config", null);
             });
         }

@@ -7,8 +7,8 @@ static public class PassabilityUtility
     {
         return new Passability
         {
-            Enter=p.Enter.Rotate(rotate),
-            Exit=p.Exit.Rotate(rotate)
+            Enter=Pelrero.DirectionCodeUtility.Rotate(p.Enter, rotate),
+            Exit=Pelrero.DirectionCodeUtility.Rotate(p.Exit, rotate)
         };
     }
     public static Passability Rotate(Passability p, Utility.Rotation4 rotate)

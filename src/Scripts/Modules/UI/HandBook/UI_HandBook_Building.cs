@@ -7,7 +7,6 @@ namespace PelreroUI
 	using Utility.SettingSystem;
 	using Pelrero;
 	using Pelrero.ConstructSystem;
-	using static Pelrero.Authority.AuthorityCollection;
 	using Pelrero.Gameplay;
 
 	/// <summary>

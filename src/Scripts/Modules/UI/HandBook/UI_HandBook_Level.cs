@@ -5,7 +5,6 @@ namespace PelreroUI
 	using Pelrero.Gameplay;
 	using Utility.SettingSystem;
 	using Pelrero;
-	using static Pelrero.Authority.AuthorityCollection;
 
 
 	/// <summary>

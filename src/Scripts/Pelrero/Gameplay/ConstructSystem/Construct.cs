@@ -212,7 +212,7 @@ namespace Pelrero.ConstructSystem
             public ConstructItem AddNew(
                 ConstructItemSetting setting,
                 CubicGridCoord localCoord,
-                Rotation4 itemRotation)
+                Rotation4 itemRotation = default)
             {
                 var constructItem =
                     ConstructItem.Spawn(m_construct, setting, localCoord, itemRotation);

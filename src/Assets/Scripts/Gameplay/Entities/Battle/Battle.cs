@@ -13,7 +13,6 @@ using Utility.GridSystem;
 using Utility.Random;
 using Utility.TaskSystem;
 using Pelrero.AchievementSystem;
-using Pelrero.BattleSystem;
 using Pelrero.ConstructSystem;
 using Pelrero.EquipmentSystem;
 using Pelrero.MonsterSystem;

@@ -763,7 +763,7 @@ namespace Pelrero.Gameplay
         public void RefreshBuildingMap(Vector3Int mapSize)
         {
             ConstructLogic.Map?.Clear();
-            ConstructLogic.InitMap(mapSize);
+            ConstructLogic.InitMap(mapSize, null);
             gameCamera.focusPoint = new Vector3((mapSize.x - 1) / 2F, 0, (mapSize.y - 1) / 2F);
         }
 

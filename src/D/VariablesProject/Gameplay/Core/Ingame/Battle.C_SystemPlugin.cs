@@ -97,7 +97,7 @@ namespace Pelrero.Gameplay
                 m_activeEffects.ClearAndAdd(effects);
                 foreach (var effect in m_activeEffects)
                 {
-                    LogicUtility.Connect(Battle.Id, effect.Id, nameof(Battle.SystemPluginEffects));
+                    LogicUtility.Connect(Battle.Id, effect.Id, nameof(Relations.SystemPluginEffects));
                 }
             }
 
@@ -199,7 +199,7 @@ namespace Pelrero.Gameplay
                 }
                 effect.Active = true;
                 effect.Actived = true;
-                LogicUtility.Connect(Battle.Id, effect.Id, nameof(Battle.SystemPluginEffects));
+                LogicUtility.Connect(Battle.Id, effect.Id, nameof(Relations.SystemPluginEffects));
                 m_activeEffects.Add(effect);
                 effect.LocalEvent("OnActive").Execute();
 

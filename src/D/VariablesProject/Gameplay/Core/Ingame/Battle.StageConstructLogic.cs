@@ -28,7 +28,7 @@ namespace Pelrero.Gameplay
                 var rangeIndicator = Battle.RangeIndicator;
 
                 // 取消原炮塔选中状态
-                if (oldConstruct is { Setting.IsTurret: true })
+                if (oldConstruct is { Setting: { IsTurret: true } })
                 {
                     oldConstruct.OnCancelSelect();
                     rangeIndicator.UnregisterRangeItem(oldConstruct);
@@ -45,7 +45,7 @@ namespace Pelrero.Gameplay
                 }
 
                 // 取消原建筑选中状态
-                if (oldConstruct is { Setting.IsMapObject: true })
+                if (oldConstruct is { Setting: { IsMapObject: true } })
                 {
                     oldConstruct.OnCancelSelect();
                     rangeIndicator.UnregisterRangeItem(oldConstruct);
@@ -62,7 +62,7 @@ namespace Pelrero.Gameplay
                 }
 
                 // 新炮塔选中状态
-                if (newConstruct is { Setting.IsTurret: true })
+                if (newConstruct is { Setting: { IsTurret: true } })
                 {
                     newConstruct.OnSelect();
                     rangeIndicator.RegisterRangeItem(newConstruct);
@@ -71,7 +71,7 @@ namespace Pelrero.Gameplay
                 }
 
                 // 新建筑选中状态
-                if (newConstruct is { Setting.IsMapObject: true })
+                if (newConstruct is { Setting: { IsMapObject: true } })
                 {
                     newConstruct.OnSelect();
                     rangeIndicator.RegisterRangeItem(newConstruct);
@@ -80,7 +80,7 @@ namespace Pelrero.Gameplay
                 }
             }
 
-            protected override void OnUpdate(UpdaterSystem.UpdateContext context)
+            protected override void OnUpdate(Utility.UpdaterSystem.UpdateContext context)
             {
                 if (HoverConstruct != null)
                 {
@@ -144,7 +144,7 @@ namespace Pelrero.Gameplay
 
             public void OnMouseMove()
             {
-                if (PlacingConstruct == null || MouseClickManager.Inst.MouseRightBtnState != MouseRightBtnState.None)
+                if (PlacingConstruct == null || MouseClickManager.Inst.MouseRightBtnState != MouseClickManager.MouseRightBtnStates.None)
                 {
                     return;
                 }

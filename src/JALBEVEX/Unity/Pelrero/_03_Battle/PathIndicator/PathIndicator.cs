@@ -18,7 +18,7 @@ namespace Pelrero.Gameplay
 
         private Battle Battle => Main.Battle;
 
-        private BattleModelSingletonSetting ModelSetting => SettingSystem.SettingCenter.GetSetting<BattleModelSingletonSetting>();
+        private BattleModelSingletonSetting ModelSetting => Utility.SettingSystem.SettingCenter.GetSetting<BattleModelSingletonSetting>();
 
         #region PathData
 

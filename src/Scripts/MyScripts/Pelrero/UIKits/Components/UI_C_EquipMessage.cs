@@ -5,8 +5,6 @@ namespace PelreroBattleUI
     using Utility;
     using Pelrero;
     using Pelrero.EquipmentSystem;
-    using Pelrero.Gameplay.Towers;
-    using static Pelrero.Gameplay.Towers.Tower;
 
     public class UI_C_EquipMessage : GComponent
     {

@@ -5,7 +5,6 @@ namespace PelreroBattleUI
     using Utility;
     using Pelrero;
     using Pelrero.EquipmentSystem;
-    using static Pelrero.Gameplay.Towers.Tower;
 
     public class UI_C_EquipMessage_Description : GComponent
     {

@@ -2,7 +2,6 @@ using FairyGUI;
 using UnityEngine;
 using Pelrero;
 using Pelrero.TurretSystem;
-using Pelrero.BattleSystem;
 using Pelrero.Gameplay;
 
 namespace PelreroBattleUI

@@ -5,7 +5,7 @@ using Utility.DataStruct;
 using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;
 using Utility.GameSystem.SaveSystem;
-using Pelrero.BattleSystem;
+using Utility.GeneralObject;
 using Pelrero.TurretSystem;
 
 namespace Pelrero.Gameplay

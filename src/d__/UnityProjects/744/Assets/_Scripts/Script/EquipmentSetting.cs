@@ -6,7 +6,6 @@ using static Utility.Buffers;
 using Utility.GameSystem.LocalizationSystem;
 using Utility.GameSystem.LogicFramework.Effector;
 using Utility.GameSystem.LogicFramework;
-using Utility.GameSystem.LogicFramework.Effector.EffectFramework;
 using Utility.SettingSystem;
 using Pelrero.TurretSystem;
 using Component = Utility.GameSystem.LogicFramework.Component;

@@ -1616,7 +1616,7 @@ namespace PelreroBattleUI
             }
 
             m_List_KeyCodeTips.m_List_ShortCuts.visible = true;
-            if (Main.Battle.gameCamera.GameSpecialModeType != GameSpecialModeType.Default)
+            if (Main.Battle.gameCamera.GameSpecialModeType != GameCamera.SpecialModeType.None)
             {
                 ShortcutTip_SetSpecialVersion();
             }
