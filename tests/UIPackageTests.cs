@@ -16,14 +16,9 @@ public class UIPackageTests
         UIPackage.AddPackage("PelreroBattleUI");
         UIPackage.AddPackage("PelreroUI");
         UIPackage.AddPackage("UIPackage_Main");
-        // The binders name every class of their package, so they are left out of the build until all of them compile;
-        // till then their registrations are made from the classes' URL constants, as the binders write them.
-        foreach (var binder in new[] { "PelreroBattleUI.PelreroBattleUIBinder", "PelreroUI.PelreroUIBinder", "UIPackage_Main.UIPackage_MainBinder" })
-            if (s_game.GetType(binder) is Type type)
-                type.GetMethod("BindAll").Invoke(null, null);
-            else
-                foreach (var c in GeneratedClasses().Where(c => c.Namespace == binder.Split('.')[0]))
-                    UIObjectFactory.SetPackageItemExtension((string)c.GetField("URL").GetValue(null), c);
+        PelreroBattleUI.PelreroBattleUIBinder.BindAll();
+        PelreroUI.PelreroUIBinder.BindAll();
+        UIPackage_Main.UIPackage_MainBinder.BindAll();
     }
 
     // Classes with a public const URL and a static CreateInstance.
@@ -72,9 +67,8 @@ public class UIPackageTests
     public void ListsHoldTheirPrefilledItemsAndItemsAddedByURL()
     {
         var list = PelreroBattleUI.UI_C_ShortCutTip.CreateInstance().m_List_ShortCuts;
-        var itemClass = s_game.GetType("PelreroBattleUI.UI_C_ShortCut_Item") ?? typeof(GComponent);
         Assert.Equal(6, list.numChildren);
-        Assert.All(list.GetChildren(), item => Assert.IsType(itemClass, item));
+        Assert.All(list.GetChildren(), item => Assert.IsType<PelreroBattleUI.UI_C_ShortCut_Item>(item));
 
         var added = list.AddItemFromPool(PelreroUI.UI_C_Config_Shortcut_Item.URL);
         Assert.IsType<PelreroUI.UI_C_Config_Shortcut_Item>(added);

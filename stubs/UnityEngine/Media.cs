@@ -116,6 +116,9 @@ namespace UnityEngine
             m_pixels = new Color32[width * height];
         }
 
+        // A blank asset (Resources.Load).
+        private Texture2D() : this(0, 0, default, false) { }
+
         public void SetPixels32(Color32[] colors) => m_pixels = (Color32[])colors.Clone();
 
         // Uploads the pixels to the GPU: nothing to do in the headless player.

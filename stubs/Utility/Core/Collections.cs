@@ -200,5 +200,9 @@ namespace Utility
 
         public static ReadOnlyDictionary<TKey, TValue> ToReadOnly<TKey, TValue>(this IDictionary<TKey, TValue> dict) =>
             new ReadOnlyDictionary<TKey, TValue>(dict);
+
+        // A read-only dictionary of the items, keyed and valued by the selectors.
+        public static ReadOnlyDictionary<TKey, TValue> ToReadOnlyDictionary<T, TKey, TValue>(this IEnumerable<T> items, Func<T, TKey> key, Func<T, TValue> value) =>
+            new ReadOnlyDictionary<TKey, TValue>(System.Linq.Enumerable.ToDictionary(items, key, value));
     }
 }
