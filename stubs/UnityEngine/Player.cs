@@ -64,8 +64,8 @@ namespace UnityEngine
         private static string s_persistentDataPath;
 
         // <local application data>/<product name>, created on first use.
-        public static string persistentDataPath => s_persistentDataPath ??= Directory.CreateDirectory(
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), productName)).FullName;
+        public static string persistentDataPath => s_persistentDataPath ??= Directory.CreateDirectory(Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), productName)).FullName;
 
         // Stand-in only: set by Quit(), for the host program that runs the frames to stop.
         public static bool QuitRequested { get; private set; }
