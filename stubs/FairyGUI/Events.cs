@@ -26,14 +26,7 @@ namespace FairyGUI
         public void Add(EventCallback0 callback) => m_callbacks.Add(callback);
         public void Add(EventCallback1 callback) => m_callbacks.Add(callback);
         public void Remove(EventCallback0 callback) => m_callbacks.Remove(callback);
-        public void Remove(EventCallback1 callback) => m_callbacks.Remove(callback);
         public void Clear() => m_callbacks.Clear();
-
-        public void Set(EventCallback0 callback)
-        {
-            Clear();
-            Add(callback);
-        }
 
         public void Set(EventCallback1 callback)
         {

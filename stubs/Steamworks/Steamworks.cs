@@ -43,15 +43,10 @@ namespace Steamworks
 
     public struct CSteamID
     {
-        public ulong m_SteamID;
-        public CSteamID(ulong id) { m_SteamID = id; }
     }
 
     public enum EResult
     {
-        k_EResultNone = 0,
-        k_EResultOK = 1,
-        k_EResultFail = 2,
     }
 
     [AttributeUsage(AttributeTargets.Struct)]

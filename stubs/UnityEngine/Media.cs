@@ -8,7 +8,6 @@ namespace UnityEngine
     [Flags]
     public enum DepthTextureMode
     {
-        None = 0,
         Depth = 1,
         DepthNormals = 2
     }
@@ -21,7 +20,6 @@ namespace UnityEngine
 
     public enum TextureWrapMode
     {
-        Repeat,
         Clamp
     }
 
@@ -136,10 +134,7 @@ namespace UnityEngine
 
     public class TextAsset : Object
     {
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { this.text = text; }
-
-        public string text { get; }
+        public string text { get; } = "";
     }
 
     // A blank placeholder clip: no samples, length 0.

@@ -30,10 +30,6 @@ namespace Utility.GeneralObject
 
         protected static Buffers.List<T> SpawnList<T>(IEnumerable<T> items = null) => Buffers.SpawnList(items);
 
-        protected static Buffers.Set<T> SpawnSet<T>(IEnumerable<T> items = null) => Buffers.SpawnSet(items);
-
-        protected static Buffers.Dict<TKey, TValue> SpawnDict<TKey, TValue>() => Buffers.SpawnDict<TKey, TValue>();
-
         public void Despawn() => SimplePools.Despawn(this);
 
         // An inactive component is not updated, until the object is spawned again.

@@ -86,7 +86,6 @@ namespace Utility.GridSystem
 
         public static implicit operator SquareGridCoord((int x, int y) v) => new SquareGridCoord(v.x, v.y);
         public static SquareGridCoord operator +(SquareGridCoord a, SquareGridCoord b) => new SquareGridCoord(a.x + b.x, a.y + b.y);
-        public static SquareGridCoord operator -(SquareGridCoord a, SquareGridCoord b) => new SquareGridCoord(a.x - b.x, a.y - b.y);
         public static bool operator ==(SquareGridCoord a, SquareGridCoord b) => a.x == b.x && a.y == b.y;
         public static bool operator !=(SquareGridCoord a, SquareGridCoord b) => !(a == b);
 

@@ -30,9 +30,6 @@ namespace Utility.Random
 
         // Adds `count` distinct random items (fewer if there are not enough) to result; items is left as it is.
         void GetCombination_Item<T>(IEnumerable<T> items, int count, ICollection<T> result);
-
-        // Shuffles list[start..end] in place; end is inclusive, a negative end counts from the back (-1 = last).
-        void Shuffle<T>(IList<T> list, int start, int end);
     }
 
     // IRandomSource over System.Random; setting Seed restarts the sequence.
@@ -120,6 +117,7 @@ namespace Utility.Random
             }
         }
 
+        // Shuffles list[start..end] in place; end is inclusive, a negative end counts from the back (-1 = last).
         public void Shuffle<T>(IList<T> list, int start, int end)
         {
             if (end < 0)

@@ -1,6 +1,5 @@
 // Replacement of the in-house Utility framework (not available), written from this game's callers: pooled data objects and
 // named values.
-using Utility;
 using Utility.PoolSystem;
 
 namespace Utility.DataSystem

@@ -58,7 +58,6 @@ namespace Utility.GameSystem.LogicFramework.Definition
         Enum,
         Guid,
         GuidGroup,
-        String,
     }
 
     // A property: its kind, display name (a "/" path) and the value it has when nothing contributes.

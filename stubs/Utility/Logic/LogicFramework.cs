@@ -240,8 +240,6 @@ namespace Utility.GameSystem.LogicFramework
 
     public abstract class LogicGeneralObject<T> : LogicGeneralObject where T : LogicGeneralObject<T>
     {
-        public static T Spawn() => SimplePools.Spawn<T>();
-
         // A component of T.
         public abstract new class BaseComponent : GeneralObject.GeneralObject.BaseComponent
         {

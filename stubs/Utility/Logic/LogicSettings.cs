@@ -7,7 +7,6 @@ using System.Reflection;
 using Utility.DataStruct;
 using Utility.GameSystem.LogicFramework.Definition;
 using Utility.GameSystem.LogicFramework.Effector;
-using Utility.GameSystem.LogicFramework.Internal;
 using Utility.GameSystem.StatusSystem;
 using Utility.GameSystem.StatusSystem.LogicFramework;
 using Utility.SettingSystem;
@@ -178,8 +177,6 @@ namespace Utility.GameSystem.LogicFramework.Internal
         internal bool IsContains(string relation) => m_relations.TryGetValue(relation, out var contains) && contains;
 
         internal void AddProperty(string key, PropertyDef def) => m_properties[key] = def;
-
-        internal void AddEvent(string key, params ParamAttribute[] parameters) => m_events[key] = new ParamsDef { Params = parameters };
 
         internal void AddAction(string key, params ParamAttribute[] parameters) => m_actions[key] = new ParamsDef { Params = parameters };
 

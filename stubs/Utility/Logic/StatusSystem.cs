@@ -8,7 +8,6 @@ using Utility.GameSystem.LogicFramework;
 using Utility.GameSystem.LogicFramework.Definition;
 using Utility.GameSystem.LogicFramework.Effector;
 using Utility.GameSystem.LogicFramework.Internal;
-using Utility.GameSystem.StatusSystem.LogicFramework;
 using Utility.PoolSystem;
 using Utility.SettingSystem;
 
