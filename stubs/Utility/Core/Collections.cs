@@ -2,61 +2,48 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using Utility.PoolSystem;
 
 namespace Utility
 {
-    // Pooled collections: Spawn* takes one from the pool, Dispose (use `using`) clears it and gives it back.
+    // Pooled collections (SimplePools): Spawn* takes one from the pool, Dispose (use `using`) clears it and gives it back.
     public static class Buffers
     {
         public sealed class List<T> : System.Collections.Generic.List<T>, IDisposable
         {
-            internal static readonly Stack<List<T>> s_pool = new Stack<List<T>>();
             internal bool m_pooled;
 
-            public void Dispose()
-            {
-                if (m_pooled)
-                    return;
-                Clear();
-                m_pooled = true;
-                s_pool.Push(this);
-            }
+            public void Dispose() => Return(this, ref m_pooled, Clear);
         }
 
         public sealed class Set<T> : HashSet<T>, IDisposable
         {
-            internal static readonly Stack<Set<T>> s_pool = new Stack<Set<T>>();
             internal bool m_pooled;
 
-            public void Dispose()
-            {
-                if (m_pooled)
-                    return;
-                Clear();
-                m_pooled = true;
-                s_pool.Push(this);
-            }
+            public void Dispose() => Return(this, ref m_pooled, Clear);
         }
 
         public sealed class Dict<TKey, TValue> : Dictionary<TKey, TValue>, IDisposable
         {
-            internal static readonly Stack<Dict<TKey, TValue>> s_pool = new Stack<Dict<TKey, TValue>>();
             internal bool m_pooled;
 
-            public void Dispose()
-            {
-                if (m_pooled)
-                    return;
-                Clear();
-                m_pooled = true;
-                s_pool.Push(this);
-            }
+            public void Dispose() => Return(this, ref m_pooled, Clear);
+        }
+
+        // Gives a buffer back to its pool once, however often it is disposed.
+        private static void Return(object buffer, ref bool pooled, Action clear)
+        {
+            if (pooled)
+                return;
+            clear();
+            pooled = true;
+            SimplePools.Despawn(buffer);
         }
 
         // A pooled list holding the items (if any).
         public static List<T> SpawnList<T>(IEnumerable<T> items = null)
         {
-            var list = List<T>.s_pool.Count > 0 ? List<T>.s_pool.Pop() : new List<T>();
+            var list = SimplePools.Spawn<List<T>>();
             list.m_pooled = false;
             if (items != null)
                 list.AddRange(items);
@@ -69,7 +56,7 @@ namespace Utility
 
         public static Set<T> SpawnSet<T>(IEnumerable<T> items = null)
         {
-            var set = Set<T>.s_pool.Count > 0 ? Set<T>.s_pool.Pop() : new Set<T>();
+            var set = SimplePools.Spawn<Set<T>>();
             set.m_pooled = false;
             if (items != null)
                 set.UnionWith(items);
@@ -78,7 +65,7 @@ namespace Utility
 
         public static Dict<TKey, TValue> SpawnDict<TKey, TValue>()
         {
-            var dict = Dict<TKey, TValue>.s_pool.Count > 0 ? Dict<TKey, TValue>.s_pool.Pop() : new Dict<TKey, TValue>();
+            var dict = SimplePools.Spawn<Dict<TKey, TValue>>();
             dict.m_pooled = false;
             return dict;
         }

@@ -1,17 +1,15 @@
 // Replacement of the in-house Utility framework (not available), written from this game's callers.
-using System.Collections.Generic;
 using System.Text;
+using Utility.PoolSystem;
 
 namespace Utility.TextSystem
 {
     // Pooled text builder: Spawn one, append lines, Flush to take the text (lines joined by '\n') and return it to the pool.
     public class TextBuilder
     {
-        private static readonly Stack<TextBuilder> s_pool = new Stack<TextBuilder>();
-
         private readonly StringBuilder m_builder = new StringBuilder();
 
-        public static TextBuilder Spawn() => s_pool.Count > 0 ? s_pool.Pop() : new TextBuilder();
+        public static TextBuilder Spawn() => SimplePools.Spawn<TextBuilder>();
 
         public TextBuilder AppendLine(string line)
         {
@@ -25,7 +23,7 @@ namespace Utility.TextSystem
         {
             var text = m_builder.ToString();
             m_builder.Clear();
-            s_pool.Push(this);
+            SimplePools.Despawn(this);
             return text;
         }
     }

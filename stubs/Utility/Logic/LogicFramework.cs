@@ -296,46 +296,38 @@ namespace Utility.GameSystem.LogicFramework
         public T ExecuteAsEnum<T>(T defaultValue = default) where T : struct, Enum => Execute().AsEnum(defaultValue);
     }
 
-    // An event being raised: LocalEvent(key).SetParams(...).Execute().
-    public class EventContext
+    // An event or an action asked with parameters: LocalEvent/LocalAction(key).SetParams(...).Execute().
+    public abstract class ParamsContext<TSelf> where TSelf : ParamsContext<TSelf>
     {
-        private readonly LogicGeneralObject m_entity;
-        private readonly string m_key;
-        private Data[] m_params = new Data[0];
+        protected readonly LogicGeneralObject m_entity;
+        protected readonly string m_key;
+        protected Data[] m_params = new Data[0];
 
-        internal EventContext(LogicGeneralObject entity, string key)
+        internal ParamsContext(LogicGeneralObject entity, string key)
         {
             m_entity = entity;
             m_key = key;
         }
 
-        public EventContext SetParams(params object[] parameters)
+        public TSelf SetParams(params object[] parameters)
         {
             m_params = parameters.Select(Data.FromObject).ToArray();
-            return this;
+            return (TSelf)this;
         }
+    }
+
+    // An event being raised.
+    public class EventContext : ParamsContext<EventContext>
+    {
+        internal EventContext(LogicGeneralObject entity, string key) : base(entity, key) { }
 
         public void Execute() => m_entity.RunEvent(m_key, m_params);
     }
 
-    // An action being asked of an entity by code: LocalAction(key).SetParams(...).Execute().
-    public class ActionContext
+    // An action being asked of an entity by code.
+    public class ActionContext : ParamsContext<ActionContext>
     {
-        private readonly LogicGeneralObject m_entity;
-        private readonly string m_key;
-        private Data[] m_params = new Data[0];
-
-        internal ActionContext(LogicGeneralObject entity, string key)
-        {
-            m_entity = entity;
-            m_key = key;
-        }
-
-        public ActionContext SetParams(params object[] parameters)
-        {
-            m_params = parameters.Select(Data.FromObject).ToArray();
-            return this;
-        }
+        internal ActionContext(LogicGeneralObject entity, string key) : base(entity, key) { }
 
         public bool Execute() => m_entity.RunAction(m_key, m_params, m_entity, true);
     }
