@@ -4,6 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace UnityEngine
 {
@@ -37,8 +39,9 @@ namespace UnityEngine
 
         internal virtual void DestroyNow() => m_destroyed = true;
 
-        // Copies a GameObject (hierarchy, active state, layer; components created anew, their fields not copied),
-        // a component (by copying its GameObject), or another object (shallow copy).
+        // Copies a GameObject (hierarchy, active state, layer, components with their serialized fields: a reference to an
+        // object inside the copied hierarchy points to its counterpart in the copy), a component (by copying its GameObject),
+        // or another object (shallow copy).
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             switch (original)
@@ -64,6 +67,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> s_all = new List<GameObject>();
         internal readonly List<Component> m_components = new List<Component>();
         private bool m_active = true;
+        private bool m_asset;
 
         public GameObject(string name)
         {
@@ -78,7 +82,7 @@ namespace UnityEngine
         public Transform transform { get; }
         public int layer { get; set; }
         public bool activeSelf => m_active;
-        public bool activeInHierarchy => m_active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => m_active && !m_asset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
         {
@@ -103,7 +107,7 @@ namespace UnityEngine
             return c;
         }
 
-        private Component Add(Type type) => Attach((Component)Activator.CreateInstance(type, true));
+        internal Component Add(Type type) => Attach((Component)Activator.CreateInstance(type, true));
 
         private Component Attach(Component c)
         {
@@ -123,21 +127,40 @@ namespace UnityEngine
                 b.Refresh();
         }
 
-        // All components of the copy exist before their Awake runs, as in Unity.
-        internal GameObject Clone(Transform parent, bool top = true)
+        // All components of the copy exist, their fields copied, before their Awake runs, as in Unity.
+        internal GameObject Clone(Transform parent)
+        {
+            var map = new Dictionary<Object, Object>();
+            var copy = Copy(parent, map);
+            foreach (var pair in map)
+                if (pair.Key is Component c && !(c is Transform))
+                    Serialized.Copy(c, (Component)pair.Value, map);
+            copy.RefreshBehaviours();
+            return copy;
+        }
+
+        private GameObject Copy(Transform parent, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(name) { m_active = m_active, layer = layer };
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;
             copy.transform.localScale = transform.localScale;
             copy.transform.SetParent(parent, false);
+            map[this] = copy;
+            map[transform] = copy.transform;
             foreach (var c in m_components.Skip(1))
-                copy.Add(c.GetType());
+                map[c] = copy.Add(c.GetType());
             foreach (var child in transform.m_children)
-                child.gameObject.Clone(copy.transform, false);
-            if (top)
-                copy.RefreshBehaviours();
+                child.gameObject.Copy(copy.transform, map);
             return copy;
+        }
+
+        // A prefab asset: not in the scene, its behaviours never wake; copies of it are.
+        internal static GameObject Asset(string name)
+        {
+            var asset = new GameObject(name) { m_asset = true };
+            s_all.Remove(asset);
+            return asset;
         }
 
         internal override void DestroyNow()
@@ -435,8 +458,11 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
-    // The stand-in ships no asset folders: Load gives a blank placeholder asset named after the path (the same
-    // one for the same path), LoadAll finds nothing.
+    // The stand-in ships no art: Load gives a blank placeholder asset named after the path (the same one for the same path),
+    // LoadAll finds nothing. A prefab (GameObject) described in resources/Prefabs/<path>.json is built from its description:
+    // an object {"name", "components": [{"type": class name, field: value...}], "children": [objects]}, the root named
+    // after the path. A field referring to a Unity object takes "#" + the path of names from the root ("#" the root,
+    // "#A/B") for an object of the prefab (the GameObject, or its component of the field's type), else a Resources path.
     public static class Resources
     {
         private static readonly Dictionary<(string, Type), Object> s_loaded = new Dictionary<(string, Type), Object>();
@@ -445,8 +471,8 @@ namespace UnityEngine
         {
             if (!s_loaded.TryGetValue((path, typeof(T)), out var asset))
             {
-                asset = typeof(ScriptableObject).IsAssignableFrom(typeof(T))
-                    ? ScriptableObject.CreateInstance(typeof(T))
+                asset = typeof(ScriptableObject).IsAssignableFrom(typeof(T)) ? ScriptableObject.CreateInstance(typeof(T))
+                    : typeof(T) == typeof(GameObject) ? Prefab.Load(path)
                     : (Object)Activator.CreateInstance(typeof(T), true);
                 asset.name = System.IO.Path.GetFileName(path);
                 s_loaded[(path, typeof(T))] = asset;
@@ -455,5 +481,116 @@ namespace UnityEngine
         }
 
         public static T[] LoadAll<T>(string path) where T : Object => new T[0];
+    }
+
+    internal static class Prefab
+    {
+        private static string s_folder;
+
+        // The prefab described at path, else an empty one.
+        public static GameObject Load(string path)
+        {
+            var file = System.IO.Path.Combine(s_folder ??= FindFolder(), path + ".json");
+            if (!System.IO.File.Exists(file))
+                return GameObject.Asset(path);
+            var description = JObject.Parse(System.IO.File.ReadAllText(file));
+            var fields = new List<(Component, JObject)>();
+            var root = Build(description, null, fields);
+            var serializer = JsonSerializer.CreateDefault(new JsonSerializerSettings { Converters = { new ReferenceConverter(root) } });
+            foreach (var (component, values) in fields)
+                foreach (var value in values.Properties().Where(p => p.Name != "type"))
+                    Serialized.Field(component.GetType(), value.Name).SetValue(component, value.Value.ToObject(Serialized.Field(component.GetType(), value.Name).FieldType, serializer));
+            return root;
+        }
+
+        private static GameObject Build(JObject description, Transform parent, List<(Component, JObject)> fields)
+        {
+            var obj = GameObject.Asset((string)description["name"] ?? "");
+            obj.transform.SetParent(parent, false);
+            foreach (JObject component in description["components"] ?? new JArray())
+                fields.Add((obj.Add(TypeOf((string)component["type"])), component));
+            foreach (JObject child in description["children"] ?? new JArray())
+                Build(child, obj.transform, fields);
+            return obj;
+        }
+
+        private static Type TypeOf(string name) => AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes())
+            .FirstOrDefault(t => (t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t))
+            ?? throw new ArgumentException("No component class " + name);
+
+        private static string FindFolder() => new[] { AppContext.BaseDirectory, System.IO.Directory.GetCurrentDirectory() }
+            .SelectMany(start => Ancestors(new System.IO.DirectoryInfo(start))).Select(d => System.IO.Path.Combine(d.FullName, "resources", "Prefabs"))
+            .FirstOrDefault(System.IO.Directory.Exists) ?? "";
+
+        private static IEnumerable<System.IO.DirectoryInfo> Ancestors(System.IO.DirectoryInfo dir)
+        {
+            for (; dir != null; dir = dir.Parent)
+                yield return dir;
+        }
+
+        private class ReferenceConverter : JsonConverter
+        {
+            private readonly GameObject m_root;
+
+            public ReferenceConverter(GameObject root) => m_root = root;
+
+            public override bool CanConvert(Type objectType) => typeof(Object).IsAssignableFrom(objectType);
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                var path = (string)JToken.Load(reader);
+                if (path == null || !path.StartsWith("#"))
+                    return path == null ? null : typeof(Resources).GetMethod(nameof(Resources.Load)).MakeGenericMethod(objectType).Invoke(null, new object[] { path });
+                var t = m_root.transform;
+                foreach (var name in path.Substring(1).Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                    t = t.m_children.First(c => c.name == name);
+                return objectType == typeof(GameObject) ? t.gameObject : (object)t.gameObject.GetComponent(objectType);
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer) => throw new NotSupportedException();
+        }
+    }
+
+    // The fields of a component that Unity serializes: public or [SerializeField] ones, not [NonSerialized], no delegates; all
+    // fields of the engine's own components.
+    internal static class Serialized
+    {
+        public static FieldInfo Field(Type type, string name)
+        {
+            for (var t = type; t != null; t = t.BaseType)
+                if (t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f)
+                    return f;
+            throw new ArgumentException($"No field {name} in {type.Name}");
+        }
+
+        // Copies the serialized fields; references to objects of the map (lists and arrays of them too) are replaced by
+        // their counterparts.
+        public static void Copy(Component from, Component to, Dictionary<Object, Object> map)
+        {
+            object Remap(object v) => v is Object o && map.TryGetValue(o, out var c) ? c : v;
+            for (var t = from.GetType(); t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (t == typeof(MonoBehaviour) || !(f.IsPublic || f.IsDefined(typeof(SerializeField)) || t.Assembly == typeof(Object).Assembly)
+                        || f.IsNotSerialized || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType))
+                        continue;
+                    var value = f.GetValue(from);
+                    if (value is Array array)
+                    {
+                        var copy = Array.CreateInstance(f.FieldType.GetElementType(), array.Length);
+                        for (var i = 0; i < array.Length; i++)
+                            copy.SetValue(Remap(array.GetValue(i)), i);
+                        value = copy;
+                    }
+                    else if (value is IList list && f.FieldType.IsGenericType)
+                    {
+                        var copy = (IList)Activator.CreateInstance(f.FieldType);
+                        foreach (var item in list)
+                            copy.Add(Remap(item));
+                        value = copy;
+                    }
+                    f.SetValue(to, Remap(value));
+                }
+        }
     }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -91,6 +92,7 @@ namespace UnityEngine
             deltaTime = dt * timeScale;
             unscaledTime += dt;
             time += deltaTime;
+            Input.NextFrame();
             PlayerLoop.RunFrame();
         }
     }
@@ -124,17 +126,53 @@ namespace UnityEngine
         }
     }
 
-    // A headless player: no key or button is ever pressed, the mouse stays at the origin.
+    // The input of a headless player: nothing is pressed unless the host program or a test sets it. What they set between
+    // frames is seen from the next frame on; ...Down/...Up answer true in the one frame in which the state changed.
     public static class Input
     {
-        public static bool anyKeyDown => false;
-        public static Vector3 mousePosition => Vector3.zero;
-        public static bool GetKey(KeyCode key) => false;
-        public static bool GetKeyDown(KeyCode key) => false;
-        public static bool GetKeyUp(KeyCode key) => false;
-        public static bool GetMouseButton(int button) => false;
-        public static bool GetMouseButtonDown(int button) => false;
-        public static float GetAxis(string axisName) => 0f;
+        private static readonly HashSet<KeyCode> s_keys = new HashSet<KeyCode>(), s_keysNow = new HashSet<KeyCode>(), s_keysBefore = new HashSet<KeyCode>();
+        private static readonly HashSet<int> s_buttons = new HashSet<int>(), s_buttonsNow = new HashSet<int>(), s_buttonsBefore = new HashSet<int>();
+        private static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
+
+        // Pixels from the bottom-left corner of the screen.
+        public static Vector3 mousePosition { get; set; }
+        public static bool anyKeyDown => s_keysNow.Except(s_keysBefore).Any() || s_buttonsNow.Except(s_buttonsBefore).Any();
+        public static bool GetKey(KeyCode key) => s_keysNow.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => s_keysNow.Contains(key) && !s_keysBefore.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => !s_keysNow.Contains(key) && s_keysBefore.Contains(key);
+        public static bool GetMouseButton(int button) => s_buttonsNow.Contains(button);
+        public static bool GetMouseButtonDown(int button) => s_buttonsNow.Contains(button) && !s_buttonsBefore.Contains(button);
+        public static bool GetMouseButtonUp(int button) => !s_buttonsNow.Contains(button) && s_buttonsBefore.Contains(button);
+        public static float GetAxis(string axisName) => s_axes.TryGetValue(axisName, out var value) ? value : 0f;
+
+        // Stand-in only, for the host program and tests: holds or releases a key or a mouse button (0 left, 1 right, 2 middle),
+        // sets an axis ("Mouse X", "Mouse Y", "Mouse ScrollWheel") until it is set again.
+        public static void SetKey(KeyCode key, bool held) => Set(s_keys, key, held);
+        public static void SetMouseButton(int button, bool held) => Set(s_buttons, button, held);
+        public static void SetAxis(string axisName, float value) => s_axes[axisName] = value;
+
+        private static void Set<T>(HashSet<T> set, T item, bool held)
+        {
+            if (held)
+                set.Add(item);
+            else
+                set.Remove(item);
+        }
+
+        // At the start of each frame: what was held becomes the previous state, what is set now the current one.
+        internal static void NextFrame()
+        {
+            Copy(s_keysNow, s_keysBefore);
+            Copy(s_keys, s_keysNow);
+            Copy(s_buttonsNow, s_buttonsBefore);
+            Copy(s_buttons, s_buttonsNow);
+        }
+
+        private static void Copy<T>(HashSet<T> from, HashSet<T> to)
+        {
+            to.Clear();
+            to.UnionWith(from);
+        }
     }
 
     public enum SystemLanguage

@@ -107,6 +107,7 @@ namespace Pelrero.Gameplay
                 if (newAdd)
                     NewAddedSet.Add(construct);
                 construct.OnAddToMap(Map);
+                UpdateConstructTiles(construct);
 
                 //播放建设时的动画效果
                 if (construct.Setting.IsTurret)

@@ -1,0 +1,102 @@
+// A play of the game for the job tests: each play runs in fresh copies of the game's assemblies (the game's state is static),
+// with a user data folder of its own, started as the host example starts it; the player acts only through the buttons'
+// clicks, list items, and the mouse and keys of the Input stand-in.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Runtime.Loader;
+using FairyGUI;
+using UnityEngine;
+using Xunit;
+
+public static class Play
+{
+    private static readonly string[] s_own = { "Assembly-CSharp", "UnityEngine", "FairyGUI", "Steamworks", "Utility", "Pelrero.Host", "Pelrero.Tests" };
+
+    // Runs the static method of the test class in a play of its own, in a new data folder unless one is given (a later start
+    // of the same player).
+    public static void Run<TTests>(string method, string dataFolder = null)
+    {
+        var folder = dataFolder ?? Directory.CreateTempSubdirectory("pelrero-").FullName;
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
+        var context = new Context();
+        try
+        {
+            context.LoadFromAssemblyName(typeof(Play).Assembly.GetName()).GetType(typeof(TTests).FullName)
+                .GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+        catch (TargetInvocationException e)
+        {
+            ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+        }
+        finally
+        {
+            context.Unload();
+            if (dataFolder == null)
+                Directory.Delete(folder, true);
+        }
+    }
+
+    private class Context : AssemblyLoadContext
+    {
+        public Context() : base(true) { }
+
+        protected override Assembly Load(AssemblyName name) =>
+            s_own.Contains(name.Name) ? LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll")) : null;
+    }
+
+    private static string s_error;
+
+    // Inside a play: the game started as the host does, run to its main menu. An error the game logs fails the play.
+    public static void Start()
+    {
+        Application.logMessageReceived += (condition, stackTrace, type) =>
+        {
+            if (type == LogType.Exception || type == LogType.Error)
+                s_error ??= $"{type}: {condition}\n{stackTrace}";
+        };
+        Host.CreateScene();
+        Frames(30);
+    }
+
+    public static void Frames(int count)
+    {
+        Host.RunFrames(count);
+        Assert.True(s_error == null, s_error);
+    }
+
+    // The player clicks a button (or list item) that they can see and use, then the game runs a few frames.
+    public static void Click(GObject button)
+    {
+        for (var o = button; o != null; o = o.parent)
+            Assert.True(o.visible && o.touchable && (o == button || !(o is GButton) || o.enabled), $"{button.name}: {o.name} is hidden or not touchable");
+        Assert.True(button.enabled && button.parent != null, $"{button.name} is disabled or off stage");
+        button.onClick.Call();
+        Frames(5);
+    }
+
+    // Presses a key for one frame.
+    public static void Press(KeyCode key)
+    {
+        Input.SetKey(key, true);
+        Frames(1);
+        Input.SetKey(key, false);
+        Frames(2);
+    }
+
+    // Moves the mouse to a screen point, clicks the button there, lets the game run a few frames.
+    public static void ClickAt(Vector3 screen, int button = 0)
+    {
+        Input.mousePosition = screen;
+        Frames(1);
+        Input.SetMouseButton(button, true);
+        Frames(1);
+        Input.SetMouseButton(button, false);
+        Frames(3);
+    }
+
+    // The screen point where the main camera shows a world position.
+    public static Vector3 ScreenOf(Vector3 world) => Camera.main.WorldToScreenPoint(world);
+}
