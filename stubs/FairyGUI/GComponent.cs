@@ -251,18 +251,8 @@ namespace FairyGUI
             }
         }
 
-        // The object under the mouse (the root itself is not a target).
-        public GObject touchTarget
-        {
-            get
-            {
-                var mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-                for (int i = numChildren - 1; i >= 0; i--)
-                    if (GetChildAt(i).HitTest(mouse) is GObject hit)
-                        return hit;
-                return null;
-            }
-        }
+        // The part under the mouse, if any (the root, a plain component, is never a target itself).
+        public GObject touchTarget => HitTest(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
     }
 
     // Keeps returned objects by resource URL and hands them out again before creating new ones.

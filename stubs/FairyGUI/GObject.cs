@@ -128,15 +128,22 @@ namespace FairyGUI
                     child.UpdateStage();
         }
 
-        // The deepest visible, touchable object under the global point, if any.
+        // The visible, touchable part under the global point, if any: a primitive (image, graph, text, loader...) is hit
+        // inside its box; a control (button, label, bar, slider, combo box) is one piece, hit inside its box or where one
+        // of its parts is; a plain component (a container, a list) only through its children.
         internal GObject HitTest(Vector2 global)
         {
             if (!m_visible || !touchable)
                 return null;
+            bool control = this is GButton || this is GLabel || this is GProgressBar || this is GSlider || this is GComboBox;
             if (this is GComponent c)
+            {
                 for (int i = c.numChildren - 1; i >= 0; i--)
                     if (c.GetChildAt(i).HitTest(global) is GObject hit)
-                        return hit;
+                        return control ? this : hit;
+                if (!control)
+                    return null;
+            }
             var p = GlobalToLocal(global);
             return p.x >= 0 && p.y >= 0 && p.x < width && p.y < height ? this : null;
         }

@@ -8,7 +8,7 @@ namespace FairyGUI
 {
     // An item (component) of a package, known by its URL "ui://" + package id + item id. Its parts are the description's
     // records in order: k (controller), c (child: kind, name[, item id]), t (transition), i (list, item ids pre-filled in
-    // it), d (list, its default item id).
+    // it), d (list, its default item id), h (names of the children that start hidden).
     internal class PackageItem
     {
         public UIPackage owner;
@@ -82,11 +82,13 @@ namespace FairyGUI
         }
 
         // Adds the described controllers, children (named, components made from their item), transitions, the items
-        // pre-filled in lists and the lists' default items, in the description's order.
+        // pre-filled in lists and the lists' default items, and hides the children that start hidden, in the description's
+        // order.
         internal static void MakeParts(GComponent com)
         {
             var pkg = com.packageItem.owner;
-            GList List(string name) => (GList)com.GetChildren().First(c => c.name == name);
+            GObject Child(string name) => com.GetChildren().First(c => c.name == name);
+            GList List(string name) => (GList)Child(name);
             foreach (var p in com.packageItem.parts)
                 if (p[0] == "k")
                     com.controllers.Add(new Controller());
@@ -103,6 +105,9 @@ namespace FairyGUI
                         List(p[1]).AddChild(Create(pkg.Item(itemId)));
                 else if (p[0] == "d")
                     List(p[1]).defaultItem = "ui://" + pkg.id + p[2];
+                else if (p[0] == "h")
+                    foreach (var name in p[1].Split(' '))
+                        Child(name).visible = false;
         }
     }
 
