@@ -153,8 +153,8 @@ namespace Utility.GeneralObject
         public abstract string Key { get; }
     }
 
-    // A component running an FSM: Start enters it (the param reaches the root's OnEnter), Stop exits it; it is updated
-    // with its object, or directly when put in an Updater.
+    // A component running an FSM: Start enters it (the param reaches the root's OnEnter), Stop exits it, and so does the
+    // despawning of its object; it is updated with its object, or directly when put in an Updater.
     public abstract class C_BaseFSMLogic : GeneralObject.BaseComponent, IUpdateTarget
     {
         protected FSM fsm;
@@ -164,6 +164,8 @@ namespace Utility.GeneralObject
         public void Stop() => FSMUtility.ExitFSM(fsm);
 
         public void SendSignal(string signal, object param = null) => fsm.SendSignal(signal, param);
+
+        protected override void OnDespawn(PoolEventContext context) => Stop();
 
         protected override void OnUpdate(UpdateContext context) => ((IUpdateTarget)fsm).Update(context);
 

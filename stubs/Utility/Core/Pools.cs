@@ -28,7 +28,8 @@ namespace Utility.PoolSystem
         void IPoolItem.OnDespawn(PoolEventContext context) => OnDespawn(context);
     }
 
-    // Pools of plain objects by type. Despawning resets the object's [Reset] members (ResetUtility).
+    // Pools of plain objects by type. Despawning resets the object's [Reset] members (ResetUtility); a new object starts with
+    // the values of its [Reset(value)] members.
     public static class SimplePools
     {
         private static readonly Dictionary<Type, Stack<object>> s_pools = new Dictionary<Type, Stack<object>>();
@@ -38,8 +39,18 @@ namespace Utility.PoolSystem
         // Takes a pooled object of the type (or creates one) and tells it with the context (a new one if null).
         public static object Spawn(Type type, PoolEventContext context = null)
         {
-            var obj = s_pools.TryGetValue(type, out var pool) && pool.Count > 0 ? pool.Pop() : Activator.CreateInstance(type, true);
+            var obj = s_pools.TryGetValue(type, out var pool) && pool.Count > 0 ? pool.Pop() : Create(type);
             (obj as IPoolItem)?.OnSpawn(context ?? new PoolEventContext());
+            return obj;
+        }
+
+        private static object Create(Type type)
+        {
+            var obj = Activator.CreateInstance(type, true);
+            ResetUtility.SetValues(obj);
+            if (obj is GeneralObject.GeneralObject general)
+                foreach (var component in general.Components)
+                    ResetUtility.SetValues(component);
             return obj;
         }
 

@@ -127,14 +127,25 @@ namespace Utility
         private static readonly Dictionary<Type, List<(MemberInfo member, Type type, ResetAttribute reset)>> s_members =
             new Dictionary<Type, List<(MemberInfo, Type, ResetAttribute)>>();
 
-        // Sets the object's [Reset] and [ResetRef] members back (see ResetAttribute).
+        // Sets the object's [Reset] and [ResetRef] members back (see ResetAttribute); those given a value last.
         public static void Reset(object obj)
+        {
+            Reset(obj, false);
+            Reset(obj, true);
+        }
+
+        // Sets the object's [Reset(value)] members to their values: what a new object of a pool starts with.
+        public static void SetValues(object obj) => Reset(obj, true);
+
+        private static void Reset(object obj, bool values)
         {
             foreach (var (member, type, reset) in Members(obj.GetType()))
             {
                 var field = member as FieldInfo;
                 var property = member as PropertyInfo;
                 object value = null;
+                if (values != (reset != null && reset.HasValue))
+                    continue;
                 if (reset != null)
                 {
                     if (reset.Type == ResetTypes.RemainLast || reset.Type == ResetTypes.Custom)

@@ -143,13 +143,16 @@ namespace Utility.SettingSystem
     {
         private static readonly Dictionary<Type, Dictionary<string, Setting>> s_settings = new Dictionary<Type, Dictionary<string, Setting>>();
 
+        // Registers every loaded setting, then initialises them all: the settings of the files, then those of the setting objects
+        // held in place in them (which their holders take with GetSetting(false) / TakeSettings(false), leaving the init to here).
         public static void LoadSettings()
         {
             s_settings.Clear();
-            var objects = SettingFiles.Load();
+            var held = new List<ISettingObject>();
+            var objects = SettingFiles.Load(held);
             foreach (var obj in objects)
                 Register(obj.GetRawSetting(false), false);
-            foreach (var obj in objects)
+            foreach (var obj in objects.Concat(held))
                 obj.GetRawSetting(true);
         }
 
@@ -219,8 +222,9 @@ namespace Utility.SettingSystem
             return null;
         }
 
-        // Makes every setting object of every file first, then fills them (so references between them resolve).
-        public static List<ISettingObject> Load()
+        // Makes every setting object of every file first, then fills them (so references between them resolve); the setting
+        // objects held in place in them are added to held.
+        public static List<ISettingObject> Load(List<ISettingObject> held)
         {
             var result = new List<ISettingObject>();
             var folder = FindFolder();
@@ -246,15 +250,70 @@ namespace Utility.SettingSystem
                     contents.Add((obj, (JObject)member.Value));
                 }
             }
-            var serializer = JsonSerializer.CreateDefault(new JsonSerializerSettings { Converters = { new ReferenceConverter(objects) } });
+            var serializer = JsonSerializer.CreateDefault(new JsonSerializerSettings { Converters = { new ReferenceConverter(objects, held) } });
             foreach (var (obj, content) in contents)
             {
                 using (var reader = content.CreateReader())
                     serializer.Populate(reader, obj);
+                FillDefaults(obj, held, 0);
                 result.Add((ISettingObject)obj);
             }
             return result;
         }
+
+        // Gives the serialized fields that the entry left null what Unity's deserialisation gives them: an empty string, array or
+        // List, a new [Serializable] object (filled the same way, down to Unity's depth limit); Unity objects stay null. The
+        // setting objects met inside (not Unity objects) are added to held.
+        private static void FillDefaults(object obj, List<ISettingObject> held, int depth)
+        {
+            if (obj is ISettingObject settingObject && !(obj is UnityEngine.Object))
+                held.Add(settingObject);
+            if (depth >= 10)
+                return;
+            for (var type = obj.GetType(); type != null && type != typeof(UnityEngine.Object); type = type.BaseType)
+            {
+                foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (field.IsInitOnly || field.IsNotSerialized || !field.IsPublic && !field.IsDefined(typeof(SerializeField)))
+                        continue;
+                    var itemType = field.FieldType.IsArray && field.FieldType.GetArrayRank() == 1 ? field.FieldType.GetElementType()
+                        : field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(List<>) ? field.FieldType.GetGenericArguments()[0]
+                        : null;
+                    var value = field.GetValue(obj);
+                    if (itemType != null && IsSerialized(itemType))
+                    {
+                        if (value == null)
+                            field.SetValue(obj, value = field.FieldType.IsArray ? Array.CreateInstance(itemType, 0) : Activator.CreateInstance(field.FieldType));
+                        var list = IsSerializableClass(itemType) ? (System.Collections.IList)value : Array.Empty<object>();
+                        for (var i = 0; i < list.Count; i++)
+                            FillDefaults(list[i] ?? (list[i] = Activator.CreateInstance(itemType, true)), held, depth + 1);
+                    }
+                    else if (field.FieldType == typeof(string) && value == null)
+                        field.SetValue(obj, "");
+                    else if (IsSerializableClass(field.FieldType))
+                        FillDefaults(value ?? NewField(obj, field), held, depth + 1);
+                }
+            }
+        }
+
+        // Sets the field to a new object of its type.
+        private static object NewField(object obj, FieldInfo field)
+        {
+            var value = Activator.CreateInstance(field.FieldType, true);
+            field.SetValue(obj, value);
+            return value;
+        }
+
+        // A [Serializable] class of the game's own (not a Unity object, delegate or System type) that can be made new.
+        private static bool IsSerializableClass(Type type) =>
+            type.IsClass && !type.IsAbstract && type.IsDefined(typeof(SerializableAttribute), false)
+            && !typeof(UnityEngine.Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
+            && !(type.Namespace ?? "").StartsWith("System") && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+
+        // A type Unity serializes as a field or an array/List item.
+        private static bool IsSerialized(Type type) =>
+            type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(UnityEngine.Object).IsAssignableFrom(type)
+            || type.IsValueType && (type.Namespace == "UnityEngine" || type.IsDefined(typeof(SerializableAttribute), false)) || IsSerializableClass(type);
 
         private static bool IsScriptableSetting(Type type)
         {
@@ -270,8 +329,13 @@ namespace Utility.SettingSystem
         private class ReferenceConverter : JsonConverter
         {
             private readonly Dictionary<(Type, string), ScriptableObject> m_objects;
+            private readonly List<ISettingObject> m_held;
 
-            public ReferenceConverter(Dictionary<(Type, string), ScriptableObject> objects) => m_objects = objects;
+            public ReferenceConverter(Dictionary<(Type, string), ScriptableObject> objects, List<ISettingObject> held)
+            {
+                m_objects = objects;
+                m_held = held;
+            }
 
             public override bool CanConvert(Type objectType) => typeof(UnityEngine.Object).IsAssignableFrom(objectType);
 
@@ -287,6 +351,9 @@ namespace Utility.SettingSystem
                     var inPlace = ScriptableObject.CreateInstance(objectType);
                     using (var r = token.CreateReader())
                         serializer.Populate(r, inPlace);
+                    FillDefaults(inPlace, m_held, 0);
+                    if (inPlace is ISettingObject settingObject)
+                        m_held.Add(settingObject);
                     return inPlace;
                 }
                 var key = (string)token;

@@ -7,6 +7,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
 using UnityEngine;
 using Utility.PoolSystem;
 
@@ -59,13 +60,19 @@ namespace Utility.GameSystem.SaveSystem
         internal override Type ObjType => typeof(T);
     }
 
+    // One save: each object is saved once, every later reference to it gets the same save data.
     public class SaveContext
     {
-        // A new save data of the object's SaveDataType filled from it; null for null.
+        private readonly Dictionary<ISavable, BaseSaveData> m_saved = new Dictionary<ISavable, BaseSaveData>();
+
+        // The save data of the object: a new one of its SaveDataType filled from it, or the one it already has in this save;
+        // null for null.
         public BaseSaveData SaveData(ISavable obj)
         {
             if (obj == null) return null;
+            if (m_saved.TryGetValue(obj, out var saved)) return saved;
             var data = (BaseSaveData)Activator.CreateInstance(obj.SaveDataType);
+            m_saved.Add(obj, data);
             data.Save(obj, this);
             return data;
         }
@@ -82,24 +89,29 @@ namespace Utility.GameSystem.SaveSystem
         }
     }
 
+    // One load: each save data is loaded once, every later LoadObj of it gives the object it was loaded into.
     public class LoadContext
     {
         private readonly List<BaseSaveData> m_loaded = new List<BaseSaveData>();
+        private readonly Dictionary<BaseSaveData, object> m_objs = new Dictionary<BaseSaveData, object>();
 
-        // Loads data into obj (left as it is when data is null).
+        // Loads data into obj (left as it is when data is null); data already loaded gives its object.
         public T LoadObj<T>(BaseSaveData data, T obj)
         {
             if (data == null) return obj;
+            if (m_objs.TryGetValue(data, out var loaded)) return (T)loaded;
+            m_objs.Add(data, obj);
             data.Load(obj, this);
             m_loaded.Add(data);
             return obj;
         }
 
         // Makes the object (by creator, else spawned from SimplePools as the data's object type), then loads data into it;
-        // nothing is loaded when there is no data or the creator gives null.
+        // nothing is loaded when there is no data or the creator gives null; data already loaded gives its object.
         public T LoadObj<T>(BaseSaveData data, Func<BaseSaveData, T> creator = null, Action<T> onPostInit = null, Action<T> onLoad = null)
         {
             if (data == null) return default;
+            if (m_objs.TryGetValue(data, out var loaded)) return (T)loaded;
             var obj = creator != null ? creator(data) : (T)SimplePools.Spawn(data.ObjType ?? typeof(T));
             if (obj == null) return obj;
             onPostInit?.Invoke(obj);
@@ -411,9 +423,11 @@ namespace Utility.GameSystem.SaveSystem
     }
 
     // Newtonsoft.Json's default settings (Utility.Json.JsonUtility.Init) with the types of save data recorded ($type)
-    // wherever the declared type differs.
+    // wherever the declared type differs, and each save data written once ($id), later references to it as {"$ref"}.
     internal static class SaveJson
     {
+        private static readonly SaveDataResolver s_resolver = new SaveDataResolver();
+
         public static JsonSerializer Serializer => JsonSerializer.Create(Settings());
 
         public static string ToJson(BaseSaveData data) => JsonConvert.SerializeObject(data, typeof(BaseSaveData), Settings());
@@ -425,7 +439,19 @@ namespace Utility.GameSystem.SaveSystem
             var settings = JsonConvert.DefaultSettings?.Invoke() ?? new JsonSerializerSettings();
             settings.TypeNameHandling = TypeNameHandling.Auto;
             settings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
+            settings.ContractResolver = s_resolver;
             return settings;
+        }
+
+        private class SaveDataResolver : DefaultContractResolver
+        {
+            protected override JsonObjectContract CreateObjectContract(Type objectType)
+            {
+                var contract = base.CreateObjectContract(objectType);
+                if (typeof(BaseSaveData).IsAssignableFrom(objectType))
+                    contract.IsReference = true;
+                return contract;
+            }
         }
     }
 }
