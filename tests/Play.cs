@@ -99,4 +99,37 @@ public static class Play
 
     // The screen point where the main camera shows a world position.
     public static Vector3 ScreenOf(Vector3 world) => Camera.main.WorldToScreenPoint(world);
+
+    // From the main menu into a battle on the first normal difficulty, as the player goes: Start, the level page's arrow, the
+    // task bar's Start.
+    public static void EnterBattle()
+    {
+        var menu = UICenter.View_Game_Main;
+        Click(menu.m_C_Start.m_Btn_Start);
+        Click(menu.m_C_Level.m_Btn_LevelUp);
+        Assert.Equal("Normal_1", Main.Game.DifficultyCurrent.Setting.Key);
+        Click(menu.m_C_TaskBar.m_Btn_Start);
+        Frames(10);
+        Assert.True(Main.Battle.FSMLogic.FSM.S_Construct.IsActive);
+    }
+
+    // The battle screen's building list item of the construct; the player opens the building menu by its button first.
+    public static PelreroBattleUI.UI_Btn_ItemBuilding Building(string constructKey)
+    {
+        var view = UICenter.View_Battle_Main;
+        if (!view.m_C_BuildingList.visible)
+            Click(view.m_C_TaskBar.m_Btn_Building);
+        return view.m_C_BuildingList.m_List_Building.GetChildren().Cast<PelreroBattleUI.UI_Btn_ItemBuilding>()
+            .First(item => Main.Battle.ConstructLogic.Inventory.GetOneByKey(item.InventoryKey).Setting.Key == constructKey);
+    }
+
+    // Where the cell of the map is on the screen.
+    public static Vector3 Cell(int x, int y, int z = 0) => ScreenOf(Main.Battle.ConstructLogic.Map.CoordToPos((x, y, z)));
+
+    // Picks the construct from the building list and clicks the cell.
+    public static void Place(string constructKey, int x, int y)
+    {
+        Click(Building(constructKey));
+        ClickAt(Cell(x, y));
+    }
 }

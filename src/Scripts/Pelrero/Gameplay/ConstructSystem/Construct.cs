@@ -426,6 +426,7 @@ namespace Pelrero.ConstructSystem
         private void Init(ConstructSetting setting)
         {
             this.SettingLogic.SetSetting(setting);
+            Data.repeatItemLengthMax = setting.RepeatNumber;
 
             // 生成物件实例
             foreach (var item in setting.Items)
