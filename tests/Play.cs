@@ -1,4 +1,5 @@
-// A play of the game for the job tests: each play runs in fresh copies of the game's assemblies (the game's state is static),
+// A play of the game for the job tests: each play runs in fresh copies of the game's assemblies (the game's state is static;
+// the JSON library's too, as it keeps the types it read save files into),
 // with a user data folder of its own, started as the host example starts it; the player acts only through the buttons'
 // clicks, list items, and the mouse and keys of the Input stand-in.
 using System;
@@ -13,7 +14,7 @@ using Xunit;
 
 public static class Play
 {
-    private static readonly string[] s_own = { "Assembly-CSharp", "UnityEngine", "FairyGUI", "Steamworks", "Utility", "Pelrero.Host", "Pelrero.Tests" };
+    private static readonly string[] s_own = { "Assembly-CSharp", "UnityEngine", "FairyGUI", "Steamworks", "Utility", "Pelrero.Host", "Pelrero.Tests", "Newtonsoft.Json" };
 
     // Runs the static method of the test class in a play of its own, in a new data folder unless one is given (a later start
     // of the same player).

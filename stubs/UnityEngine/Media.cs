@@ -258,6 +258,8 @@ namespace UnityEngine.Audio
             m_parameters[name] = value;
             return true;
         }
+
+        public bool GetFloat(string name, out float value) => m_parameters.TryGetValue(name, out value);
     }
 
     public class AudioMixerGroup : Object

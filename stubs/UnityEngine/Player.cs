@@ -113,8 +113,9 @@ namespace UnityEngine
         public static bool fullScreen { get; set; }
         private static int s_refreshRate = 60;
 
-        // The headless player offers its current mode only.
-        public static Resolution[] resolutions => new[] { new Resolution { width = width, height = height, refreshRate = s_refreshRate } };
+        // The headless display offers two modes, 1280 x 720 and 1920 x 1080, at the refresh rate set last.
+        public static Resolution[] resolutions => new[] { (1280, 720), (1920, 1080) }
+            .Select(m => new Resolution { width = m.Item1, height = m.Item2, refreshRate = s_refreshRate }).ToArray();
 
         public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
         {

@@ -173,6 +173,12 @@ namespace Utility.GameSystem.LogicFramework
 
         private void RunEffect(LogicEffectorSettingObject.Effect effect, OnEventContext context)
         {
+            if (!string.IsNullOrEmpty(effect.condition))
+            {
+                var (holder, property) = LogicUtility.SplitKey(effect.condition, LogicKey);
+                if (!((FindUp(holder) ?? context.InvokerEntity.FindUp(holder))?.LocalQuery(property).ExecuteAsBool() ?? false))
+                    return;
+            }
             var (category, key) = LogicUtility.SplitKey(effect.action, LogicKey);
             LogicGeneralObject target;
             if (!string.IsNullOrEmpty(effect.target))

@@ -89,6 +89,7 @@ namespace Utility.GameSystem.LogicFramework.Effector
     // Effects: when an event is raised (event "Category.Key", or "Key" of the owner's category), do an action
     // (action "Category.Key" or "Key") on the owner or the nearest entity of that category above it or above the event's entity,
     // or on the entity whose Id `target` holds. Parameters and target: values, "$n" (event parameter n) or "$Name" (owner's property).
+    // An effect with a condition (a bool property "Category.Key" or "Key", of the entity found as for the action) runs only when it holds.
     [Serializable]
     public class LogicEffectorSettingObject : SettingObject<LogicEffectorSetting>
     {
@@ -98,6 +99,7 @@ namespace Utility.GameSystem.LogicFramework.Effector
             public string @event;
             public string action;
             public string target;
+            public string condition;
             public List<Data> @params = new List<Data>();
         }
 

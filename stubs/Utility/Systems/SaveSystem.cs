@@ -106,13 +106,15 @@ namespace Utility.GameSystem.SaveSystem
             return obj;
         }
 
-        // Makes the object (by creator, else spawned from SimplePools as the data's object type), then loads data into it;
+        // Makes the object (by creator, else spawned from SimplePools as the data's object type when that is a T, else as T), then
+        // loads data into it;
         // nothing is loaded when there is no data or the creator gives null; data already loaded gives its object.
         public T LoadObj<T>(BaseSaveData data, Func<BaseSaveData, T> creator = null, Action<T> onPostInit = null, Action<T> onLoad = null)
         {
             if (data == null) return default;
             if (m_objs.TryGetValue(data, out var loaded)) return (T)loaded;
-            var obj = creator != null ? creator(data) : (T)SimplePools.Spawn(data.ObjType ?? typeof(T));
+            var type = data.ObjType != null && typeof(T).IsAssignableFrom(data.ObjType) ? data.ObjType : typeof(T);
+            var obj = creator != null ? creator(data) : (T)SimplePools.Spawn(type);
             if (obj == null) return obj;
             onPostInit?.Invoke(obj);
             LoadObj(data, obj);

@@ -512,7 +512,7 @@ namespace Pelrero.ConstructSystem
 				{
 					foreach (var subConstructSetting in altCustomPlatform.CustomConstructSetting.SubConstructSettings)
 					{
-						var key = subConstructSetting.Key;
+						var key = subConstructSetting.Setting.Key;
 						if (constructCountDict.ContainsKey(key))
 						{
 							++constructCountDict[key];
