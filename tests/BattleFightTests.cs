@@ -1,0 +1,234 @@
+// Tests of the fight and the end of a battle, each played from the host's start with the player's clicks, mouse and keys.
+using System.Linq;
+using Pelrero.Gameplay;
+using Pelrero.MonsterSystem;
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class BattleFightTests
+{
+    private static Battle Battle => Main.Battle;
+
+    private static PelreroBattleUI.UI_View_BattleMainUI View => UICenter.View_Battle_Main;
+
+    // The core, both spawners (the wave can't start while one is left), and optionally the turrets beside the paths.
+    private static void Build(bool turrets)
+    {
+        Place("Core", 6, 4);
+        Place("spawner", 1, 1);
+        Place("spawner", 1, 6);
+        if (turrets)
+        {
+            Place("Turret_Gun_1", 5, 2);
+            Place("Turret_Gun_1", 5, 5);
+            Place("Turret_Cannon_1", 4, 2);
+        }
+    }
+
+    // Starts the wave with the battle task bar's Start and lets it run to its end.
+    private static void FightWave()
+    {
+        Click(View.m_C_TaskBar.m_Btn_Start);
+        for (var i = 0; i < 300 && Battle.FSMLogic.FSM.S_Battle.IsActive; i++)
+            Frames(10);
+        Assert.False(Battle.FSMLogic.FSM.S_Battle.IsActive);
+    }
+
+    private static Monster[] Monsters(string key) => Battle.MonsterLogic.Monsters.Where(m => m.Setting.Key == key).ToArray();
+
+    [Fact]
+    public void StartingAWaveReleasesTheMonstersOneByOneAlongThePaths() => Run<BattleFightTests>(nameof(StartWave));
+
+    private static void StartWave()
+    {
+        Start();
+        EnterBattle();
+        Build(false);
+        Assert.All(Battle.MonsterLogic.Monsters, m => Assert.Equal(Monster.MonsterStates.NotPresent, m.State));
+        Click(View.m_C_TaskBar.m_Btn_Start);
+        Assert.True(Battle.FSMLogic.FSM.S_Battle.IsActive);
+        for (var i = 0; i < 120 && !Battle.MonsterLogic.Monsters.Any(m => m.State == Monster.MonsterStates.Alive); i++)
+            Frames(1);
+        // One monster out of each spawner, the next a second later.
+        Assert.Equal(2, Battle.MonsterLogic.Monsters.Count(m => m.State == Monster.MonsterStates.Alive));
+        var first = Battle.MonsterLogic.Monsters.First(m => m.State == Monster.MonsterStates.Alive);
+        var start = first.Graphic.transform.position;
+        Frames(30);
+        Assert.Equal(2, Battle.MonsterLogic.Monsters.Count(m => m.State == Monster.MonsterStates.Alive));
+        Frames(40);
+        Assert.Equal(3, Battle.MonsterLogic.Monsters.Count(m => m.State == Monster.MonsterStates.Alive));
+        Assert.True(Vector3.Distance(start, first.Graphic.transform.position) > 0.9f);
+    }
+
+    // The turrets hit (a bat takes half of each hit), a kill pays, and the wave's reward is paid with its factor.
+    [Fact]
+    public void TurretsShootKillsPayAndTheWaveEndsWithItsReward() => Run<BattleFightTests>(nameof(ShootAndEarn));
+
+    private static void ShootAndEarn()
+    {
+        Start();
+        EnterBattle();
+        Build(true);
+        var bat = Monsters("Bat").Single();
+        Click(View.m_C_TaskBar.m_Btn_Start);
+        var hp = bat.HP;
+        for (var i = 0; i < 300 && hp == bat.HP; i++)
+            Frames(1);
+        Assert.Equal(bat.HP_Max - 2, bat.HP);
+        for (var i = 0; i < 300 && Battle.FSMLogic.FSM.S_Battle.IsActive; i++)
+            Frames(10);
+        // 2 slimes at 5, the bat at 4, the wave's 10 at a factor of 1.5.
+        Assert.Equal(200 + 5 + 5 + 4 + 15, Battle.Money);
+        Assert.Equal(5, Battle.CoreHP_Current);
+        Assert.Equal($"{Battle.Money:0}", View.m_C_Main_Title.m_Text_Money.text);
+    }
+
+    // Without turrets every wave is lost: each costs core HP by its kind until the core falls; the monsters' HP comes from the
+    // difficulty's tables (ordinary by wave and position, elite by wave, boss by key). The summary shows the loss.
+    [Fact]
+    public void LostWavesCostCoreHPUntilTheBattleIsLost() => Run<BattleFightTests>(nameof(LoseTheBattle));
+
+    private static void LoseTheBattle()
+    {
+        Start();
+        EnterBattle();
+        Build(false);
+        Assert.Equal(new[] { 6.0, 10, 10 }, Battle.MonsterLogic.Monsters.Select(m => m.HP_Max).OrderBy(h => h));
+        FightWave();
+        Assert.Equal(4, Battle.CoreHP_Current);
+        Assert.Equal(1, ((PelreroBattleUI.UI_C_CoreHp_Item)View.m_C_Main_Title.m_List_CoreHp.GetChildAt(4)).m_Type.selectedIndex);
+        Assert.Equal(30, Monsters("Golem").Single().HP_Max);
+        FightWave();
+        Assert.Equal(2, Battle.CoreHP_Current);
+        Assert.Equal(40, Monsters("Dragon").Single().HP_Max);
+        FightWave();
+        Assert.Equal(0, Battle.CoreHP_Current);
+        Assert.True(Battle.FSMLogic.FSM.S_LevelSummary.IsActive);
+        Assert.True(UICenter.View_BattleSummary.visible);
+        Assert.Equal(1, UICenter.View_BattleSummary.m_Type.selectedIndex);
+        ClickAt(new Vector3(900, 500));
+        Frames(60);
+        ClickAt(new Vector3(900, 500));
+        Assert.True(Main.FSM.S_Menu.IsActive);
+        Assert.Equal(0, Main.Game.Statistic_Get(Main.Game.Difficulty_CurrentSetting).Sum_WinTimes);
+    }
+
+    // The elite's and the boss's waves bring them to the enemy panel, whose HP bar follows their HP.
+    [Fact]
+    public void TheEliteAndTheBossShowOnTheEnemyPanelWithTheirHP() => Run<BattleFightTests>(nameof(FaceEliteAndBoss));
+
+    private static void FaceEliteAndBoss()
+    {
+        Start();
+        EnterBattle();
+        Build(true);
+        FightWave();
+        var panel = View.m_C_TopPanel.m_C_NextRoundPanel.m_C_NextRound_Monster;
+        var golem = Monsters("Golem").Single();
+        Assert.True(Battle.UIFSM.S_TopMenu_Enemy.IsActive);
+        Click(View.m_C_TaskBar.m_Btn_Start);
+        for (var i = 0; i < 300 && golem.HP == golem.HP_Max; i++)
+            Frames(5);
+        var eliteBar = panel.m_BossHPManager.GetChildren().OfType<PelreroBattleUI.UI_C_BossHp_Elite_01>().Single();
+        Assert.True(eliteBar.visible && golem.HP < golem.HP_Max);
+        Assert.Equal(golem.HP, eliteBar.m_Bar_Hp.value);
+        for (var i = 0; i < 300 && Battle.FSMLogic.FSM.S_Battle.IsActive; i++)
+            Frames(10);
+        var dragon = Monsters("Dragon").Single();
+        Click(View.m_C_TaskBar.m_Btn_Start);
+        for (var i = 0; i < 300 && dragon.HP == dragon.HP_Max; i++)
+            Frames(5);
+        var bossBar = panel.m_BossHPManager.GetChildren().OfType<PelreroBattleUI.UI_C_BossHp_Boss_15>().Single();
+        Assert.True(dragon.HP < dragon.HP_Max);
+        Assert.Equal(dragon.HP, bossBar.m_Bar_Hp.value);
+    }
+
+    // All base waves won: the player ends the level in the endless window, the summary shows the win, a click through it
+    // returns to the menu with the reward and the statistics; a second battle starts as the first did.
+    [Fact]
+    public void AWonBattleEndsInTheSummaryAndTheMenuReturns() => Run<BattleFightTests>(nameof(WinTheBattle));
+
+    private static void WinTheBattle()
+    {
+        Start();
+        EnterBattle();
+        Press(KeyCode.Alpha3);
+        Build(true);
+        FightWave();
+        FightWave();
+        FightWave();
+        Assert.Equal(5, Battle.CoreHP_Current);
+        Assert.True(View.m_n53.visible);
+        Click(View.m_n53.m_Btn_Cancel);
+        Assert.True(UICenter.View_BattleSummary.visible);
+        Assert.Equal(0, UICenter.View_BattleSummary.m_Type.selectedIndex);
+        var coins = Main.Game.VarCoin;
+        Assert.True(coins > 0);
+        ClickAt(new Vector3(900, 500));
+        Frames(60);
+        ClickAt(new Vector3(900, 500));
+        Assert.True(Main.FSM.S_Menu.IsActive && Main.Battle == null);
+        Assert.False(View.visible);
+        Assert.Equal(coins, Main.Game.VarCoin);
+        Assert.Equal(1, Main.Game.Statistic_Get(Main.Game.Difficulty_CurrentSetting).Sum_WinTimes);
+
+        Click(UICenter.View_Game_Main.m_C_TaskBar.m_Btn_Start);
+        Frames(10);
+        Assert.True(Battle.FSMLogic.FSM.S_Construct.IsActive && View.visible);
+        Assert.Equal(200, Battle.Money);
+        Assert.Equal(new[] { "Ground", "Terrain" }, Battle.ConstructLogic.Constructs.Select(c => c.Setting.Key).OrderBy(k => k));
+        Place("Core", 6, 4);
+        Assert.NotNull(Battle.ConstructLogic.Map.GetConstruct((6, 4, 0)));
+    }
+
+    // After the last base wave the endless window's confirm goes on with the level's endless waves.
+    [Fact]
+    public void TheEndlessWindowGoesOnWithTheEndlessWaves() => Run<BattleFightTests>(nameof(GoOnEndless));
+
+    private static void GoOnEndless()
+    {
+        Start();
+        EnterBattle();
+        Press(KeyCode.Alpha3);
+        Build(true);
+        FightWave();
+        FightWave();
+        FightWave();
+        Click(View.m_n53.m_Btn_Confirm);
+        Assert.False(View.m_n53.visible);
+        Assert.Equal(Battle.C_StageBattleLogic.WaveTypes.Endless, Battle.StageBattleLogic.Wave_GetCurrentWaveData().type);
+        Assert.Equal(new[] { 12.0, 20, 20 }, Battle.MonsterLogic.Monsters.Select(m => m.HP_Max).OrderBy(h => h));
+        FightWave();
+        Assert.True(Battle.FSMLogic.FSM.S_Construct.IsActive);
+        Assert.Equal(Battle.C_StageBattleLogic.WaveTypes.Endless, Battle.StageBattleLogic.Wave_GetCurrentWaveData().type);
+    }
+
+    // The guide difficulty's tutorial: its item on the level page starts it, the task bar's guide shows the current task and
+    // moves on as the player does it, and the tutorial summary ends it.
+    [Fact]
+    public void TheTutorialBattleLeadsThePlayerThroughItsTasks() => Run<BattleFightTests>(nameof(PlayTutorial));
+
+    private static void PlayTutorial()
+    {
+        Start();
+        var level = UICenter.View_Game_Main.m_C_Level;
+        Click(UICenter.View_Game_Main.m_C_Start.m_Btn_Start);
+        var items = ((PelreroUI.UI_C_Level_Guide_Level)level.m_C_Guide.m_List_Level.GetChildAt(0)).m_List_Level;
+        Click(((PelreroUI.UI_C_Level_Guide_ListItem)items.GetChildAt(0)).m_Guide_Level_Item);
+        Frames(10);
+        var guide = View.m_C_Guide;
+        Assert.Equal("Guide_1", Main.Game.DifficultyCurrent.Setting.Key);
+        Assert.True(guide.visible);
+        Assert.Equal("在怪物路径旁放置一座炮塔。", guide.m_C_Guide_Task.m_Text_Tip.text);
+        Build(false);
+        Place("Turret_Gun_1", 5, 2);
+        Assert.Equal("Task_StartWave", Battle.GameTaskProcedure.CurrentTask.SettingLogic.Key);
+        Assert.Equal("点击开始，放出这一波怪物。", guide.m_C_Guide_Task.m_Text_Tip.text);
+        FightWave();
+        Assert.True(UICenter.C_TutorialSummary.visible);
+        Assert.False(UICenter.View_BattleSummary.visible);
+        Click(UICenter.C_TutorialSummary.m_Btn_Cancel);
+        Assert.True(Main.FSM.S_Menu.IsActive);
+    }
+}
