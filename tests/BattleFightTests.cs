@@ -1,5 +1,6 @@
 // Tests of the fight and the end of a battle, each played from the host's start with the player's clicks, mouse and keys.
 using System.Linq;
+using Pelrero;
 using Pelrero.Gameplay;
 using Pelrero.MonsterSystem;
 using UnityEngine;
@@ -182,7 +183,8 @@ public class BattleFightTests
         Assert.NotNull(Battle.ConstructLogic.Map.GetConstruct((6, 4, 0)));
     }
 
-    // After the last base wave the endless window's confirm goes on with the level's endless waves.
+    // After the last base wave the endless window's confirm goes on with the level's endless waves; past the 17th wave the music
+    // changes to the second list.
     [Fact]
     public void TheEndlessWindowGoesOnWithTheEndlessWaves() => Run<BattleFightTests>(nameof(GoOnEndless));
 
@@ -198,10 +200,88 @@ public class BattleFightTests
         Click(View.m_n53.m_Btn_Confirm);
         Assert.False(View.m_n53.visible);
         Assert.Equal(Battle.C_StageBattleLogic.WaveTypes.Endless, Battle.StageBattleLogic.Wave_GetCurrentWaveData().type);
-        Assert.Equal(new[] { 12.0, 20, 20 }, Battle.MonsterLogic.Monsters.Select(m => m.HP_Max).OrderBy(h => h));
-        FightWave();
-        Assert.True(Battle.FSMLogic.FSM.S_Construct.IsActive);
+        Assert.Equal(new[] { 1.0, 2, 2 }, Battle.MonsterLogic.Monsters.Select(m => m.HP_Max).OrderBy(h => h));
+        var music = Main.MusicFsm.Root.GetScript<MusicFsm.Ss_MusicRoot>();
+        while (Battle.StageBattleLogic.WaveNumber <= 17)
+        {
+            Assert.Equal("Battle_0", music.currentMusicList);
+            FightWave();
+            Assert.True(Battle.FSMLogic.FSM.S_Construct.IsActive);
+        }
         Assert.Equal(Battle.C_StageBattleLogic.WaveTypes.Endless, Battle.StageBattleLogic.Wave_GetCurrentWaveData().type);
+        Assert.Equal("Battle_1", music.currentMusicList);
+        Frames(200);
+        Assert.StartsWith("Battle_1_0", ((Utility.GameSystem.AudioSystem.AudioPlayer)Utility.SingletonBehaviour<MainUObj>.Inst.audioPlayer_music).Requests.Last().key);
+    }
+
+    // The music follows the game: the menu's list, then in battle the quiet variant while building and the battle variant while
+    // a wave is fought.
+    [Fact]
+    public void TheMusicFollowsTheMenuTheBuildingAndTheWaves() => Run<BattleFightTests>(nameof(HearTheMusic));
+
+    private static void HearTheMusic()
+    {
+        Start();
+        var player = Utility.SingletonBehaviour<MainUObj>.Inst.audioPlayer_music;
+        Assert.StartsWith("Battle_0_", player.Requests.Last().key);
+        Assert.EndsWith("_General", player.Requests.Last().key);
+        EnterBattle();
+        Build(false);
+        Click(View.m_C_TaskBar.m_Btn_Start);
+        Frames(120);
+        Assert.EndsWith("_Battle", player.Requests.Last().key);
+        for (var i = 0; i < 300 && Battle.FSMLogic.FSM.S_Battle.IsActive; i++)
+            Frames(10);
+        Frames(120);
+        Assert.EndsWith("_General", player.Requests.Last().key);
+    }
+
+    // At a wave's end the battle is saved; on a later start the start menu's Continue loads it with its map, turrets, money and
+    // wave, and the fight goes on.
+    [Fact]
+    public void ABattleSavedAtAWavesEndContinuesOnTheNextStart()
+    {
+        var folder = System.IO.Directory.CreateTempSubdirectory("pelrero-").FullName;
+        try
+        {
+            Run<BattleFightTests>(nameof(FightTheFirstWave), folder);
+            Run<BattleFightTests>(nameof(ContinueTheBattle), folder);
+        }
+        finally
+        {
+            System.IO.Directory.Delete(folder, true);
+        }
+    }
+
+    private static string[] MapConstructs() => Battle.ConstructLogic.Constructs.Select(c => $"{c.Setting.Key}{c.Coord}").OrderBy(s => s, System.StringComparer.Ordinal).ToArray();
+
+    private static readonly string[] s_builtMap = { "Core(6, 4, 0)", "Ground(0, 0, 0)", "Terrain(0, 0, 0)", "Turret_Cannon_1(4, 2, 0)",
+        "Turret_Gun_1(5, 2, 0)", "Turret_Gun_1(5, 5, 0)", "spawner(1, 1, 0)", "spawner(1, 6, 0)" };
+
+    private static void FightTheFirstWave()
+    {
+        Start();
+        EnterBattle();
+        Build(true);
+        FightWave();
+        Assert.Equal(s_builtMap, MapConstructs());
+        Assert.Equal(229, Battle.Money);
+    }
+
+    private static void ContinueTheBattle()
+    {
+        Start();
+        var start = UICenter.View_Game_Main.m_C_Start.m_Btn_Start;
+        Assert.Equal(1, start.m_State.selectedIndex);
+        Click(start);
+        Frames(10);
+        Assert.True(Battle.isLoadFromSave && Battle.FSMLogic.FSM.S_Construct.IsActive);
+        Assert.Equal(s_builtMap, MapConstructs());
+        Assert.Equal(229, Battle.Money);
+        Assert.Equal(2, Battle.StageBattleLogic.WaveNumber);
+        Assert.Equal("Golem", Battle.MonsterLogic.Monsters.Single().Setting.Key);
+        FightWave();
+        Assert.Equal(3, Battle.StageBattleLogic.WaveNumber);
     }
 
     // The guide difficulty's tutorial: its item on the level page starts it, the task bar's guide shows the current task and

@@ -22,6 +22,8 @@ public static class Play
         var folder = dataFolder ?? Directory.CreateTempSubdirectory("pelrero-").FullName;
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
         var context = new Context();
+        // Types named in saves are looked up in the play's copies.
+        using var names = context.EnterContextualReflection();
         try
         {
             context.LoadFromAssemblyName(typeof(Play).Assembly.GetName()).GetType(typeof(TTests).FullName)

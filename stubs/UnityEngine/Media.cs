@@ -137,10 +137,10 @@ namespace UnityEngine
         public string text { get; } = "";
     }
 
-    // A blank placeholder clip: no samples, length 0.
+    // A blank placeholder clip: a minute of silence (music is played to the end of its clips).
     public class AudioClip : Object
     {
-        public float length { get; }
+        public float length { get; } = 60f;
     }
 
     public class Animation : Behaviour

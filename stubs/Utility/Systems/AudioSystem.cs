@@ -21,11 +21,11 @@ namespace Utility.GameSystem.AudioSystem
         private readonly Dictionary<MusicSetting, (float startTime, float playedAt)> m_playing =
             new Dictionary<MusicSetting, (float, float)>();
 
-        // Starts the track at startTime seconds into it (fading in over fade's duration).
+        // Starts the track at startTime seconds into it (fading in over fade's duration); the request keeps its clip's name.
         public void Play(MusicSetting music, float startTime, TweenParam fade)
         {
             m_playing[music] = (startTime, Time.time);
-            Play(music.Key);
+            Play(music.Clip ? music.Clip.name : music.Key);
         }
 
         // Stops the track (fading out over fade's duration, if any).
