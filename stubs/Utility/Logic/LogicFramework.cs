@@ -196,7 +196,8 @@ namespace Utility.GameSystem.LogicFramework
             return found.FirstOrDefault(e => e.LogicKey == category);
         }
 
-        // "$n": parameter n of the event or query; "$Name": this entity's property Name; anything else as it is.
+        // "$n": parameter n of the event or query; "$Name": this entity's property Name, "$Name(arg)" with the property's
+        // parameter; anything else as it is.
         internal Data Resolve(Data value, IReadOnlyList<Data> parameters)
         {
             var text = value.Type == Data.Types.String ? value.AsString() : null;
@@ -204,6 +205,9 @@ namespace Utility.GameSystem.LogicFramework
                 return value;
             if (int.TryParse(text.Substring(1), out var index))
                 return index < parameters.Count ? parameters[index] : Data.Null;
+            var open = text.IndexOf('(');
+            if (open > 0 && text.EndsWith(")"))
+                return RunQuery(text.Substring(1, open - 1), null, null, new Data[] { text.Substring(open + 1, text.Length - open - 2) });
             return LocalQuery(text.Substring(1)).Execute();
         }
 

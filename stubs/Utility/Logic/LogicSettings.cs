@@ -88,7 +88,8 @@ namespace Utility.GameSystem.LogicFramework.Effector
 {
     // Effects: when an event is raised (event "Category.Key", or "Key" of the owner's category), do an action
     // (action "Category.Key" or "Key") on the owner or the nearest entity of that category above it or above the event's entity,
-    // or on the entity whose Id `target` holds. Parameters and target: values, "$n" (event parameter n) or "$Name" (owner's property).
+    // or on the entity whose Id `target` holds. Parameters and target: values, "$n" (event parameter n) or "$Name" / "$Name(arg)"
+    // (owner's property, with its parameter).
     [Serializable]
     public class LogicEffectorSettingObject : SettingObject<LogicEffectorSetting>
     {
