@@ -158,9 +158,9 @@ public class MenuTests
         Assert.Equal(Cards.Count(c => c.reward.rewardType == Lottery.RewardTypes.SystemPluginFragment), Game.SystemPluginFragmentInventory.Count);
         Assert.NotEqual(0, Game.EquipmentFragmentInventory.Count);
         Assert.NotEqual(0, Game.SystemPluginFragmentInventory.Count);
-        Assert.Subset(new[] { "Equip_Damage", "Equip_Range", "Item_Bomb" }.ToHashSet(),
+        Assert.Subset(new[] { "Equip_Damage", "Item_Bomb" }.ToHashSet(),
             Game.EquipmentFragmentInventory.Items.SelectMany(f => f.Items).Select(s => s.Key).ToHashSet());
-        Assert.Subset(new[] { "Plugin_Overclock", "Plugin_Bounty" }.ToHashSet(),
+        Assert.Subset(new[] { "Plugin_Overclock", "Plugin_Thrift" }.ToHashSet(),
             Game.SystemPluginFragmentInventory.Items.SelectMany(f => f.Items).Select(s => s.Key).ToHashSet());
         Assert.NotEmpty(Game.StatusGroup.statuses);
         var money = Game.VarCoin;
@@ -210,7 +210,7 @@ public class MenuTests
     }
 
     // What the battle received: recipes, the equipment in the slots, the plugins of its first plugin wave that came from fragments,
-    // level effects, the core's HP.
+    // level effects, the supply's refresh cost.
     private static string[] PreparedBattle()
     {
         var battle = Main.Battle;
@@ -221,7 +221,7 @@ public class MenuTests
             string.Join(",", battle.Data.equipmentSettings.TakeWhile(s => s != null).Select(s => s.Key)),
             string.Join(",", plugins.Select(d => d.setting.Key)),
             string.Join(",", battle.LevelEffects.Select(e => e.Setting.Key)),
-            battle.CoreHP_Current.ToString(),
+            battle.TurretLottery_RefreshCost.ToString(),
         };
     }
 
@@ -250,7 +250,7 @@ public class MenuTests
         Click(level.m_C_LevelEffect.m_List_LevelEffect.GetChildAt(1));
         Click(Menu.m_C_TaskBar.m_Btn_Start);
         Frames(10);
-        Assert.Equal(new[] { "Recipe_Gun_2", equipment, plugin, "LevelEffect_FragileCore", "3" }, PreparedBattle());
+        Assert.Equal(new[] { "Recipe_Gun_2", equipment, plugin, "LevelEffect_Thrift", "5" }, PreparedBattle());
     }
 
     // A later start, after the player closed the game in that battle: the level page holds the same choices, and the battle
@@ -265,7 +265,7 @@ public class MenuTests
         Assert.Equal(8, prepare.SelectPluginWaveDict.Single().Value);
         Click(Menu.m_C_TaskBar.m_Btn_Start);
         Frames(10);
-        Assert.Equal(new[] { "Recipe_Gun_2", equipment, plugin, "LevelEffect_FragileCore", "3" }, PreparedBattle());
+        Assert.Equal(new[] { "Recipe_Gun_2", equipment, plugin, "LevelEffect_Thrift", "5" }, PreparedBattle());
     }
 
     // After the battle in which the player won two achievements, the pop-up shows the first and pays it; a click shows the next,
@@ -304,7 +304,7 @@ public class MenuTests
         var handbook = Menu.m_C_HandBook;
         Click(handbook.m_Btn_Acievement);
         var achievements = handbook.m_C_Achievement.m_List_Achievement;
-        Assert.Equal(8, achievements.numChildren);
+        Assert.Equal(15, achievements.numChildren);
         var halfMarathon = (UI_C_Achievement_Item)achievements.GetChildAt(0);
         Assert.Equal(2, halfMarathon.m_Achievement.selectedIndex);
         Click(halfMarathon);
@@ -316,7 +316,7 @@ public class MenuTests
         Assert.Equal(2, handbook.m_C_Enemy.m_List_Enemy.numChildren);
         Assert.Equal("石像", ((UI_Boss_Item)handbook.m_C_Enemy.m_List_Elite.GetChildAt(0)).m_C_Item.m_Text_BossName.text);
         Click(handbook.m_Btn_Equip);
-        Assert.Equal(new[] { "伤害模块", "金币炸弹", "射程模块" }, handbook.m_C_Equip.m_List_Equips.GetChildren().Cast<UI_Equip_Item>().Select(i => i.m_C_Item.m_Text_Name.text));
+        Assert.Equal(new[] { "伤害模块", "磨刀石" }, handbook.m_C_Equip.m_List_Equips.GetChildren().Cast<UI_Equip_Item>().Select(i => i.m_C_Item.m_Text_Name.text));
         Click(handbook.m_Btn_Plugin);
         Assert.Equal(2, handbook.m_C_Plugin.m_List_PlugIns.numChildren);
         Click(handbook.m_Btn_LevelEffect);
