@@ -35,13 +35,13 @@ public class MenuTests
         Assert.Null(Main.Battle);
     }
 
-    // A battle in which the player lays a path 10 cells long (the achievements Sprint, 1000 money, and Half Marathon, 500),
+    // A battle in which the player lays a path 14 cells long (the achievements Sprint, 1000 money, and Half Marathon, 500),
     // then gives up: the pop-up shows Sprint and pays it.
     private static void EarnAchievementsInABattle()
     {
         EnterBattle();
-        Place("spawner", 1, 1);
-        Place("Core", 6, 6);
+        Place("spawner", 0, 0);
+        Place("Core", 7, 7);
         GiveUp();
     }
 
