@@ -27,9 +27,15 @@ public class BattleFightTests
         }
     }
 
-    // Starts the wave with the battle task bar's Start and lets it run to its end.
+    // Starts the wave with the battle task bar's Start (skipping the plugins that a plugin wave offers first) and lets it run
+    // to its end.
     private static void FightWave()
     {
+        if (View.m_C_Selected_Plugin.visible)
+        {
+            Click(View.m_C_Selected_Plugin.m_C_Btn_Confirm.m_Btn_Skip);
+            Click(View.m_C_Selected_Plugin.m_C_Btn_Confirm.m_Btn_confirm);
+        }
         Click(View.m_C_TaskBar.m_Btn_Start);
         for (var i = 0; i < 300 && Battle.FSMLogic.FSM.S_Battle.IsActive; i++)
             Frames(10);
@@ -202,7 +208,7 @@ public class BattleFightTests
         Assert.Equal(Battle.C_StageBattleLogic.WaveTypes.Endless, Battle.StageBattleLogic.Wave_GetCurrentWaveData().type);
         Assert.Equal(new[] { 1.0, 2, 2 }, Battle.MonsterLogic.Monsters.Select(m => m.HP_Max).OrderBy(h => h));
         var music = Main.MusicFsm.Root.GetScript<MusicFsm.Ss_MusicRoot>();
-        while (Battle.StageBattleLogic.WaveNumber <= 17)
+        for (var n = 0; n < 20 && Battle.StageBattleLogic.WaveNumber <= 17; n++)
         {
             Assert.Equal("Battle_0", music.currentMusicList);
             FightWave();
