@@ -4,6 +4,7 @@ using Pelrero;
 using Pelrero.Gameplay;
 using Pelrero.MonsterSystem;
 using UnityEngine;
+using Utility.SettingSystem;
 using Xunit;
 using static Play;
 
@@ -12,35 +13,6 @@ public class BattleFightTests
     private static Battle Battle => Main.Battle;
 
     private static PelreroBattleUI.UI_View_BattleMainUI View => UICenter.View_Battle_Main;
-
-    // The core, both spawners (the wave can't start while one is left), and optionally the turrets beside the paths.
-    private static void Build(bool turrets)
-    {
-        Place("Core", 6, 4);
-        Place("spawner", 1, 1);
-        Place("spawner", 1, 6);
-        if (turrets)
-        {
-            Place("Turret_Gun_1", 5, 2);
-            Place("Turret_Gun_1", 5, 5);
-            Place("Turret_Cannon_1", 4, 2);
-        }
-    }
-
-    // Starts the wave with the battle task bar's Start (skipping the plugins that a plugin wave offers first) and lets it run
-    // to its end.
-    private static void FightWave()
-    {
-        if (View.m_C_Selected_Plugin.visible)
-        {
-            Click(View.m_C_Selected_Plugin.m_C_Btn_Confirm.m_Btn_Skip);
-            Click(View.m_C_Selected_Plugin.m_C_Btn_Confirm.m_Btn_confirm);
-        }
-        Click(View.m_C_TaskBar.m_Btn_Start);
-        for (var i = 0; i < 300 && Battle.FSMLogic.FSM.S_Battle.IsActive; i++)
-            Frames(10);
-        Assert.False(Battle.FSMLogic.FSM.S_Battle.IsActive);
-    }
 
     private static Monster[] Monsters(string key) => Battle.MonsterLogic.Monsters.Where(m => m.Setting.Key == key).ToArray();
 
@@ -178,7 +150,9 @@ public class BattleFightTests
         Assert.True(Main.FSM.S_Menu.IsActive && Main.Battle == null);
         Assert.False(View.visible);
         Assert.Equal(coins, Main.Game.VarCoin);
-        Assert.Equal(1, Main.Game.Statistic_Get(Main.Game.Difficulty_CurrentSetting).Sum_WinTimes);
+        // The won difficulty counts the win; the next one, which the win unlocked, is chosen.
+        Assert.Equal(1, Main.Game.Statistic_Get(SettingCenter.GetSetting<DifficultySetting>("Normal_1")).Sum_WinTimes);
+        Assert.Equal("Normal_2", Main.Game.Difficulty_CurrentSetting.Key);
 
         Click(UICenter.View_Game_Main.m_C_TaskBar.m_Btn_Start);
         Frames(10);

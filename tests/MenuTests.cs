@@ -85,9 +85,10 @@ public class MenuTests
         return value;
     }
 
-    // The level page's arrows choose the next battle's difficulty; the next normal difficulty stays locked after a battle given up.
+    // The level page's arrows choose the next battle's difficulty; the next normal difficulty stays locked after a battle given
+    // up and opens when a battle is won.
     [Fact]
-    public void TheArrowsChooseTheDifficultyAndALostBattleLeavesTheNextLocked() => Run<MenuTests>(nameof(ChooseTheDifficulty));
+    public void TheArrowsChooseTheDifficultyAndAWonBattleUnlocksTheNext() => Run<MenuTests>(nameof(ChooseTheDifficulty));
 
     private static void ChooseTheDifficulty()
     {
@@ -108,6 +109,24 @@ public class MenuTests
         Click(Menu.m_C_TaskBar.m_Btns_MainGame.m_Btn_Level);
         Assert.Equal("Normal_1", Difficulty);
         Assert.False(level.m_Btn_LevelUp.visible);
+        Click(Menu.m_C_TaskBar.m_Btn_Start);
+        Frames(10);
+        Press(KeyCode.Alpha3);
+        Build(true);
+        FightWave();
+        FightWave();
+        FightWave();
+        Click(UICenter.View_Battle_Main.m_n53.m_Btn_Cancel);
+        ClickAt(new Vector3(960, 540));
+        Frames(60);
+        ClickAt(new Vector3(960, 540));
+        Click(Menu.m_C_TaskBar.m_Btns_MainGame.m_Btn_Level);
+        Assert.Equal("Normal_2", Difficulty);
+        Assert.Equal("2", level.m_Btn_ChangeModel.m_Text_Level_Normal.text);
+        Click(level.m_Btn_LevelDown);
+        Assert.Equal("Normal_1", Difficulty);
+        Click(level.m_Btn_LevelUp);
+        Assert.Equal("Normal_2", Difficulty);
     }
 
     // Down from the first normal difficulty is the guide page, where the down arrow ends; up ends at the first locked difficulty.

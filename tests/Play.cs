@@ -135,4 +135,34 @@ public static class Play
         Click(Building(constructKey));
         ClickAt(Cell(x, y));
     }
+
+    // The core, both spawners (the wave can't start while one is left), and optionally the turrets beside the paths.
+    public static void Build(bool turrets)
+    {
+        Place("Core", 6, 4);
+        Place("spawner", 1, 1);
+        Place("spawner", 1, 6);
+        if (turrets)
+        {
+            Place("Turret_Gun_1", 5, 2);
+            Place("Turret_Gun_1", 5, 5);
+            Place("Turret_Cannon_1", 4, 2);
+        }
+    }
+
+    // Starts the wave with the battle task bar's Start (skipping the plugins that a plugin wave offers first) and lets it run
+    // to its end.
+    public static void FightWave()
+    {
+        var view = UICenter.View_Battle_Main;
+        if (view.m_C_Selected_Plugin.visible)
+        {
+            Click(view.m_C_Selected_Plugin.m_C_Btn_Confirm.m_Btn_Skip);
+            Click(view.m_C_Selected_Plugin.m_C_Btn_Confirm.m_Btn_confirm);
+        }
+        Click(view.m_C_TaskBar.m_Btn_Start);
+        for (var i = 0; i < 300 && Main.Battle.FSMLogic.FSM.S_Battle.IsActive; i++)
+            Frames(10);
+        Assert.False(Main.Battle.FSMLogic.FSM.S_Battle.IsActive);
+    }
 }
