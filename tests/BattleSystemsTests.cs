@@ -5,7 +5,6 @@ using FairyGUI;
 using Pelrero.Gameplay;
 using PelreroBattleUI;
 using UnityEngine;
-using Utility.SettingSystem;
 using Xunit;
 using static Play;
 
@@ -253,31 +252,37 @@ public class BattleSystemsTests
         Assert.Equal(195, Battle.Money);
     }
 
-    // Plugins are offered only at the waves of GameConstants.Waves (8 and later), so the rule is checked on the battle's plugin
-    // logic: each effect acts from its wave; a wave-long effect ends after its waves; a stage-long one stays.
+    // The endless waves reach the first plugin wave (8): the player picks Overclock among the plugins offered and confirms; its
+    // attack bonus acts for that one wave and is gone after it, while its drawback (a dearer refresh) stays to the stage's end.
     [Fact]
-    public void APluginsEffectsActFromTheirWaveAndEndWithTheirDuration() => Run<BattleSystemsTests>(nameof(PluginDurations));
+    public void APluginPickedAtItsWaveActsForItsDuration() => Run<BattleSystemsTests>(nameof(PickAPlugin));
 
-    private static void PluginDurations()
+    private static void PickAPlugin()
     {
         Start();
         EnterBattle();
-        PlaceOne("Turret_Gun_1", 3, 3);
-        var turret = TurretAt(3, 3);
+        Press(KeyCode.Alpha3);
+        Build(true);
+        for (var i = 0; i < 3; i++)
+            FightWave();
+        Click(View.m_n53.m_Btn_Confirm);
+        for (var i = 0; i < 6 && Battle.StageBattleLogic.WaveNumber < 8; i++)
+            FightWave();
+        var turret = TurretAt(5, 2);
         var attack = Attack(turret);
-        var plugins = Battle.SystemPluginLogic;
-        var wave = Battle.StageBattleLogic.WaveNumber;
-        plugins.GainSystemPlugin(SettingCenter.GetSetting<SystemPluginSetting>("Plugin_Overclock"));
-        plugins.GainSystemPlugin(SettingCenter.GetSetting<SystemPluginSetting>("Plugin_Thrift"));
-        plugins.UpdateSystemPluginEffects(wave);
+        var panel = View.m_C_Selected_Plugin;
+        Assert.True(panel.visible);
+        var card = panel.m_List_Plugins.GetChildren().Cast<UI_C_Plugin_Selected_Item>().First(c => c.GetSetting().Key == "Plugin_Overclock");
+        Tick(card.m_Btn_Select, true);
+        Click(card);
+        Click(panel.m_C_Btn_Confirm.m_Btn_Confirm);
+        Assert.Equal(new[] { "Plugin_Overclock" }, Battle.SystemPluginLogic.SystemPlugins.Select(p => p.Setting.Key));
+        Click(View.m_C_TaskBar.m_Btn_Start);
         Assert.Equal(attack + 3, Attack(turret));
         Assert.Equal(15, Battle.TurretLottery_RefreshCost);
-        plugins.OnWaveEnd();
+        for (var i = 0; i < 300 && Battle.FSMLogic.FSM.S_Battle.IsActive; i++)
+            Frames(10);
         Assert.Equal(attack, Attack(turret));
-        plugins.UpdateSystemPluginEffects(wave + 1);
-        Assert.Equal(10, Battle.TurretLottery_RefreshCost);
-        plugins.OnWaveEnd();
-        plugins.OnWaveEnd();
         Assert.Equal(15, Battle.TurretLottery_RefreshCost);
     }
 

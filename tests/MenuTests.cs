@@ -55,7 +55,7 @@ public class MenuTests
         }
     }
 
-    // What the player picks in a combo box, sets on a slider or ticks in a check box.
+    // What the player picks in a combo box or sets on a slider.
     private static void Choose(GComboBox box, int index)
     {
         box.selectedIndex = index;
@@ -67,13 +67,6 @@ public class MenuTests
     {
         slider.value = value;
         slider.onChanged.Call();
-        Frames(3);
-    }
-
-    private static void Tick(GButton box, bool selected)
-    {
-        box.selected = selected;
-        box.onChanged.Call();
         Frames(3);
     }
 

@@ -80,6 +80,14 @@ public static class Play
         Frames(5);
     }
 
+    // Ticks or unticks a check box (a check button turns over as it is clicked).
+    public static void Tick(GButton box, bool selected)
+    {
+        box.selected = selected;
+        box.onChanged.Call();
+        Frames(3);
+    }
+
     // Presses a key for one frame.
     public static void Press(KeyCode key)
     {
