@@ -23,8 +23,9 @@ public class BattleBuildTests
         var view = UICenter.View_Battle_Main;
         Assert.True(view.visible);
         Assert.Equal("200", view.m_C_Main_Title.m_Text_Money.text);
-        Assert.Equal(new[] { "1", "2", "2", "1", "2", "1" }, new[] { "Core", "spawner", "Turret_Gun_1", "Turret_Cannon_1", "Platform", "Floor_Line" }
-            .Select(key => Building(key).m_Text_Num.text));
+        var keys = new[] { "Core", "spawner", "Turret_Gun_1", "Turret_Cannon_1", "Platform", "Floor_Line" };
+        Assert.Equal(new[] { "1", "2", "2", "1", "2", "1" }, keys.Select(key => Building(key).m_Text_Num.text));
+        Assert.Equal(new[] { "核心", "出怪点", "机枪", "加农炮", "平台", "地板" }, keys.Select(key => Building(key).m_Text_DevName.text));
     }
 
     [Fact]
@@ -65,6 +66,7 @@ public class BattleBuildTests
         Assert.Equal(before, MapConstructs());
         Assert.Equal(2, InventoryCount("spawner"));
         Assert.True(UICenter.View_Battle_Main.m_C_PlaceTip.visible);
+        Assert.Equal("地基不符", UICenter.View_Battle_Main.m_C_PlaceTip.m_Text_Tip.text);
     }
 
     // Once the spawner and the core stand, the monsters' paths between them are found.
