@@ -132,13 +132,8 @@ public class BattleFightTests
     {
         Start();
         EnterBattle();
-        Press(KeyCode.Alpha3);
-        Build(true);
-        FightWave();
-        FightWave();
-        FightWave();
+        WinTheBaseWaves();
         Assert.Equal(5, Battle.CoreHP_Current);
-        Assert.True(View.m_n53.visible);
         Click(View.m_n53.m_Btn_Cancel);
         Assert.True(UICenter.View_BattleSummary.visible);
         Assert.Equal(0, UICenter.View_BattleSummary.m_Type.selectedIndex);
@@ -172,11 +167,7 @@ public class BattleFightTests
     {
         Start();
         EnterBattle();
-        Press(KeyCode.Alpha3);
-        Build(true);
-        FightWave();
-        FightWave();
-        FightWave();
+        WinTheBaseWaves();
         Click(View.m_n53.m_Btn_Confirm);
         Assert.False(View.m_n53.visible);
         Assert.Equal(Battle.C_StageBattleLogic.WaveTypes.Endless, Battle.StageBattleLogic.Wave_GetCurrentWaveData().type);

@@ -261,10 +261,7 @@ public class BattleSystemsTests
     {
         Start();
         EnterBattle();
-        Press(KeyCode.Alpha3);
-        Build(true);
-        for (var i = 0; i < 3; i++)
-            FightWave();
+        WinTheBaseWaves();
         Click(View.m_n53.m_Btn_Confirm);
         for (var i = 0; i < 6 && Battle.StageBattleLogic.WaveNumber < 8; i++)
             FightWave();

@@ -104,11 +104,7 @@ public class MenuTests
         Assert.False(level.m_Btn_LevelUp.visible);
         Click(Menu.m_C_TaskBar.m_Btn_Start);
         Frames(10);
-        Press(KeyCode.Alpha3);
-        Build(true);
-        FightWave();
-        FightWave();
-        FightWave();
+        WinTheBaseWaves();
         Click(UICenter.View_Battle_Main.m_n53.m_Btn_Cancel);
         ClickAt(new Vector3(960, 540));
         Frames(60);

@@ -173,4 +173,15 @@ public static class Play
             Frames(10);
         Assert.False(Main.Battle.FSMLogic.FSM.S_Battle.IsActive);
     }
+
+    // In a battle, at four times the speed (its key), the defence built and the level's three base waves won: the endless
+    // window asks whether to go on.
+    public static void WinTheBaseWaves()
+    {
+        Press(KeyCode.Alpha3);
+        Build(true);
+        for (var i = 0; i < 3; i++)
+            FightWave();
+        Assert.True(UICenter.View_Battle_Main.m_n53.visible);
+    }
 }
