@@ -499,7 +499,10 @@ namespace UnityEngine
             var serializer = JsonSerializer.CreateDefault(new JsonSerializerSettings { Converters = { new ReferenceConverter(root) } });
             foreach (var (component, values) in fields)
                 foreach (var value in values.Properties().Where(p => p.Name != "type"))
-                    Serialized.Field(component.GetType(), value.Name).SetValue(component, value.Value.ToObject(Serialized.Field(component.GetType(), value.Name).FieldType, serializer));
+                {
+                    var field = Serialized.Field(component.GetType(), value.Name);
+                    field.SetValue(component, value.Value.ToObject(field.FieldType, serializer));
+                }
             return root;
         }
 

@@ -143,7 +143,6 @@ namespace UnityEngine
         public static bool GetKeyUp(KeyCode key) => !s_keysNow.Contains(key) && s_keysBefore.Contains(key);
         public static bool GetMouseButton(int button) => s_buttonsNow.Contains(button);
         public static bool GetMouseButtonDown(int button) => s_buttonsNow.Contains(button) && !s_buttonsBefore.Contains(button);
-        public static bool GetMouseButtonUp(int button) => !s_buttonsNow.Contains(button) && s_buttonsBefore.Contains(button);
         public static float GetAxis(string axisName) => s_axes.TryGetValue(axisName, out var value) ? value : 0f;
 
         // Stand-in only, for the host program and tests: holds or releases a key or a mouse button (0 left, 1 right, 2 middle),
