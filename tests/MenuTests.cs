@@ -381,8 +381,8 @@ public class MenuTests
         Assert.True(window.m_C_sfx.m_C_checkbox.selected);
     }
 
-    // The game menu's config page: the language changes the texts shown, a game setting switch, a shortcut key, the music
-    // volume; kept in the settings file (written when the player next enters a battle) for the next start.
+    // The game menu's config page: the language changes the texts shown, a game setting switch, a shortcut key (which then acts
+    // in battle), the music volume; kept in the settings file (written when the player next enters a battle) for the next start.
     [Fact]
     public void TheGameMenuConfigChangesTheTextsAndIsKeptForTheNextStart()
     {
@@ -430,6 +430,12 @@ public class MenuTests
         Click(Menu.m_C_TaskBar.m_Btns_MainGame.m_Btn_Level);
         Click(Menu.m_C_Level.m_Btn_LevelUp);
         Click(Menu.m_C_TaskBar.m_Btn_Start);
+        // In the battle the new key turns the camera.
+        var forward = Camera.main.transform.forward;
+        Input.SetKey(KeyCode.Y, true);
+        Frames(10);
+        Input.SetKey(KeyCode.Y, false);
+        Assert.True(Vector3.Angle(forward, Camera.main.transform.forward) > 1);
     }
 
     private static void SeeTheGameMenuSettingsBack()
