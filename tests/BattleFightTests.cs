@@ -155,7 +155,7 @@ public class BattleFightTests
         Assert.Equal(200, Battle.Money);
         Assert.Equal(new[] { "Ground", "Terrain" }, Battle.ConstructLogic.Constructs.Select(c => c.Setting.Key).OrderBy(k => k));
         Place("Core", 6, 4);
-        Assert.NotNull(Battle.ConstructLogic.Map.GetConstruct((6, 4, 0)));
+        Assert.Equal("Core", Battle.ConstructLogic.Map.GetConstruct((6, 4, 0)).Setting.Key);
     }
 
     // After the last base wave the endless window's confirm goes on with the level's endless waves; past the 17th wave the music
@@ -170,6 +170,9 @@ public class BattleFightTests
         WinTheBaseWaves();
         Click(View.m_n53.m_Btn_Confirm);
         Assert.False(View.m_n53.visible);
+        // The boss's flying wave is past: the map still takes the player's clicks.
+        Place("Platform", 7, 0);
+        Assert.Equal("Platform", Battle.ConstructLogic.Map.GetConstruct((7, 0, 0)).Setting.Key);
         Assert.Equal(Battle.C_StageBattleLogic.WaveTypes.Endless, Battle.StageBattleLogic.Wave_GetCurrentWaveData().type);
         Assert.Equal(new[] { 1.0, 2, 2 }, Battle.MonsterLogic.Monsters.Select(m => m.HP_Max).OrderBy(h => h));
         var music = Main.MusicFsm.Root.GetScript<MusicFsm.Ss_MusicRoot>();

@@ -252,8 +252,8 @@ public class BattleSystemsTests
         Assert.Equal(195, Battle.Money);
     }
 
-    // The endless waves reach the first plugin wave (8): the player picks Overclock among the plugins offered and confirms; its
-    // attack bonus acts for that one wave and is gone after it, while its drawback (a dearer refresh) stays to the stage's end.
+    // The second difficulty's level has eight base waves; at the first plugin wave (8) the player picks Thrift among the plugins
+    // offered and confirms: its cheaper refresh starts a wave later, as its setting says, and lasts its two waves.
     [Fact]
     public void APluginPickedAtItsWaveActsForItsDuration() => Run<BattleSystemsTests>(nameof(PickAPlugin));
 
@@ -262,25 +262,31 @@ public class BattleSystemsTests
         Start();
         EnterBattle();
         WinTheBaseWaves();
-        Click(View.m_n53.m_Btn_Confirm);
-        for (var i = 0; i < 6 && Battle.StageBattleLogic.WaveNumber < 8; i++)
+        LeaveTheWonBattle();
+        Click(UICenter.View_Game_Main.m_C_TaskBar.m_Btn_Start);
+        Frames(10);
+        Assert.Equal("Normal_2", Main.Game.DifficultyCurrent.Setting.Key);
+        Press(KeyCode.Alpha3);
+        Build(true);
+        for (var i = 0; i < 7; i++)
             FightWave();
-        var turret = TurretAt(5, 2);
-        var attack = Attack(turret);
         var panel = View.m_C_Selected_Plugin;
         Assert.True(panel.visible);
-        var card = panel.m_List_Plugins.GetChildren().Cast<UI_C_Plugin_Selected_Item>().First(c => c.GetSetting().Key == "Plugin_Overclock");
+        Assert.Equal(Battle.C_StageBattleLogic.WaveTypes.Base, Battle.StageBattleLogic.Wave_GetCurrentWaveData().type);
+        var card = panel.m_List_Plugins.GetChildren().Cast<UI_C_Plugin_Selected_Item>().First(c => c.GetSetting().Key == "Plugin_Thrift");
         Tick(card.m_Btn_Select, true);
         Click(card);
         Click(panel.m_C_Btn_Confirm.m_Btn_Confirm);
-        Assert.Equal(new[] { "Plugin_Overclock" }, Battle.SystemPluginLogic.SystemPlugins.Select(p => p.Setting.Key));
-        Click(View.m_C_TaskBar.m_Btn_Start);
-        Assert.Equal(attack + 3, Attack(turret));
-        Assert.Equal(15, Battle.TurretLottery_RefreshCost);
-        for (var i = 0; i < 300 && Battle.FSMLogic.FSM.S_Battle.IsActive; i++)
-            Frames(10);
-        Assert.Equal(attack, Attack(turret));
-        Assert.Equal(15, Battle.TurretLottery_RefreshCost);
+        Assert.Equal(new[] { "Plugin_Thrift" }, Battle.SystemPluginLogic.SystemPlugins.Select(p => p.Setting.Key));
+        var costs = new System.Collections.Generic.List<double>();
+        for (var wave = 8; wave <= 11; wave++)
+        {
+            if (View.m_n53.visible)
+                Click(View.m_n53.m_Btn_Confirm);
+            Assert.Equal(wave, Battle.StageBattleLogic.WaveNumber);
+            FightWave(() => costs.Add(Battle.TurretLottery_RefreshCost));
+        }
+        Assert.Equal(new[] { 10.0, 5, 5, 10 }, costs);
     }
 
     [Fact]

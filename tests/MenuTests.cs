@@ -105,10 +105,7 @@ public class MenuTests
         Click(Menu.m_C_TaskBar.m_Btn_Start);
         Frames(10);
         WinTheBaseWaves();
-        Click(UICenter.View_Battle_Main.m_n53.m_Btn_Cancel);
-        ClickAt(new Vector3(960, 540));
-        Frames(60);
-        ClickAt(new Vector3(960, 540));
+        LeaveTheWonBattle();
         Click(Menu.m_C_TaskBar.m_Btns_MainGame.m_Btn_Level);
         Assert.Equal("Normal_2", Difficulty);
         Assert.Equal("2", level.m_Btn_ChangeModel.m_Text_Level_Normal.text);

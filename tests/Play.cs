@@ -159,8 +159,8 @@ public static class Play
     }
 
     // Starts the wave with the battle task bar's Start (skipping the plugins that a plugin wave offers first) and lets it run
-    // to its end.
-    public static void FightWave()
+    // to its end; what the player reads while it runs is read once it has started.
+    public static void FightWave(Action whileRunning = null)
     {
         var view = UICenter.View_Battle_Main;
         if (view.m_C_Selected_Plugin.visible)
@@ -169,6 +169,7 @@ public static class Play
             Click(view.m_C_Selected_Plugin.m_C_Btn_Confirm.m_Btn_confirm);
         }
         Click(view.m_C_TaskBar.m_Btn_Start);
+        whileRunning?.Invoke();
         for (var i = 0; i < 300 && Main.Battle.FSMLogic.FSM.S_Battle.IsActive; i++)
             Frames(10);
         Assert.False(Main.Battle.FSMLogic.FSM.S_Battle.IsActive);
@@ -183,5 +184,15 @@ public static class Play
         for (var i = 0; i < 3; i++)
             FightWave();
         Assert.True(UICenter.View_Battle_Main.m_n53.visible);
+    }
+
+    // The base waves won, the player declines the endless waves and clicks through the summary back to the menu.
+    public static void LeaveTheWonBattle()
+    {
+        Click(UICenter.View_Battle_Main.m_n53.m_Btn_Cancel);
+        ClickAt(new Vector3(900, 500));
+        Frames(60);
+        ClickAt(new Vector3(900, 500));
+        Assert.True(Main.FSM.S_Menu.IsActive);
     }
 }

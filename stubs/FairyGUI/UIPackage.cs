@@ -8,7 +8,8 @@ namespace FairyGUI
 {
     // An item (component) of a package, known by its URL "ui://" + package id + item id. Its parts are the description's
     // records in order: k (controller), c (child: kind, name[, item id]), t (transition), i (list, item ids pre-filled in
-    // it), d (list, its default item id), h (names of the children that start hidden).
+    // it), d (list, its default item id), h (names of the children that start hidden), n (names of the children that take no
+    // touch).
     internal class PackageItem
     {
         public UIPackage owner;
@@ -108,6 +109,9 @@ namespace FairyGUI
                 else if (p[0] == "h")
                     foreach (var name in p[1].Split(' '))
                         Child(name).visible = false;
+                else if (p[0] == "n")
+                    foreach (var name in p[1].Split(' '))
+                        Child(name).touchable = false;
         }
     }
 

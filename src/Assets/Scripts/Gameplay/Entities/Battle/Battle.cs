@@ -138,7 +138,7 @@ namespace Pelrero.Gameplay
         public TaskUpdater TaskUpdater { get; } = new TaskUpdater();
 
         public TurretCraft TurretCraft { get; } = new TurretCraft();
-        private readonly List<Turret> m_turrets = new List<Turret>();
+        [Reset] private readonly List<Turret> m_turrets = new List<Turret>();
         private readonly List<Equipment> m_equipments = new List<Equipment>();
         private List<LevelEffect> m_levelEffects = new List<LevelEffect>();
         [Reset] private HashSet<AchievementSetting> m_achievementUnlockOnWaveSuccessSet = new HashSet<AchievementSetting>();
