@@ -76,7 +76,7 @@ public class BattleFightTests
         Assert.Equal(new[] { 6.0, 10, 10 }, Battle.MonsterLogic.Monsters.Select(m => m.HP_Max).OrderBy(h => h));
         FightWave();
         Assert.Equal(4, Battle.CoreHP_Current);
-        Assert.Equal(1, ((PelreroBattleUI.UI_C_CoreHp_Item)View.m_C_Main_Title.m_List_CoreHp.GetChildAt(4)).m_Type.selectedIndex);
+        Assert.Equal(new[] { 0, 0, 0, 0, 1 }, View.m_C_Main_Title.m_List_CoreHp.GetChildren().Select(h => ((PelreroBattleUI.UI_C_CoreHp_Item)h).m_Type.selectedIndex));
         Assert.Equal(30, Monsters("Golem").Single().HP_Max);
         FightWave();
         Assert.Equal(2, Battle.CoreHP_Current);

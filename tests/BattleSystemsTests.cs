@@ -289,6 +289,27 @@ public class BattleSystemsTests
         Assert.Equal(new[] { 10.0, 5, 5, 10 }, costs);
     }
 
+    // The mouse held over a task bar button shows its tooltip once the button's hover time has passed; it goes when the mouse
+    // leaves.
+    [Fact]
+    public void ATooltipShowsOverATaskBarButtonAfterItsTimeAndGoesWhenTheMouseLeaves() => Run<BattleSystemsTests>(nameof(HoverATaskBarButton));
+
+    private static void HoverATaskBarButton()
+    {
+        Start();
+        EnterBattle();
+        var tooltip = View.m_C_ToolTip;
+        PointAt(View.m_C_TaskBar.m_Btn_Rank);
+        Frames(40);
+        Assert.False(tooltip.visible);
+        Frames(30);
+        Assert.True(tooltip.visible);
+        Assert.Equal(("排行", "查看炮塔的伤害排行。"), (tooltip.m_Text_ToolTip_Title.text, tooltip.m_Text_ToolTip.text));
+        Input.mousePosition = Cell(3, 3);
+        Frames(2);
+        Assert.False(tooltip.visible);
+    }
+
     [Fact]
     public void TheMenusAndTheMessagesShowWhatThePlayerPointsAt() => Run<BattleSystemsTests>(nameof(OpenPanels));
 

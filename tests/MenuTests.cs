@@ -378,6 +378,23 @@ public class MenuTests
         Assert.True(window.m_C_sfx.m_C_checkbox.selected);
     }
 
+    // The start menu's settings window stays open while the player clicks in it, and closes on a click outside it.
+    [Fact]
+    public void AClickOutsideTheStartMenusSettingsWindowClosesIt() => Run<MenuTests>(nameof(ClickOutsideTheSettingsWindow));
+
+    private static void ClickOutsideTheSettingsWindow()
+    {
+        Start();
+        var start = Menu.m_C_Start;
+        Click(start.m_Btn_Setting);
+        Assert.Equal(1, start.m_ConfigState.selectedIndex);
+        PointAt(start.m_C_ConfigWindow);
+        ClickAt(Input.mousePosition);
+        Assert.Equal(1, start.m_ConfigState.selectedIndex);
+        ClickAt(new Vector3(960, 100));
+        Assert.Equal(0, start.m_ConfigState.selectedIndex);
+    }
+
     // The game menu's config page: the language changes the texts shown, a game setting switch, a shortcut key (which then acts
     // in battle), the music volume; kept in the settings file (written when the player next enters a battle) for the next start.
     [Fact]

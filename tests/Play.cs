@@ -108,6 +108,14 @@ public static class Play
         Frames(3);
     }
 
+    // Moves the mouse over the middle of a part of the screen (the UI's y grows downwards, the mouse's upwards).
+    public static void PointAt(GObject part)
+    {
+        var p = part.LocalToRoot(new Vector2(part.width / 2, part.height / 2), GRoot.inst);
+        Input.mousePosition = new Vector3(p.x, Screen.height - p.y);
+        Frames(1);
+    }
+
     // The screen point where the main camera shows a world position.
     public static Vector3 ScreenOf(Vector3 world) => Camera.main.WorldToScreenPoint(world);
 

@@ -94,6 +94,7 @@ namespace FairyGUI
 
     public class Controller
     {
+        internal string name;
         // Page counts are not in the package descriptions: any index is kept.
         public int selectedIndex { get; set; }
 

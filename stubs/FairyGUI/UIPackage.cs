@@ -1,6 +1,7 @@
 // Stand-in for FairyGUI (the UI library), written from this game's callers: packages, their items and the object factory.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -9,7 +10,8 @@ namespace FairyGUI
     // An item (component) of a package, known by its URL "ui://" + package id + item id. Its parts are the description's
     // records in order: k (controller), c (child: kind, name[, item id]), t (transition), i (list, item ids pre-filled in
     // it), d (list, its default item id), h (names of the children that start hidden), n (names of the children that take no
-    // touch).
+    // touch), s (a child's position and size: name, "x y width height"), a (a child button that turns a controller of the
+    // component to a page when clicked: button, controller, page).
     internal class PackageItem
     {
         public UIPackage owner;
@@ -83,8 +85,8 @@ namespace FairyGUI
         }
 
         // Adds the described controllers, children (named, components made from their item), transitions, the items
-        // pre-filled in lists and the lists' default items, and hides the children that start hidden, in the description's
-        // order.
+        // pre-filled in lists and the lists' default items, hides the children that start hidden, makes untouchable those
+        // that take no touch, places and sizes the children laid out and links buttons to pages, in the description's order.
         internal static void MakeParts(GComponent com)
         {
             var pkg = com.packageItem.owner;
@@ -92,7 +94,7 @@ namespace FairyGUI
             GList List(string name) => (GList)Child(name);
             foreach (var p in com.packageItem.parts)
                 if (p[0] == "k")
-                    com.controllers.Add(new Controller());
+                    com.controllers.Add(new Controller { name = p[1] });
                 else if (p[0] == "t")
                     com.transitions.Add(new Transition());
                 else if (p[0] == "c")
@@ -112,6 +114,19 @@ namespace FairyGUI
                 else if (p[0] == "n")
                     foreach (var name in p[1].Split(' '))
                         Child(name).touchable = false;
+                else if (p[0] == "s")
+                {
+                    var child = Child(p[1]);
+                    var v = p[2].Split(' ').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
+                    child.SetPosition(v[0], v[1], 0);
+                    child.width = child.initWidth = (int)v[2];
+                    child.height = child.initHeight = (int)v[3];
+                }
+                else if (p[0] == "a")
+                {
+                    var controller = com.controllers.First(c => c.name == p[2]);
+                    Child(p[1]).onClick.Add(() => controller.selectedIndex = int.Parse(p[3]));
+                }
         }
     }
 
