@@ -9,7 +9,7 @@ namespace FairyGUI
     // An item (component) of a package, known by its URL "ui://" + package id + item id. Its parts are the description's
     // records in order: k (controller), c (child: kind, name[, item id]), t (transition), i (list, item ids pre-filled in
     // it), d (list, its default item id), h (names of the children that start hidden), n (names of the children that take no
-    // touch).
+    // touch), x (text field, its text as the editor sets it).
     internal class PackageItem
     {
         public UIPackage owner;
@@ -83,8 +83,8 @@ namespace FairyGUI
         }
 
         // Adds the described controllers, children (named, components made from their item), transitions, the items
-        // pre-filled in lists and the lists' default items, and hides the children that start hidden, in the description's
-        // order.
+        // pre-filled in lists and the lists' default items, the text fields' texts, and hides the children that start hidden,
+        // in the description's order.
         internal static void MakeParts(GComponent com)
         {
             var pkg = com.packageItem.owner;
@@ -112,6 +112,8 @@ namespace FairyGUI
                 else if (p[0] == "n")
                     foreach (var name in p[1].Split(' '))
                         Child(name).touchable = false;
+                else if (p[0] == "x")
+                    ((GTextField)Child(p[1])).text = p[2];
         }
     }
 
