@@ -37,6 +37,7 @@ public class BattleFightTests
         Assert.Equal(2, Battle.MonsterLogic.Monsters.Count(m => m.State == Monster.MonsterStates.Alive));
         Frames(40);
         Assert.Equal(3, Battle.MonsterLogic.Monsters.Count(m => m.State == Monster.MonsterStates.Alive));
+        Assert.Equal($"{Battle.WaveTimer:0.00}", View.m_Text_Time.m_Text_Time.text);
         Assert.True(Vector3.Distance(start, first.Graphic.transform.position) > 0.9f);
     }
 
@@ -141,6 +142,7 @@ public class BattleFightTests
         Assert.True(coins > 0);
         ClickAt(new Vector3(900, 500));
         Frames(60);
+        Assert.Equal($"{coins:0}", UICenter.View_BattleSummary.m_Text_Award.text);
         ClickAt(new Vector3(900, 500));
         Assert.True(Main.FSM.S_Menu.IsActive && Main.Battle == null);
         Assert.False(View.visible);
@@ -168,6 +170,8 @@ public class BattleFightTests
         Start();
         EnterBattle();
         WinTheBaseWaves();
+        // The reward of the three waves, the half the endless waves start from, a fifth for each.
+        Assert.Equal("30 / 15 / 6", View.m_n53.m_n64.text);
         Click(View.m_n53.m_Btn_Confirm);
         Assert.False(View.m_n53.visible);
         // The boss's flying wave is past: the map still takes the player's clicks.

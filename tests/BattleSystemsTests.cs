@@ -42,7 +42,7 @@ public class BattleSystemsTests
         Click(View.m_C_TaskBar.m_Btn_Shop);
         Assert.True(View.m_C_Shop.visible);
         var items = ShopItems();
-        Assert.Equal(2, items.Length);
+        Assert.Equal(new[] { "30", "50" }, items.Select(i => i.m_Text_Cost.text));
         Click(items[0].m_n23);
         Click(items[1].m_n23);
         Assert.Equal(200 - 30 - 50, Battle.Money);
@@ -83,11 +83,13 @@ public class BattleSystemsTests
         var supply = View.m_C_Supply;
         Assert.True(supply.visible);
         Assert.Equal(3, supply.m_List_Cards.m_List_Cards_0.numChildren);
+        Assert.Equal(("1", "10", "50"), (supply.m_Text_SupplyLevel.text, supply.m_Btn_Refresh.m_Btn_Refresh.m_Text_Cost.text, supply.m_C_Upgrade.m_Btn_Upgrade.m_Text_Cost.text));
         Click(supply.m_Btn_Refresh);
         Assert.Equal(190, Battle.Money);
         Click(supply.m_C_Upgrade);
         Assert.Equal(140, Battle.Money);
         Assert.Equal(2, Battle.SupplyLevel);
+        Assert.Equal("2", supply.m_Text_SupplyLevel.text);
         Frames(60);
         var drawn = LotteryResults()[0];
         var before = InventoryCount(drawn);
@@ -311,12 +313,14 @@ public class BattleSystemsTests
         Input.mousePosition = Cell(3, 3);
         Frames(3);
         Assert.True(View.m_C_BuildingMessage.visible);
+        Assert.Equal("1x1x1", View.m_C_BuildingMessage.m_Text_Size.text);
         Input.mousePosition = Cell(5, 5);
         Frames(3);
         Assert.False(View.m_C_BuildingMessage.visible);
         ClickAt(Cell(3, 3));
         Assert.Equal(TurretAt(3, 3).construct, Battle.StageConstructLogic.SelectedConstruct);
         Assert.True(View.m_C_TowerMessage.visible);
+        Assert.Equal("1x1x1", View.m_C_TowerMessage.m_C_BasicMessage.m_Text_Size.text);
         var next = View.m_C_Main_Title.m_Bar_Equip.m_C_NextEquip.m_Loader_Equip;
         next.onRollOver.Call();
         Frames(3);
