@@ -10,8 +10,8 @@ namespace FairyGUI
     // An item (component) of a package, known by its URL "ui://" + package id + item id. Its parts are the description's
     // records in order: k (controller), c (child: kind, name[, item id]), t (transition), i (list, item ids pre-filled in
     // it), d (list, its default item id), h (names of the children that start hidden), n (names of the children that take no
-    // touch), s (a child's position and size: name, "x y width height"), a (a child button that turns a controller of the
-    // component to a page when clicked: button, controller, page).
+    // touch), x (text field, its text as the editor sets it), s (a child's position and size: name, "x y width height"),
+    // a (a child button that turns a controller of the component to a page when clicked: button, controller, page).
     internal class PackageItem
     {
         public UIPackage owner;
@@ -85,8 +85,9 @@ namespace FairyGUI
         }
 
         // Adds the described controllers, children (named, components made from their item), transitions, the items
-        // pre-filled in lists and the lists' default items, hides the children that start hidden, makes untouchable those
-        // that take no touch, places and sizes the children laid out and links buttons to pages, in the description's order.
+        // pre-filled in lists and the lists' default items, the text fields' texts, hides the children that start hidden,
+        // makes untouchable those that take no touch, places and sizes the children laid out and links buttons to pages, in
+        // the description's order.
         internal static void MakeParts(GComponent com)
         {
             var pkg = com.packageItem.owner;
@@ -127,6 +128,8 @@ namespace FairyGUI
                     var controller = com.controllers.First(c => c.name == p[2]);
                     Child(p[1]).onClick.Add(() => controller.selectedIndex = int.Parse(p[3]));
                 }
+                else if (p[0] == "x")
+                    ((GTextField)Child(p[1])).text = p[2];
         }
     }
 
