@@ -173,8 +173,8 @@ public class BattleSystemsTests
         Assert.Equal(0, InventoryCount("Turret_Cannon_2"));
     }
 
-    // The battle gains its first equipment at its start; the equipment bar lists it; dragged onto the slot the turret-equipment
-    // menu shows over a placed turret, it equips that turret and raises its attack.
+    // The battle gains its first equipment at its start; the equipment bar lists it and shows its effect; dragged onto the slot
+    // the turret-equipment menu shows over a placed turret, it equips that turret and raises its attack.
     [Fact]
     public void EquipmentGainedShowsInTheBarAndEquippedRaisesTheTurretsAttack() => Run<BattleSystemsTests>(nameof(EquipATurret));
 
@@ -190,6 +190,11 @@ public class BattleSystemsTests
         var bar = View.m_C_EquipList;
         Assert.Equal(1, bar.m_List_Equip.numChildren);
         Assert.Equal(1, bar.m_List_Prop.numChildren);
+        // Pointed at, the equipment's message lists its one effect.
+        bar.m_List_Equip.GetChildAt(0).onRollOver.Call();
+        Frames(3);
+        Assert.Equal(new[] { "攻击力+10" }, View.m_C_EquipMessage.m_List_Desc.GetChildren().Cast<UI_C_EquipMessage_Description>().Select(d => d.m_Text_Description.text));
+        bar.m_List_Equip.GetChildAt(0).onRollOut.Call();
         Press(KeyCode.LeftAlt);
         Assert.True(Battle.UIFSMLogic.FSM.S_TurretEquipment.IsActive);
         var cell = Cell(3, 3);

@@ -16,9 +16,10 @@ namespace Utility.GameSystem.LocalizationSystem
         public static string CurrentLanguage { get; set; } = "Chinese";
 
         // The text in the current language; the field's name when the table has no such row (the game tests a tooltip's
-        // title against "Title" to know there is none).
+        // title against "Title" to know there is none); empty for a field the row leaves blank (the game skips the empty
+        // ones of a row's numbered effects and features).
         public static string GetText(string category, string key, string field) =>
-            (string)(Table(CurrentLanguage)[category]?[key ?? ""] as JObject)?[field] ?? field;
+            Table(CurrentLanguage)[category]?[key ?? ""] is JObject row ? (string)row[field] ?? "" : field;
 
         private static JObject Table(string language)
         {
