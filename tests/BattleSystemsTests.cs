@@ -42,7 +42,7 @@ public class BattleSystemsTests
         Click(View.m_C_TaskBar.m_Btn_Shop);
         Assert.True(View.m_C_Shop.visible);
         var items = ShopItems();
-        Assert.Equal(2, items.Length);
+        Assert.Equal(new[] { "机枪 I", "加农炮 I" }, items.Select(i => i.m_Text_Name.text));
         Click(items[0].m_n23);
         Click(items[1].m_n23);
         Assert.Equal(200 - 30 - 50, Battle.Money);

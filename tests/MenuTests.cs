@@ -379,9 +379,10 @@ public class MenuTests
     }
 
     // The game menu's config page: the language changes the texts shown, a game setting switch, a shortcut key (which then acts
-    // in battle), the music volume; kept in the settings file (written when the player next enters a battle) for the next start.
+    // in battle), the music volume; kept in the settings file (written when the player next enters a battle) for the next start,
+    // where restoring the default shortcuts and quitting the game each ask first.
     [Fact]
-    public void TheGameMenuConfigChangesTheTextsAndIsKeptForTheNextStart()
+    public void TheGameMenuConfigChangesTheTextsIsKeptForTheNextStartAndAsksBeforeRestoringOrQuitting()
     {
         var folder = Directory.CreateTempSubdirectory("pelrero-").FullName;
         try
@@ -401,6 +402,8 @@ public class MenuTests
     private static UI_Btn_Check FirstGameSetting =>
         ((UI_C_Config_Base_GameSetting)((UI_C_Config_GameSetting)Menu.m_C_Config.m_List_Setting.GetChildAt(1)).m_List_GameSetting.GetChildAt(0)).m_Btn_Show;
 
+    private static UI_C_MainUI_Config_Window ConfigAsks => Menu.m_C_Config.m_C_Windows;
+
     private static string FirstEquipmentName()
     {
         Click(Menu.m_C_TaskBar.m_Btns_MainGame.m_Btn_HandBook);
@@ -414,6 +417,10 @@ public class MenuTests
         Click(Menu.m_C_Start.m_Btn_Start);
         Assert.Equal("伤害模块", FirstEquipmentName());
         Click(Menu.m_C_TaskBar.m_Btns_MainGame.m_Btn_Config);
+        Assert.Equal("镜头顺时针旋转", FirstShortcut.m_Text_Shortcut_Name.text);
+        Click(Menu.m_C_Config.m_C_Config_Quit);
+        Assert.Equal("退出游戏？", ConfigAsks.m_Text_Tip.text);
+        Click(ConfigAsks.m_Btn_Cancel);
         var settings = (UI_C_Config_Base)Menu.m_C_Config.m_List_Setting.GetChildAt(0);
         Choose(settings.m_ComboBox_language, 1);
         Slide(settings.m_Bar_music, 30);
@@ -433,6 +440,9 @@ public class MenuTests
         Frames(10);
         Input.SetKey(KeyCode.Y, false);
         Assert.True(Vector3.Angle(forward, Camera.main.transform.forward) > 1);
+        Press(KeyCode.P);
+        Assert.Equal(new[] { "Gun I", "Cannon I" },
+            UICenter.View_Battle_Main.m_C_Shop.m_List_ShopItem.GetChildren().Cast<PelreroBattleUI.UI_C_ShopItem>().Select(i => i.m_Text_Name.text));
     }
 
     private static void SeeTheGameMenuSettingsBack()
@@ -443,8 +453,17 @@ public class MenuTests
         Assert.Equal("Damage Module", FirstEquipmentName());
         Click(Menu.m_C_TaskBar.m_Btns_MainGame.m_Btn_Config);
         Assert.Equal("Y", FirstShortcut.m_Text_Shortcut_Key.text);
+        Assert.Equal("Turn camera clockwise", FirstShortcut.m_Text_Shortcut_Name.text);
         Assert.False(FirstGameSetting.selected);
         Assert.False(Game.Data.systemSetting.playBossCg);
+        Click(((UI_C_Config_Shortcut_Keyboard)Menu.m_C_Config.m_List_Setting.GetChildAt(2)).m_Btn_Restore);
+        Assert.Equal("Restore the default shortcuts?", ConfigAsks.m_Text_Tip.text);
+        Click(ConfigAsks.m_Btn_Confirm);
+        Assert.Equal("E", FirstShortcut.m_Text_Shortcut_Key.text);
+        Click(Menu.m_C_Config.m_C_Config_Quit);
+        Assert.Equal("Quit the game?", ConfigAsks.m_Text_Tip.text);
+        Click(ConfigAsks.m_Btn_Confirm);
+        Assert.True(Application.QuitRequested);
     }
 
     // With the test pages shown, the level page's map button builds custom platforms: the player takes the stone off the first
