@@ -42,6 +42,7 @@ public class BattleSystemsTests
         Click(View.m_C_TaskBar.m_Btn_Shop);
         Assert.True(View.m_C_Shop.visible);
         var items = ShopItems();
+        Assert.Equal(new[] { "机枪 I", "加农炮 I" }, items.Select(i => i.m_Text_Name.text));
         Assert.Equal(new[] { "30", "50" }, items.Select(i => i.m_Text_Cost.text));
         Click(items[0].m_n23);
         Click(items[1].m_n23);
@@ -175,8 +176,8 @@ public class BattleSystemsTests
         Assert.Equal(0, InventoryCount("Turret_Cannon_2"));
     }
 
-    // The battle gains its first equipment at its start; the equipment bar lists it; dragged onto the slot the turret-equipment
-    // menu shows over a placed turret, it equips that turret and raises its attack.
+    // The battle gains its first equipment at its start; the equipment bar lists it and shows its effect; dragged onto the slot
+    // the turret-equipment menu shows over a placed turret, it equips that turret and raises its attack.
     [Fact]
     public void EquipmentGainedShowsInTheBarAndEquippedRaisesTheTurretsAttack() => Run<BattleSystemsTests>(nameof(EquipATurret));
 
@@ -192,6 +193,11 @@ public class BattleSystemsTests
         var bar = View.m_C_EquipList;
         Assert.Equal(1, bar.m_List_Equip.numChildren);
         Assert.Equal(1, bar.m_List_Prop.numChildren);
+        // Pointed at, the equipment's message lists its one effect.
+        bar.m_List_Equip.GetChildAt(0).onRollOver.Call();
+        Frames(3);
+        Assert.Equal(new[] { "攻击力+10" }, View.m_C_EquipMessage.m_List_Desc.GetChildren().Cast<UI_C_EquipMessage_Description>().Select(d => d.m_Text_Description.text));
+        bar.m_List_Equip.GetChildAt(0).onRollOut.Call();
         Press(KeyCode.LeftAlt);
         Assert.True(Battle.UIFSMLogic.FSM.S_TurretEquipment.IsActive);
         var cell = Cell(3, 3);
