@@ -116,6 +116,14 @@ public class BattleBuildTests
         var line = Battle.ConstructLogic.Constructs.Single(c => c.Setting.Key == "Floor_Line");
         Assert.Equal(new[] { "(2, 5, 0)", "(3, 5, 0)", "(3, 6, 0)" }, line.Items.Select(i => i.WorldCoord.ToString()));
         Assert.Equal(0, InventoryCount("Floor_Line"));
+        // Clicked once the player stops laying (right click), the line shows its message: its cell's size and how to turn it.
+        ClickAt(Cell(7, 7), 1);
+        ClickAt(Cell(3, 5));
+        var message = UICenter.View_Battle_Main.m_C_ConstructMessage;
+        Assert.True(message.visible);
+        var basic = (PelreroBattleUI.UI_C_ConstructMessage_Basic)message.m_List_ConstructMessage.GetChildAt(0);
+        Assert.Equal("1x1x1", basic.m_Text_Size.text);
+        Assert.Equal("一格接一格地铺开，按R转向", ((PelreroBattleUI.UI_C_ConstructMessage_Basic_Des)basic.m_n23.GetChildAt(0)).m_Text_Description.text);
     }
 
     // A right click takes a construct back into the inventory; the remove-all-spawners key takes every spawner back.

@@ -176,8 +176,9 @@ public class BattleSystemsTests
         Assert.Equal(0, InventoryCount("Turret_Cannon_2"));
     }
 
-    // The battle gains its first equipment at its start; the equipment bar lists it and shows its effect; dragged onto the slot
-    // the turret-equipment menu shows over a placed turret, it equips that turret and raises its attack.
+    // The battle gains its first equipment at its start; the equipment bar lists it and shows its effect; upgraded for its cost
+    // and dragged onto the slot the turret-equipment menu shows over a placed turret, it equips that turret and raises its
+    // attack by its upgraded effect.
     [Fact]
     public void EquipmentGainedShowsInTheBarAndEquippedRaisesTheTurretsAttack() => Run<BattleSystemsTests>(nameof(EquipATurret));
 
@@ -194,10 +195,14 @@ public class BattleSystemsTests
         Assert.Equal(1, bar.m_List_Equip.numChildren);
         Assert.Equal(1, bar.m_List_Prop.numChildren);
         // Pointed at, the equipment's message lists its one effect.
-        bar.m_List_Equip.GetChildAt(0).onRollOver.Call();
+        PointAt(bar.m_List_Equip.GetChildAt(0));
         Frames(3);
         Assert.Equal(new[] { "攻击力+10" }, View.m_C_EquipMessage.m_List_Desc.GetChildren().Cast<UI_C_EquipMessage_Description>().Select(d => d.m_Text_Description.text));
-        bar.m_List_Equip.GetChildAt(0).onRollOut.Call();
+        // Clicked, it offers its upgrade for its cost; confirmed, the upgrade is paid and doubles its effect.
+        Click(bar.m_List_Equip.GetChildAt(0));
+        Assert.Equal("把装备从1级升到2级，花费20？", View.m_C_Window_Tip.m_Text_Target.text);
+        Click(View.m_C_Window_Tip.m_Btn_Confirm);
+        Assert.Equal(180, Battle.Money);
         Press(KeyCode.LeftAlt);
         Assert.True(Battle.UIFSMLogic.FSM.S_TurretEquipment.IsActive);
         var cell = Cell(3, 3);
@@ -205,12 +210,13 @@ public class BattleSystemsTests
             .OrderBy(m => Vector2.Distance(m.position, new Vector2(cell.x, Screen.height - cell.y))).First();
         var equipment = Battle.EquipmentInventory.Items.Single(e => e.Setting.CanEquip);
         ((UI_Btn_ItemEquip)bar.m_List_Equip.GetChildAt(0)).m_Loader_Equip.onDragStart.Call(0);
+        Input.mousePosition = cell;
         menu.m_List_Equipment.GetChildAt(0).onDrop.Call(equipment);
         DragDropManager.inst.dragAgent.onDragEnd.Call();
         Frames(5);
         Assert.Equal(turret, equipment.Turret);
         Assert.Equal(0, bar.m_List_Equip.numChildren);
-        Assert.Equal(attack + 10, Attack(turret));
+        Assert.Equal(attack + 20, Attack(turret));
     }
 
     // Right-clicking the item in the bar enters the item-use state; the turret picked in its window gets the item's effect.
@@ -349,10 +355,10 @@ public class BattleSystemsTests
         Assert.True(View.m_C_TowerMessage.visible);
         Assert.Equal("1x1x1", View.m_C_TowerMessage.m_C_BasicMessage.m_Text_Size.text);
         var next = View.m_C_Main_Title.m_Bar_Equip.m_C_NextEquip.m_Loader_Equip;
-        next.onRollOver.Call();
+        PointAt(next);
         Frames(3);
         Assert.True(View.m_C_EquipMessage.visible && ui.S_Message_Equip.IsActive);
-        next.onRollOut.Call();
+        Input.mousePosition = Cell(5, 5);
         Frames(3);
         Assert.False(View.m_C_EquipMessage.visible);
     }

@@ -1,6 +1,7 @@
 // Stand-in for FairyGUI (the UI library), written from this game's callers: events, the stage, drag and drop.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace FairyGUI
@@ -49,11 +50,12 @@ namespace FairyGUI
         }
     }
 
-    // The stage is driven by the Unity frame loop: it follows the screen size, runs the transitions and updates the
-    // components on stage.
+    // The stage is driven by the Unity frame loop: it follows the screen size, tells the parts the mouse leaves and enters
+    // (the part under it and its parents), runs the transitions and updates the components on stage.
     public static class Stage
     {
         internal static readonly List<Transition> s_playing = new List<Transition>();
+        private static List<GObject> s_hovered = new List<GObject>();
 
         public static bool isTouchOnUI => GRoot.inst.touchTarget != null;
 
@@ -62,6 +64,14 @@ namespace FairyGUI
             var root = GRoot.inst;
             root.width = Screen.width;
             root.height = Screen.height;
+            var hovered = new List<GObject>();
+            for (var o = root.touchTarget; o != null && o != root; o = o.parent)
+                hovered.Add(o);
+            foreach (var o in s_hovered.Except(hovered).ToArray())
+                o.onRollOut.Call();
+            foreach (var o in hovered.Except(s_hovered).Reverse().ToArray())
+                o.onRollOver.Call();
+            s_hovered = hovered;
             foreach (var t in s_playing.ToArray())
                 t.Advance(Time.deltaTime);
             root.UpdateTree();

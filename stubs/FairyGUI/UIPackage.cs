@@ -11,7 +11,8 @@ namespace FairyGUI
     // records in order: k (controller), c (child: kind, name[, item id]), t (transition), i (list, item ids pre-filled in
     // it), d (list, its default item id), h (names of the children that start hidden), n (names of the children that take no
     // touch), x (text field, its text as the editor sets it), s (a child's position and size: name, "x y width height"),
-    // a (a child button that turns a controller of the component to a page when clicked: button, controller, page).
+    // S (the component's own size: "width height"), a (a child button that turns a controller of the component to a page
+    // when clicked: button, controller, page).
     internal class PackageItem
     {
         public UIPackage owner;
@@ -86,8 +87,8 @@ namespace FairyGUI
 
         // Adds the described controllers, children (named, components made from their item), transitions, the items
         // pre-filled in lists and the lists' default items, the text fields' texts, hides the children that start hidden,
-        // makes untouchable those that take no touch, places and sizes the children laid out and links buttons to pages, in
-        // the description's order.
+        // makes untouchable those that take no touch, sizes the component, places and sizes the children laid out and links
+        // buttons to pages, in the description's order.
         internal static void MakeParts(GComponent com)
         {
             var pkg = com.packageItem.owner;
@@ -115,13 +116,14 @@ namespace FairyGUI
                 else if (p[0] == "n")
                     foreach (var name in p[1].Split(' '))
                         Child(name).touchable = false;
-                else if (p[0] == "s")
+                else if (p[0] == "s" || p[0] == "S")
                 {
-                    var child = Child(p[1]);
-                    var v = p[2].Split(' ').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
-                    child.SetPosition(v[0], v[1], 0);
-                    child.width = child.initWidth = (int)v[2];
-                    child.height = child.initHeight = (int)v[3];
+                    var child = p[0] == "s" ? Child(p[1]) : com;
+                    var v = p[p.Length - 1].Split(' ').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
+                    if (v.Length > 2)
+                        child.SetPosition(v[0], v[1], 0);
+                    child.width = child.initWidth = (int)v[v.Length - 2];
+                    child.height = child.initHeight = (int)v[v.Length - 1];
                 }
                 else if (p[0] == "a")
                 {
