@@ -460,6 +460,9 @@ public class MenuTests
         Press(KeyCode.P);
         Assert.Equal(new[] { "Gun I", "Cannon I" },
             UICenter.View_Battle_Main.m_C_Shop.m_List_ShopItem.GetChildren().Cast<PelreroBattleUI.UI_C_ShopItem>().Select(i => i.m_Text_Name.text));
+        PointAt(UICenter.View_Battle_Main.m_C_TaskBar.m_Btn_Rank);
+        Frames(70);
+        Assert.Equal("Ranking", UICenter.View_Battle_Main.m_C_ToolTip.m_Text_ToolTip_Title.text);
     }
 
     private static void SeeTheGameMenuSettingsBack()
