@@ -1,5 +1,6 @@
 // Tests of the menus outside battle, each played from the host's start with the player's clicks, mouse and keys: the difficulty
 // arrows, the fragment lottery, the battle preparation, the handbook, the achievement pop-up, the config and the custom platform.
+using System;
 using System.IO;
 using System.Linq;
 using FairyGUI;
@@ -30,12 +31,17 @@ public class MenuTests
         Click(view.m_C_Config.m_Btn_BackMainMenu);
         Click(view.m_C_Config.m_C_Windows.m_Btn_Confirm);
         Frames(60);
-        ClickAt(new Vector3(960, 540));
-        Frames(30);
+        // A click skips the summary's count-up, still running while a lottery or temporary factor above 1 counts up; the
+        // next leaves it.
+        for (var clicks = 0; clicks < 2 && Main.Battle != null; clicks++)
+        {
+            ClickAt(new Vector3(960, 540));
+            Frames(30);
+        }
         Assert.Null(Main.Battle);
     }
 
-    // A battle in which the player lays a path 14 cells long (the achievements Sprint, 1000 money, and Half Marathon, 500),
+    // A battle in which the player lays a path 14 cells long (the achievements Sprint, 1000 money, and Half Marathon, 100000),
     // then gives up: the pop-up shows Sprint and pays it.
     private static void EarnAchievementsInABattle()
     {
@@ -137,8 +143,10 @@ public class MenuTests
         Assert.Equal("Normal_1", Difficulty);
     }
 
-    // The main page's lottery with the achievements' money: a card, the rest of the cards, a refresh, an upgrade, each for its
-    // cost; the player holds what the cards showed.
+    // The main page's lottery with the achievements' money: three cards, each for twice the one before as the page shows (the
+    // big prize first, so no cross reveal is left among the hidden cards), the rest of the cards for the price the page shows,
+    // a refresh, an upgrade, each for its cost; the player holds what the cards showed. After the next battle a card costs 20
+    // again.
     [Fact]
     public void TheLotteryDrawsForItsCostsRefreshesAndUpgrades() => Run<MenuTests>(nameof(DrawTheLottery));
 
@@ -147,17 +155,23 @@ public class MenuTests
         Start();
         EarnAchievementsInABattle();
         ClickThroughThePopUp();
-        Assert.Equal(1500, Game.VarCoin);
+        Assert.Equal(101000, Game.VarCoin);
         var lottery = Menu.m_C_Main.m_C_Lottery;
-        Click(lottery.m_C_Cards.m_List_Cards.GetChildAt(0));
-        Assert.True(Cards[0].revealed);
-        // The big prize on the first card wins the achievement Better to Buy a Lottery (500).
-        var afterCard = 1480 + (Cards[0].reward.isBigReward ? 500 : 0);
-        Assert.Equal(afterCard, Game.VarCoin);
+        // The first card of the round that holds the big prize wins the achievement Better to Buy a Lottery (500).
+        var money = Game.VarCoin + 500;
+        foreach (var cost in new[] { 20, 40, 80 })
+        {
+            Assert.Equal($"{cost}", lottery.m_C_Cards.m_Text_Cost.text);
+            var card = cost == 20 ? Array.FindIndex(Cards, c => c.reward?.isBigReward == true) : Array.FindIndex(Cards, c => !c.revealed);
+            Click(lottery.m_C_Cards.m_List_Cards.GetChildAt(card));
+            Assert.True(Cards[card].revealed);
+            Assert.Equal(money -= cost, Game.VarCoin);
+        }
+        var shown = lottery.m_Cost_SelectAll.m_n68.text;
+        Assert.Equal(160 * (Math.Pow(2, Cards.Count(c => !c.revealed)) - 1), double.Parse(shown));
         Click(lottery.m_Btn_SelectAll);
         Assert.All(Cards, card => Assert.True(card.revealed));
-        Assert.InRange(afterCard - Game.VarCoin, 20, 220);
-        Assert.Equal(0, (afterCard - Game.VarCoin) % 20);
+        Assert.Equal(shown, $"{money - Game.VarCoin}");
         // The player holds the fragments the cards showed, made of the data's equipment and plugins.
         Assert.Equal(Cards.Count(c => c.reward.rewardType == Lottery.RewardTypes.EquipmentFragment), Game.EquipmentFragmentInventory.Count);
         Assert.Equal(Cards.Count(c => c.reward.rewardType == Lottery.RewardTypes.SystemPluginFragment), Game.SystemPluginFragmentInventory.Count);
@@ -168,7 +182,7 @@ public class MenuTests
         Assert.Subset(new[] { "Plugin_Overclock", "Plugin_Thrift" }.ToHashSet(),
             Game.SystemPluginFragmentInventory.Items.SelectMany(f => f.Items).Select(s => s.Key).ToHashSet());
         Assert.NotEmpty(Game.StatusGroup.statuses);
-        var money = Game.VarCoin;
+        money = Game.VarCoin;
         Click(lottery.m_Btn_Refresh);
         Assert.Equal(money - 50, Game.VarCoin);
         Assert.DoesNotContain(Cards, card => card.revealed);
@@ -179,6 +193,13 @@ public class MenuTests
         Assert.Equal(money - 550, Game.VarCoin);
         Assert.Equal(1, Game.Upgrade.GetBySettingKey("Upgrade_LotteryFactor").CurrentLevel);
         Assert.Equal("x2", lottery.m_C_UpgradeMessage.m_Text_Effect.text);
+        Click(Menu.m_C_TaskBar.m_Btn_Start);
+        Frames(10);
+        GiveUp();
+        money = Game.VarCoin;
+        Assert.Equal("20", lottery.m_C_Cards.m_Text_Cost.text);
+        Click(lottery.m_C_Cards.m_List_Cards.GetChildAt(Array.FindIndex(Cards, c => !c.revealed && c.reward?.isBigReward != true)));
+        Assert.Equal(money - 20, Game.VarCoin);
     }
 
     // Without the money a card stays closed and nothing is paid or gained.
@@ -290,7 +311,7 @@ public class MenuTests
         ClickAt(new Vector3(960, 540));
         Frames(30);
         Assert.Equal("半程马拉松", tip.m_C_AchivenmentTip_item.m_n7.text);
-        Assert.Equal(1500, Game.VarCoin);
+        Assert.Equal(101000, Game.VarCoin);
         ClickAt(new Vector3(960, 540));
         Frames(30);
         Assert.False(tip.visible);
@@ -313,10 +334,10 @@ public class MenuTests
         var halfMarathon = (UI_C_Achievement_Item)achievements.GetChildAt(0);
         Assert.Equal(2, halfMarathon.m_Achievement.selectedIndex);
         Click(halfMarathon);
-        Assert.Equal(1500, Game.VarCoin);
+        Assert.Equal(101000, Game.VarCoin);
         Click(halfMarathon);
         Click(achievements.GetChildAt(1));
-        Assert.Equal(1500, Game.VarCoin);
+        Assert.Equal(101000, Game.VarCoin);
         Click(handbook.m_Btn_Enemy);
         Assert.Equal(2, handbook.m_C_Enemy.m_List_Enemy.numChildren);
         Assert.Equal("石像", ((UI_Boss_Item)handbook.m_C_Enemy.m_List_Elite.GetChildAt(0)).m_C_Item.m_Text_BossName.text);
@@ -378,7 +399,8 @@ public class MenuTests
         Assert.True(window.m_C_sfx.m_C_checkbox.selected);
     }
 
-    // The start menu's settings window stays open while the player clicks in it, and closes on a click outside it.
+    // The start menu's settings window shows when its button is pressed, stays open while the player clicks in it, and closes
+    // on a click outside it.
     [Fact]
     public void AClickOutsideTheStartMenusSettingsWindowClosesIt() => Run<MenuTests>(nameof(ClickOutsideTheSettingsWindow));
 
@@ -386,13 +408,17 @@ public class MenuTests
     {
         Start();
         var start = Menu.m_C_Start;
+        Assert.False(start.m_C_ConfigWindow.visible);
         Click(start.m_Btn_Setting);
         Assert.Equal(1, start.m_ConfigState.selectedIndex);
+        Assert.True(start.m_C_ConfigWindow.visible);
         PointAt(start.m_C_ConfigWindow);
         ClickAt(Input.mousePosition);
         Assert.Equal(1, start.m_ConfigState.selectedIndex);
+        Assert.True(start.m_C_ConfigWindow.visible);
         ClickAt(new Vector3(960, 100));
         Assert.Equal(0, start.m_ConfigState.selectedIndex);
+        Assert.False(start.m_C_ConfigWindow.visible);
     }
 
     // The game menu's config page: the language changes the texts shown, a game setting switch, a shortcut key (which then acts

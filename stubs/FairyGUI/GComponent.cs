@@ -95,8 +95,21 @@ namespace FairyGUI
     public class Controller
     {
         internal string name;
-        // Page counts are not in the package descriptions: any index is kept.
-        public int selectedIndex { get; set; }
+        // The parts shown only on one page of the controller, with that page.
+        internal readonly List<(GObject part, int page)> displays = new List<(GObject part, int page)>();
+        private int m_selectedIndex;
+
+        // Page counts are not in the package descriptions: any index is kept. The parts shown only on a page follow it.
+        public int selectedIndex
+        {
+            get => m_selectedIndex;
+            set
+            {
+                m_selectedIndex = value;
+                foreach (var (part, page) in displays)
+                    part.visible = page == value;
+            }
+        }
 
         public void SetSelectedIndex(int value) => selectedIndex = value;
     }

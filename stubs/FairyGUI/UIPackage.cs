@@ -12,7 +12,7 @@ namespace FairyGUI
     // it), d (list, its default item id), h (names of the children that start hidden), n (names of the children that take no
     // touch), x (text field, its text as the editor sets it), s (a child's position and size: name, "x y width height"),
     // S (the component's own size: "width height"), a (a child button that turns a controller of the component to a page
-    // when clicked: button, controller, page).
+    // when clicked: button, controller, page), g (a child shown only on one page of a controller: child, controller, page).
     internal class PackageItem
     {
         public UIPackage owner;
@@ -87,13 +87,14 @@ namespace FairyGUI
 
         // Adds the described controllers, children (named, components made from their item), transitions, the items
         // pre-filled in lists and the lists' default items, the text fields' texts, hides the children that start hidden,
-        // makes untouchable those that take no touch, sizes the component, places and sizes the children laid out and links
-        // buttons to pages, in the description's order.
+        // makes untouchable those that take no touch, sizes the component, places and sizes the children laid out, links
+        // buttons to pages and shows children only on their page, in the description's order.
         internal static void MakeParts(GComponent com)
         {
             var pkg = com.packageItem.owner;
             GObject Child(string name) => com.GetChildren().First(c => c.name == name);
             GList List(string name) => (GList)Child(name);
+            Controller Named(string name) => com.controllers.First(c => c.name == name);
             foreach (var p in com.packageItem.parts)
                 if (p[0] == "k")
                     com.controllers.Add(new Controller { name = p[1] });
@@ -127,8 +128,14 @@ namespace FairyGUI
                 }
                 else if (p[0] == "a")
                 {
-                    var controller = com.controllers.First(c => c.name == p[2]);
+                    var controller = Named(p[2]);
                     Child(p[1]).onClick.Add(() => controller.selectedIndex = int.Parse(p[3]));
+                }
+                else if (p[0] == "g")
+                {
+                    var (controller, child, page) = (Named(p[2]), Child(p[1]), int.Parse(p[3]));
+                    controller.displays.Add((child, page));
+                    child.visible = controller.selectedIndex == page;
                 }
                 else if (p[0] == "x")
                     ((GTextField)Child(p[1])).text = p[2];

@@ -134,6 +134,8 @@ namespace Utility.GameSystem.LogicFramework
                 foreach (var entry in source.TableEntries(LogicKey, key))
                 {
                     var value = source.Resolve(entry.value, context.Parameters);
+                    if (!entry.power.IsNull)
+                        value = Math.Pow(value.AsDouble(), source.Resolve(entry.power, context.Parameters).AsDouble());
                     var name = string.IsNullOrEmpty(entry.component) ? LogicProperty.Component_Base : entry.component;
                     if (source is ILogicEntityExtension extension)
                         value = extension.ProcessQueryReturnData(context, name, value);

@@ -112,8 +112,9 @@ namespace Utility.GameSystem.LogicFramework.Effector
         public IReadOnlyList<LogicEffectorSettingObject.Effect> Effects => SettingObject.effects;
     }
 
-    // Property modifiers: a value (or "$Name", the owner's property) added to a component ("Base" when omitted) of a property
-    // ("Category.Key" or "Key" of the owner's category) of the entities the owner acts for.
+    // Property modifiers: a value (or "$Name", the owner's property), raised to the power of "power" when one is given, added to
+    // a component ("Base" when omitted) of a property ("Category.Key" or "Key" of the owner's category) of the entities the owner
+    // acts for.
     [Serializable]
     public class LogicPropertyDataTableSettingObject : SettingObject<LogicPropertyDataTableSetting>
     {
@@ -123,6 +124,7 @@ namespace Utility.GameSystem.LogicFramework.Effector
             public string property;
             public string component;
             public Data value;
+            public Data power;
         }
 
         public List<Entry> properties = new List<Entry>();
