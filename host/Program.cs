@@ -11,7 +11,7 @@ public static class Host
 
     public static int Main(string[] args)
     {
-        var frames = args.Length > 0 ? int.Parse(args[0]) : 120;
+        var frames = args.Length > 0 && args[0] != "--quit" ? int.Parse(args[0]) : 120;
         CreateScene();
         var run = RunFrames(frames);
         if (Array.IndexOf(args, "--quit") >= 0 && !Application.QuitRequested)
