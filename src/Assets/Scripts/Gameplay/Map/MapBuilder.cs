@@ -302,6 +302,12 @@ namespace Pelrero.Gameplay
                         if (acceptableHeights.Contains(c.z))
                             coords.Add(c);
 
+                if (coords.Count <= 0)
+                {
+                    spawnInfo.fails++;
+                    return spawnInfo;
+                }
+
                 var coord = SystemRandom.Inst.GetItem(coords);
                 int i = 0;
                 for (; i < maxFailsPerItem; i++)
