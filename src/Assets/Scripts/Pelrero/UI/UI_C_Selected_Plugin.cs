@@ -78,6 +78,7 @@ namespace PelreroBattleUI
             foreach (SystemPluginSetting setting in settings)
             {
                 UI_C_Plugin_Selected_Item pluginUI = (UI_C_Plugin_Selected_Item)m_List_Plugins.AddItemFromPool("ui://rkteh6xhint0b2lb");
+                pluginUI.SetPlugin(setting);
                 if (Main.Battle.FSMLogic.FSM.S_SelectPlugin.IsActive)
                 {
                     pluginUI.m_State.SetSelectedIndex(2);
