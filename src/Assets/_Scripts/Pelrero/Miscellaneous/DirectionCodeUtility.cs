@@ -73,7 +73,7 @@ namespace Pelrero
         public static DirectionCode RotateToForward(DirectionCode dir, out int rotateNeed)
         {
             DirectionCode newDir = dir;
-            int count = BitCount((int)dir);
+            int count = BitCount((int)(dir & IdentityFRBL));
             rotateNeed = 0;
 
             switch (count)
@@ -81,7 +81,7 @@ namespace Pelrero
                 case 0:
                     return newDir;
                 case 1:
-                    while (newDir != DirectionCode.Front)
+                    while ((newDir & IdentityFRBL) != DirectionCode.Front)
                     {
                         newDir = Rotate(newDir, 1);
                         ++rotateNeed;
@@ -89,8 +89,8 @@ namespace Pelrero
 
                     return newDir;
                 case 2:
-                    while (newDir != (DirectionCode.Front | DirectionCode.Right) &&
-                           newDir != (DirectionCode.Front | DirectionCode.Back))
+                    while ((newDir & IdentityFRBL) != (DirectionCode.Front | DirectionCode.Right) &&
+                           (newDir & IdentityFRBL) != (DirectionCode.Front | DirectionCode.Back))
                     {
                         newDir = Rotate(newDir, 1);
                         ++rotateNeed;
@@ -98,7 +98,7 @@ namespace Pelrero
 
                     return newDir;
                 case 3:
-                    while (newDir != (DirectionCode.Front | DirectionCode.Right | DirectionCode.Back))
+                    while ((newDir & IdentityFRBL) != (DirectionCode.Front | DirectionCode.Right | DirectionCode.Back))
                     {
                         newDir = Rotate(newDir, 1);
                         ++rotateNeed;
