@@ -219,6 +219,7 @@ namespace PelreroUI
         private void CardItem_SetSetting(ILottery_CardItem cardItem, EquipmentSetting setting)
         {
             var icon = setting.Icon;
+            cardItem.Loader_Icon.visible = true;
             cardItem.Loader_Icon.url = ResourceManager.Inst.GetTextureUrl(icon);
             cardItem.Transition_Equip.Play();
             var itemUI = (GObject)cardItem;
