@@ -113,7 +113,7 @@ namespace PelreroBattleUI
             position =
                 GRoot.inst.GlobalToLocal(new Vector2(position.x, position.y));
             float topBound = UICenter.View_Battle_Main.m_C_TopPanel.position.y + UICenter.View_Battle_Main.m_C_TopPanel.height;
-            float downBound = UICenter.View_Battle_Main.m_C_TopPanel.position.y + UICenter.View_Battle_Main.m_C_TaskBar.height;
+            float downBound = GRoot.inst.height - UICenter.View_Battle_Main.m_C_TaskBar.height;
             int leftBound = 0;
             float rightBound = GRoot.inst.width - UICenter.View_Battle_Main.RightUI_Bound();
             if (position.y - height < topBound)
