@@ -88,7 +88,7 @@ namespace Pelrero.Gameplay
                 base.OnEnumsLoaded(category);
                 
                 // 运行时设置
-                C_BaseStatusGroup.SetupCategory(category, BattleStatus.CategoryKey, typeof(ShopItemStatusSetting));
+                C_BaseStatusGroup.SetupCategory(category, ShopItemStatus.CategoryKey, typeof(ShopItemStatusSetting));
             }
         }
         
