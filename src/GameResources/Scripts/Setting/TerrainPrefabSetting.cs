@@ -41,8 +41,8 @@ namespace Pelrero.Gameplay
         /// </summary>
         public int GetHeight(int x, int y)
         {
-            x = NumberEX.Clamp(x, 0, XMax);
-            y = NumberEX.Clamp(y, 0, YMax);
+            x = NumberEX.Clamp(x, 0, XMax - 1);
+            y = NumberEX.Clamp(y, 0, YMax - 1);
 
             return SettingObject.heightMap[x, y];
         }
