@@ -65,7 +65,7 @@ namespace Pelrero.Gameplay
                 case Actions.UseTime_Consume:
                 {
                     var num = context.Parameters[0].AsInt();
-                    useTime_current += num;
+                    useTime_current -= num;
 
                     //当使用次数小于等于0时删除该状态
                     if (useTime_current <= 0)
