@@ -34,7 +34,7 @@ namespace Pelrero.Gameplay
                     Debug.Log("没凑齐");
                     return false;
                 }
-                if (!Battle.Money_CanSpend(GetCraftMoneyCost(setting, nonNullConstructs)))
+                if (!Battle.Money_CanSpend(GetCraftMoneyCost(setting, originalConstructs)))
                 {
                     Debug.Log("没钱");
                     return false;
