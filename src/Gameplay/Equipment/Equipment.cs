@@ -519,6 +519,11 @@ namespace Pelrero.EquipmentSystem
                 case Properties.EffectRange_Turret_WithOutEquip:
                 {
                     var settingKey= context.Parameters[0].AsString();
+                    if (Turret == null)
+                    {
+                        using var empty = Buffers.SpawnList<Turret>();
+                        return context.TryAdd_Base(global::Utility.DataStruct.Data.New(empty));
+                    }
                     using var eRange = Turret.construct.EffectRange_SpawnEquipRange(this);
                     using var turrets = Buffers.SpawnSet<Turret>();
                     Battle.ConstructLogic.CollectTurretInRange(eRange, turrets);
@@ -534,12 +539,16 @@ namespace Pelrero.EquipmentSystem
                 }
                 case Properties.EffectRange_RoadNumber:
                 {
+                    if (Turret == null)
+                        return context.TryAdd_Base(0);
                     using var eRange = Turret.construct.EffectRange_SpawnEquipRange(this);
                     int num = Battle.ConstructLogic.GetRoadNumberInRange(eRange);
                     return context.TryAdd_Base(num);
                 }
                 case Properties.EffectRange_CellCount:
                 {
+                    if (Turret == null)
+                        return context.TryAdd_Base(0);
                     using var eRange = Turret.construct.EffectRange_SpawnEquipRange(this);;
                     return context.TryAdd_Base(eRange.CellCount);
                 }
@@ -661,7 +670,10 @@ namespace Pelrero.EquipmentSystem
 
                         using var modTurrets = Buffers.SpawnList<Construct>(ts.Where(c => c.Turret.Mods.Count > 0));
                         if (modTurrets.Count == 0)
+                        {
                             yield return TaskCmds.Fail;
+                            yield break;
+                        }
 
                         //获取选择源炮塔的task
                         yield return m_itemUseContext.GetTask_SelectTurretWindow(srcKey, modTurrets, 1, 1);
@@ -719,6 +731,8 @@ namespace Pelrero.EquipmentSystem
                 case Actions.EffectRange_Turret_AddBuff:
                 {
                      var tStatusSettingKey = context.Parameters[0].AsString();
+                     if (Turret == null)
+                         return true;
                      using var eRange = Turret.construct.EffectRange_SpawnEquipRange(this);
                      using var turrets = Buffers.SpawnSet<Turret>();
                      Battle.ConstructLogic.CollectTurretInRange(eRange, turrets);
