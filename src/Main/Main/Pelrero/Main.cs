@@ -297,6 +297,8 @@ public partial class Main: GeneralObject
     {
         SaveManager.DeleteBattle();
         SaveManager.SaveToFile();
+        Updater.TargetList.Remove(m_battle);
+        m_game.DisconnectBattle(m_battle);
         m_battle.Despawn();
         m_battle = null;
     }
