@@ -117,7 +117,7 @@ namespace PelreroBattleUI
 
         void DragInit()
         {
-            if (!m_equipment.Setting.CanUse)
+            if (m_equipment != null && !m_equipment.Setting.CanUse)
             {
                 m_Loader_Equip.draggable = true;
                 m_Loader_Equip.onDragStart.Add((context) =>
