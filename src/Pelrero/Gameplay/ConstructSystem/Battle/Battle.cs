@@ -482,7 +482,7 @@ namespace Pelrero.Gameplay
             if (!direct)
             {
                 LocalEvent("OnDestoryEquipment").Execute();
-                equip.LocalEvent("OnDestroy");
+                equip.LocalEvent("OnDestroy").Execute();
             }
             m_equipments.Remove(equip);
             InventoryRemoveEquipment(equip);
@@ -540,7 +540,7 @@ namespace Pelrero.Gameplay
         public int Equipment_RemoveAllFromTurretToInventory(Turret turret)
         {
             int num = turret.Equipments.Count;
-            while (0 < num--)
+            for (int i = num; i > 0; i--)
             {
                 Equipment_MoveFromTurretToInventory(turret.Equipments[turret.Equipments.Count - 1]);
             }
