@@ -416,7 +416,7 @@ public class Monster: LogicGeneralObject<Monster>
     public void HP_Heal_ByValue(double value)
     {
         value = Math.Max(0, value);
-        HP += value;
+        HP = Math.Max(HP, Math.Min(HP + value, HP_Max));
     }
     // 生命恢复，按最大生命值比例
     public void HP_Heal_ByRatio(double ratio)
