@@ -45,7 +45,7 @@ namespace Pelrero.PerformSystem {
                     int number = (Turret?.BulletNumber ?? 0).Clamp(0, max);
                     number = number.Remap(0, max, 0, 4, RoundTypes.Floor);
                     if (number < 4 && number >= 0) {
-                        var index = (4 - number - 1).Clamp(0, 3);
+                        var index = number.Clamp(0, 3);
                         m_currentBullet = m_stayBulletInstanceList[index].transform;
                         for (int i = index; i < m_stayBulletInstanceList.Count; i++) {
                             m_stayBulletInstanceList[i].SetActive(false);
