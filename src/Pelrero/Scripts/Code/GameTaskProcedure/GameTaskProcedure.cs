@@ -73,6 +73,7 @@ namespace Pelrero.GameTaskSystem
             if (GameTasks.GameTaskDict.TryGetValue(key, out var task))
             {
                 GameTasks.CurrentGameTask = task;
+                Data.currentGameTask = key;
                 OnAddGameTask(CurrentTask);
                 CurrentTask.LocalAction(GameTask.Actions.Start).Execute();
             }
