@@ -299,6 +299,10 @@ namespace Pelrero.ConstructSystem
 		public static ConstructSetting CreateSettingObject()
 		{
 			var constructsBuffer = SpawnList(GetConstructsFromBattle());
+			if (constructsBuffer.IsNullOrEmpty())
+			{
+				return null;
+			}
 			if (CheckConnectivityAndFloat(constructsBuffer, out var _))
 			{
 				var constructSettingObject = Construct.SubConstructsToNewSettingObject(constructsBuffer, Main.Game.CustomConstruct_MoveToNextId());
