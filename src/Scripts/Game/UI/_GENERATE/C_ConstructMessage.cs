@@ -201,7 +201,7 @@ namespace PelreroBattleUI
 	        // Constraint
 	        UI_View_BattleMainUI _view = UICenter.View_Battle_Main;
 	        float screenMaxTop = _view.m_C_TopPanel.position.y + _view.m_C_TopPanel.height;
-	        float screenMaxBottom = _view.m_C_TopPanel.position.y + _view.m_C_TaskBar.height;
+	        float screenMaxBottom = GRoot.inst.height - _view.m_C_TaskBar.height;
 	        
 	        int screenMaxLeft = 0;
 	        float screenMaxRight = GRoot.inst.width - _view.RightUI_Bound();
