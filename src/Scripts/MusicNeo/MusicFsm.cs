@@ -95,6 +95,7 @@ namespace Pelrero
                     var list = State.GetChild(i);
                     if (list != null && list.IsActive) list.Exit();
                 }
+                currentMusicList = null;
             }
 
             public void SwitchMusicList(string newMusicListKey)
