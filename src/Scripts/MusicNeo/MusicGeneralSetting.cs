@@ -42,7 +42,7 @@ namespace Pelrero
                 Length = 0f;
                 foreach (MusicSetting music in Variants.Values)
                 {
-                    if (music.Clip.length > Length) Length = music.Clip.length;
+                    if (music != null && music.Clip.length > Length) Length = music.Clip.length;
                 }
             }
         }
