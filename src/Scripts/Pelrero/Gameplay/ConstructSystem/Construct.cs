@@ -576,7 +576,7 @@ namespace Pelrero.ConstructSystem
 
             UObj_SetActive(false);
 
-            if (Setting.IsMapObject)
+            if (Setting.HaveConstructEffect)
             {
                 Battle.OnRemoveMapObject(this);
             }
@@ -1331,6 +1331,10 @@ namespace Pelrero.ConstructSystem
                 Obj.State = ConstructStates.None;
                 Obj.Data = data;
                 Obj.Init(setting);
+                if (setting.IsDynamicItems)
+                {
+                    Obj.Items.Clear();
+                }
 
                 Obj.UObj_Spawn();
 
