@@ -877,7 +877,7 @@ namespace Pelrero.Gameplay
                 //计算下层的其余属性
                 if (bottomCell != null)
                 {
-                    if (TryGetFloorItem(out var floor))
+                    if (bottomCell.TryGetFloorItem(out var floor))
                     {
                         if (floor?.Setting != null)
                         {
