@@ -87,6 +87,7 @@ namespace UIPackage_Main
             var list = this.m_C_Recipe.m_List;
             var btn = (UI_C_BaseItem)list.AddItemFromPool( UI_C_BaseItem.URL );
             btn.SetTitle( title );
+            btn.onClick.Clear();
             btn.onClick.Add( callback );
             list.AddChild( btn );
         }
