@@ -48,6 +48,7 @@ namespace Pelrero.Gameplay
                 ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Lottery", S_Menu_Lottery = lj<BattleUIFSM.SS_Menu_Lottery>() );
                 ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Rank", S_Menu_Rank = lj<BattleUIFSM.SS_Menu_Rank>() );
                 ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Shop", S_Menu_Shop = lj<BattleUIFSM.SS_Menu_Shop>() );
+                ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Delete", S_Menu_Delete = NewState() );
 
             ( ( TreeNode_OrderedDict<FSMState> )Root ).AddChild( "Message", S_Message = lj<BattleUIFSM.SS_Message>() );
                 ( ( TreeNode_OrderedDict<FSMState> )S_Message ).AddChild( "Message_Building", S_Message_Building = lj<BattleUIFSM.SS_Message_Building>() );
@@ -61,6 +62,8 @@ namespace Pelrero.Gameplay
             ( ( TreeNode_OrderedDict<FSMState> )Root ).AddChild( "TurretEquipment", S_TurretEquipment = lj<BattleUIFSM.SS_TurretEquipment>() );
 
             ( ( TreeNode_OrderedDict<FSMState> )Root ).AddChild( "Config", S_Config = lj<BattleUIFSM.SS_Config>() );
+
+            ( ( TreeNode_OrderedDict<FSMState> )Root ).AddChild( "Shop", S_Shop = NewState() );
         }
 
         private FSMState lj<T>()where T:FSMStateScript
