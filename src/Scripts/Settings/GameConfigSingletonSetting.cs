@@ -310,7 +310,7 @@ namespace Pelrero.Gameplay
             if (PortalConstructSettingObjects.Count <= 0)
                 return null;
 
-            index = index.Clamp(0, PortalConstructSettingObjects.Count);
+            index = index.Clamp(0, PortalConstructSettingObjects.Count - 1);
             return PortalConstructSettingObjects[index];
         }
 
