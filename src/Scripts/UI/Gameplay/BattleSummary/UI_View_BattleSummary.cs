@@ -84,7 +84,9 @@ namespace PelreroBattleUI
                 m_Show_5.Stop();
 
                 AdjustPhase1();
+                SetDifficulty();
                 AdjustPhase2();
+                SetLevel();
                 AdjustPhase3();
                 AdjustPhase4();
                 phase = Phase.Phase5;
