@@ -406,7 +406,7 @@ namespace Pelrero.PerformSystem
             Transform tempLookAtTransform = transformRootRotationalY ?? transform;
 
             float angle = Vector3.Angle(LookForward, direction);
-            LookForward = Vector3.Slerp(LookForward, direction, dt * tempSpeed / angle + 0.2f);
+            LookForward = Vector3.Slerp(LookForward, direction, angle > 0f ? dt * tempSpeed / angle + 0.2f : 1f);
             tempLookAtTransform.rotation = Quaternion.LookRotation(LookForward, Vector3.up);
             
             float lookAtAngle = 2f;
