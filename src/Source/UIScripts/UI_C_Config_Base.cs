@@ -84,7 +84,7 @@ namespace PelreroUI
 			m_ComboBox_display.onChanged.Add(() =>
 			{
 				Screen.fullScreen = m_ComboBox_display.selectedIndex == 1;
-				config.fullScreen = Screen.fullScreen;
+				config.fullScreen = m_ComboBox_display.selectedIndex == 1;
 			});
 
 			m_ComboBox_language.items = new[] { "中文", "English" };
@@ -100,6 +100,7 @@ namespace PelreroUI
 			m_Bar_music.onChanged.Add(() =>
 			{
 				config.musicVolume = (float)m_Bar_music.value;
+				config.musicMute = false;
 				Main.SetSoundVolume(config);
 				m_Btn_MusicMute.selected = false;
 				m_Btn_MusicMute.m_DownToOver.Play();
@@ -108,6 +109,7 @@ namespace PelreroUI
 			m_Bar_SoundEffect.onChanged.Add(() =>
 			{
 				config.effectsVolume = (float)m_Bar_SoundEffect.value;
+				config.effectsMute = false;
 				Main.SetSoundVolume(config);
 				m_Btn_SFXMute.selected = false;
 				m_Btn_SFXMute.m_DownToOver.Play();
