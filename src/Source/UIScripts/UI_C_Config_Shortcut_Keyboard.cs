@@ -132,9 +132,9 @@ namespace PelreroUI
 		Dictionary<KeyCode, IUIKeyBoard> m_KeyboardUIDict = new Dictionary<KeyCode, IUIKeyBoard>();
 		private void FindMatchKeyCode(IUIKeyBoard keyUI)
 		{
-			foreach (var keycode in Enum.GetValues(typeof(KeyCode)))
-				if (((GObject)keyUI).name == "KeyCode_" + keycode?.ToString())
-					m_KeyboardUIDict.Add((UnityEngine.KeyCode)keycode, keyUI);
+			foreach (var keycode in Enum.GetNames(typeof(KeyCode)))
+				if (((GObject)keyUI).name == "KeyCode_" + keycode)
+					m_KeyboardUIDict[(UnityEngine.KeyCode)Enum.Parse(typeof(KeyCode), keycode)] = keyUI;
 		}
 		#endregion
 
