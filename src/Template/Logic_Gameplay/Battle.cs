@@ -277,7 +277,7 @@ namespace Pelrero.Gameplay
 					var monster = context.Parameters[0].GetEntity<Monster>();
 					var depth = context.Parameters[1].AsInt();
 					
-					ConstructLogic.Turret_AroundCoord(monster.GetCoord(), 1, __List_turret__);
+					ConstructLogic.Turret_AroundCoord(monster.GetCoord(), depth, __List_turret__);
 					
 					return context.TryAdd_Base(__List_turret__.New());
 				}
@@ -425,7 +425,7 @@ namespace Pelrero.Gameplay
 				{
 					var construct = Rnd.GetItem(ConstructLogic.Constructs.Turrets);
 					
-					return context.TryAdd_Base(construct.Turret.Id);
+					return context.TryAdd_Base(construct != null ? construct.Turret.Id : default);
 				}
 				case "Monster_NumberAlive":
 				{
