@@ -156,6 +156,7 @@ namespace PelreroUI
 			this.m_Bar_music.onChanged.Add(() =>
 			{
 				config.musicVolume = (float)m_Bar_music.value;
+				config.musicMute = false;
 				Main.SetSoundVolume(config);
                 m_Btn_MusicMute.selected = false;
                 m_Btn_MusicMute.m_DownToOver.Play();
@@ -163,6 +164,7 @@ namespace PelreroUI
 			this.m_Bar_SoundEffect.onChanged.Add(() =>
 			{
 				config.effectsVolume = (float)m_Bar_SoundEffect.value;
+				config.effectsMute = false;
                 Main.SetSoundVolume(config);
                 m_Btn_SFXMute.selected = false;
                 m_Btn_SFXMute.m_DownToOver.Play();
