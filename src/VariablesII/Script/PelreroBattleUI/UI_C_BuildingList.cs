@@ -16,6 +16,7 @@ namespace PelreroBattleUI
         public Transition m_Hide;
         public Transition m_Show;
         private readonly Dictionary<string, UI_Btn_ItemBuilding> m_uiItemDict = new Dictionary<string, UI_Btn_ItemBuilding>();
+        private readonly Dictionary<UI_Btn_ItemBuilding, EventCallback0> m_clickDict = new Dictionary<UI_Btn_ItemBuilding, EventCallback0>();
         public const string URL = "ui://rkteh6xhtawa2h";
         
         public static UI_C_BuildingList CreateInstance()
@@ -90,8 +91,14 @@ namespace PelreroBattleUI
             }
             item.SetConstructKey(key, setting);
             item.SetNumber(number);
-            item.onClick.Remove(onClick);
-            item.onClick.Add(onClick);
+            EventCallback0 oldClick;
+            if (m_clickDict.TryGetValue(item, out oldClick))
+            {
+                item.onClick.Remove(oldClick);
+            }
+            EventCallback0 newClick = onClick;
+            m_clickDict[item] = newClick;
+            item.onClick.Add(newClick);
             void onClick()
             {
                 Construct construct = Battle.ConstructLogic.Inventory.GetOneByKey(key);
