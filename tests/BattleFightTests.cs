@@ -143,6 +143,8 @@ public class BattleFightTests
         ClickAt(new Vector3(900, 500));
         Frames(60);
         Assert.Equal($"{coins:0}", UICenter.View_BattleSummary.m_Text_Award.text);
+        // The click skipped the count-up, not the difficulty's name and the lottery's level.
+        Assert.Equal(("普通一", $"LV{Main.FragmentLottery.LotteryLevel}"), (UICenter.View_BattleSummary.m_Text_Difficulty.text, UICenter.View_BattleSummary.m_Text_Level.text));
         ClickAt(new Vector3(900, 500));
         Assert.True(Main.FSM.S_Menu.IsActive && Main.Battle == null);
         Assert.False(View.visible);
