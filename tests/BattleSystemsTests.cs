@@ -354,6 +354,8 @@ public class BattleSystemsTests
         Assert.Equal(TurretAt(3, 3).construct, Battle.StageConstructLogic.SelectedConstruct);
         Assert.True(View.m_C_TowerMessage.visible);
         Assert.Equal("1x1x1", View.m_C_TowerMessage.m_C_BasicMessage.m_Text_Size.text);
+        // The message follows the turret down the screen, above the task bar.
+        Assert.Equal(Screen.height - Cell(3, 3).y, View.m_C_TowerMessage.position.y, 1);
         var next = View.m_C_Main_Title.m_Bar_Equip.m_C_NextEquip.m_Loader_Equip;
         PointAt(next);
         Frames(3);
