@@ -377,6 +377,8 @@ public class MenuTests
         Choose(window.m_C_resolution.m_C_ComboBox, 0);
         Choose(window.m_C_displayMode.m_C_ComboBox, 1);
         Choose(window.m_C_language.m_C_ComboBox, 1);
+        // Moving the music slider after muting it unmutes the music.
+        Tick(window.m_C_bgm.m_C_checkbox, true);
         Slide(window.m_C_bgm.m_C_slider, 40);
         Tick(window.m_C_sfx.m_C_checkbox, true);
         Assert.Equal((1280, 720, true), (Screen.width, Screen.height, Screen.fullScreen));
