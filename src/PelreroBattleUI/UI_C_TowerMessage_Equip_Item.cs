@@ -131,8 +131,8 @@ namespace PelreroBattleUI
                 DragDropManager.inst.StartDrag(null, m_Loader_Equip.url, m_equipment, (int)context.data);
                 DragDropManager.inst.dragAgent.scale = new Vector2(0.5f, 0.5f);
 
-                DragDropManager.inst.dragAgent.onDragEnd.Add(rd);
-                void rd()
+                DragDropManager.inst.dragAgent.onDragEnd.Add(OnDragEnd);
+                void OnDragEnd()
                 {
                     m_Loader_Equip.visible = true;
                     if (Battle.StageConstructLogic.HoverConstruct?.Turret != null &&
@@ -149,7 +149,7 @@ namespace PelreroBattleUI
                         }
                     }
 
-                    DragDropManager.inst.dragAgent.onDragEnd.Remove(rd);
+                    DragDropManager.inst.dragAgent.onDragEnd.Remove(OnDragEnd);
                 }
                 m_Loader_Equip.visible = false;
             });

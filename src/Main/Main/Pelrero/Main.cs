@@ -434,11 +434,11 @@ public partial class Main//fsm
         protected override void OnConstruct()
         {
             Root.AddScripts<SS_Root>();
-            Root.AddChild("Menu", S_Menu = sf<SS_Menu>());
-            Root.AddChild("Battle", S_Battle = sf<SS_Battle>());
+            Root.AddChild("Menu", S_Menu = NewStateWithScript<SS_Menu>());
+            Root.AddChild("Battle", S_Battle = NewStateWithScript<SS_Battle>());
         }
 
-        FSMState sf<T>() where T : FSMStateScript
+        FSMState NewStateWithScript<T>() where T : FSMStateScript
         {
             return NewState().AddScripts<T>();
         }

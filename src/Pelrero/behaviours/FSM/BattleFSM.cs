@@ -35,22 +35,22 @@ namespace Pelrero.Gameplay
         {
             FSMSystem.FSMUtility.AddScripts<SS_Root>(Root);
 
-            Root.AddChild("Level", S_Level = lg<SS_Level>(p =>
+            Root.AddChild("Level", S_Level = NewStateWithScript<SS_Level>(p =>
             {
-                p.AddChild("WavePrepare", S_SelectPlugin = lg<SS_WavePrepare>(null));
-                p.AddChild("Construct", S_Construct = lg<SS_Construct>(b =>
+                p.AddChild("WavePrepare", S_SelectPlugin = NewStateWithScript<SS_WavePrepare>(null));
+                p.AddChild("Construct", S_Construct = NewStateWithScript<SS_Construct>(b =>
                 {
-                    b.AddChild("Construct_PlaceNormal", S_Construct_PlaceNormal = lg<SS_Construct_PlaceNormal>(null));
-                    b.AddChild("Construct_PlaceContinuous", S_Construct_PlaceContinuous = lg<SS_Construct_PlaceContinuous>(null));
-                    b.AddChild("Construct_DragRailPlatform", S_Construct_DragRailPlatform = lg<SS_Construct_DragRailPlatform>(null));
-                    b.AddChild("Construct_ItemUse", S_Construct_ItemUse = FSMSystem.FSMUtility.Set_OnTasksEnd_Exit(lg<SS_Construct_ItemUse>(null)));
-                    b.AddChild("Construct_Remove", S_Construct_Remove = lg<SS_Construct_Remove>(null));
+                    b.AddChild("Construct_PlaceNormal", S_Construct_PlaceNormal = NewStateWithScript<SS_Construct_PlaceNormal>(null));
+                    b.AddChild("Construct_PlaceContinuous", S_Construct_PlaceContinuous = NewStateWithScript<SS_Construct_PlaceContinuous>(null));
+                    b.AddChild("Construct_DragRailPlatform", S_Construct_DragRailPlatform = NewStateWithScript<SS_Construct_DragRailPlatform>(null));
+                    b.AddChild("Construct_ItemUse", S_Construct_ItemUse = FSMSystem.FSMUtility.Set_OnTasksEnd_Exit(NewStateWithScript<SS_Construct_ItemUse>(null)));
+                    b.AddChild("Construct_Remove", S_Construct_Remove = NewStateWithScript<SS_Construct_Remove>(null));
                 }));
-                p.AddChild("Battle", S_Battle = lg<SS_Battle>(null));
-                p.AddChild("NextWavePrepare", S_NextWavePrepare = lg<SS_NextWavePrepare>(null));
+                p.AddChild("Battle", S_Battle = NewStateWithScript<SS_Battle>(null));
+                p.AddChild("NextWavePrepare", S_NextWavePrepare = NewStateWithScript<SS_NextWavePrepare>(null));
             }));
 
-            Root.AddChild("LevelSummary", S_LevelSummary = lg<SS_LevelSummary>(null));
+            Root.AddChild("LevelSummary", S_LevelSummary = NewStateWithScript<SS_LevelSummary>(null));
         }
 
         public class SS_Root : FSMStateScript<BattleFSM>
@@ -163,7 +163,7 @@ namespace Pelrero.Gameplay
             }
         }
 
-        FSMState lg<T>(Action<FSMState> constructor) where T : FSMSystem.FSMStateScript
+        FSMState NewStateWithScript<T>(Action<FSMState> constructor) where T : FSMSystem.FSMStateScript
         {
             var s = FSMSystem.FSMUtility.AddScripts<T>(NewState());
             constructor?.Invoke(s);

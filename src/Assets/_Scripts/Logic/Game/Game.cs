@@ -1174,24 +1174,24 @@ namespace Pelrero.Gameplay
                 base.OnConstruct();
 
                 FSMUtility.AddScripts<SS_Root>(Root);
-                Root.AddChild("MainMenu", S_MainMenu = xd<SS_MainMenu>());
-                Root.AddChild("GameMenu", S_GameMenu = xd<SS_GameMenu>());
-                S_GameMenu.AddChild("GameMenu_Main", S_GameMenu_Main = xd<SS_GameMenu_Main>());
-                S_GameMenu_Main.AddChild("GameMenu_Main_Lottery", S_GameMenu_Main_Lottery = xd<SS_GameMenu_Main_Lottery>());
-                S_GameMenu.AddChild("GameMenu_Level", S_GameMenu_Level = xd<SS_GameMenu_Level>());
-                S_GameMenu_Level.AddChild("GameMenu_Level_Equip", S_GameMenu_Level_Equip = xd<SS_GameMenu_Level_Equip>());
-                S_GameMenu_Level.AddChild("GameMenu_Level_Plugin", S_GameMenu_Level_Plugin = xd<SS_GameMenu_Level_Plugin>());
-                S_GameMenu_Level.AddChild("GameMenu_Level_Recipe", S_GameMenu_Level_Recipe = xd<SS_GameMenu_Level_Recipe>());
-                S_GameMenu_Level.AddChild("GameMenu_Level_LevelEffect", S_GameMenu_Level_LevelEffect = xd<SS_GameMenu_Level_LevelEffect>());
-                S_GameMenu_Level.AddChild("GameMenu_Level_Overview", S_GameMenu_Level_Overview = xd<SS_GameMenu_Level_Overview>());
-                S_GameMenu_Level.AddChild("GameMenu_Level_Building", S_GameMenu_Level_Building = xd<SS_GameMenu_Level_Building>());
-                S_GameMenu.AddChild("GameMenu_Handbook", S_GameMenu_Handbook = xd<SS_GameMenu_Handbook>());
-                S_GameMenu.AddChild("GameMenu_Config", S_GameMenu_Config = xd<SS_GameMenu_Config>());
+                Root.AddChild("MainMenu", S_MainMenu = NewStateWithScript<SS_MainMenu>());
+                Root.AddChild("GameMenu", S_GameMenu = NewStateWithScript<SS_GameMenu>());
+                S_GameMenu.AddChild("GameMenu_Main", S_GameMenu_Main = NewStateWithScript<SS_GameMenu_Main>());
+                S_GameMenu_Main.AddChild("GameMenu_Main_Lottery", S_GameMenu_Main_Lottery = NewStateWithScript<SS_GameMenu_Main_Lottery>());
+                S_GameMenu.AddChild("GameMenu_Level", S_GameMenu_Level = NewStateWithScript<SS_GameMenu_Level>());
+                S_GameMenu_Level.AddChild("GameMenu_Level_Equip", S_GameMenu_Level_Equip = NewStateWithScript<SS_GameMenu_Level_Equip>());
+                S_GameMenu_Level.AddChild("GameMenu_Level_Plugin", S_GameMenu_Level_Plugin = NewStateWithScript<SS_GameMenu_Level_Plugin>());
+                S_GameMenu_Level.AddChild("GameMenu_Level_Recipe", S_GameMenu_Level_Recipe = NewStateWithScript<SS_GameMenu_Level_Recipe>());
+                S_GameMenu_Level.AddChild("GameMenu_Level_LevelEffect", S_GameMenu_Level_LevelEffect = NewStateWithScript<SS_GameMenu_Level_LevelEffect>());
+                S_GameMenu_Level.AddChild("GameMenu_Level_Overview", S_GameMenu_Level_Overview = NewStateWithScript<SS_GameMenu_Level_Overview>());
+                S_GameMenu_Level.AddChild("GameMenu_Level_Building", S_GameMenu_Level_Building = NewStateWithScript<SS_GameMenu_Level_Building>());
+                S_GameMenu.AddChild("GameMenu_Handbook", S_GameMenu_Handbook = NewStateWithScript<SS_GameMenu_Handbook>());
+                S_GameMenu.AddChild("GameMenu_Config", S_GameMenu_Config = NewStateWithScript<SS_GameMenu_Config>());
 
                 FSMUtility.SetDefaultActiveChild(Root, S_MainMenu);
             }
 
-            private FSMState xd<T>() where T : FSMStateScript => FSMUtility.AddScripts<T>(NewState());
+            private FSMState NewStateWithScript<T>() where T : FSMStateScript => FSMUtility.AddScripts<T>(NewState());
 
             public class SS_Root : FSMStateScript<GameUIFSM>
             {

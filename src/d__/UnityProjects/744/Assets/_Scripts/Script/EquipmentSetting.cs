@@ -184,7 +184,7 @@ namespace Pelrero.EquipmentSystem
         public List<string> GetLocalDescriptionList(bool template = false)
         {
             List<string> list = SpawnList<string>(null);
-            void lu(string text)
+            void AddDescription(string text)
             {
                 if (!text.IsNullOrEmpty())
                 {
@@ -194,14 +194,14 @@ namespace Pelrero.EquipmentSystem
                 }
 
             }
-            lu(LocalizationCenter.GetText("Equipment", Key, "Effect0"));
-            lu(LocalizationCenter.GetText("Equipment", Key, "Effect1"));
-            lu(LocalizationCenter.GetText("Equipment", Key, "Effect2"));
-            lu(LocalizationCenter.GetText("Equipment", Key, "Effect3"));
-            lu(LocalizationCenter.GetText("Equipment", Key, "Effect4"));
-            lu(LocalizationCenter.GetText("Equipment", Key, "Effect5"));
-            lu(LocalizationCenter.GetText("Equipment", Key, "Effect6"));
-            lu(LocalizationCenter.GetText("Equipment", Key, "Effect7"));
+            AddDescription(LocalizationCenter.GetText("Equipment", Key, "Effect0"));
+            AddDescription(LocalizationCenter.GetText("Equipment", Key, "Effect1"));
+            AddDescription(LocalizationCenter.GetText("Equipment", Key, "Effect2"));
+            AddDescription(LocalizationCenter.GetText("Equipment", Key, "Effect3"));
+            AddDescription(LocalizationCenter.GetText("Equipment", Key, "Effect4"));
+            AddDescription(LocalizationCenter.GetText("Equipment", Key, "Effect5"));
+            AddDescription(LocalizationCenter.GetText("Equipment", Key, "Effect6"));
+            AddDescription(LocalizationCenter.GetText("Equipment", Key, "Effect7"));
             return list;
         }
 
