@@ -72,7 +72,7 @@ namespace PelreroBattleUI
             this.onClick.Add(() =>
             {
                 UICenter.PlaySE("OnClickTaskBar");
-                ((C_BaseFSMLogic)Battle.UIFSMLogic).SendSignal("ClickMenu_Building", null);
+                Battle.UIFSMLogic.SendSignal("ClickMenu_Building", null);
             });
         }
 

@@ -60,7 +60,7 @@ namespace PelreroBattleUI
             });
             this.onClick.Add(()=> {
                 UICenter.PlaySE("OnClickTaskBar");
-                ((C_BaseFSMLogic)Main.Battle.UIFSMLogic).SendSignal("ClickMenu_Lottery", null);
+                Main.Battle.UIFSMLogic.SendSignal("ClickMenu_Lottery", null);
             });
         }
         

@@ -51,7 +51,7 @@ public partial class Battle
             shopItem.PurchaseTimes_Add(1);
 
             var number = shopItem.NumberPerPurchase;
-            var rewardSetting = (ConstructSetting)shopItem.Setting.Reward.GetResultSetting();
+            var rewardSetting = shopItem.Setting.Reward.GetResultSetting();
             
             for (int i = 0; i < number; i++)
             {

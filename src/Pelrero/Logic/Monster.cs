@@ -278,7 +278,7 @@ public class Monster: LogicGeneralObject<Monster>
         Graphic.HideMonster();
         var eventContext = LocalEvent("OnDeath");
         eventContext.Execute();
-        var globalEvent = ((LogicGeneralObject)Battle).LocalEvent("Monster_OnDeath");
+        var globalEvent = Battle.LocalEvent("Monster_OnDeath");
         globalEvent = globalEvent.SetParams(Id);
         globalEvent.Execute();
         OnDeath?.Invoke(this, deathType);
@@ -347,19 +347,19 @@ public class Monster: LogicGeneralObject<Monster>
                 case Turret.DamageTypes.Normal:
                     evt = LocalEvent("OnDeathNormal");
                     evt.Execute();
-                    evt = ((LogicGeneralObject)Battle).LocalEvent("Monster_OnDeathNormal");
+                    evt = Battle.LocalEvent("Monster_OnDeathNormal");
                     evt.Execute();
                     break;
                 case Turret.DamageTypes.Splash:
                     evt = LocalEvent("OnDeathSplash");
                     evt.Execute();
-                    evt = ((LogicGeneralObject)Battle).LocalEvent("Monster_OnDeathSplash");
+                    evt = Battle.LocalEvent("Monster_OnDeathSplash");
                     evt.Execute();
                     break;
                 case Turret.DamageTypes.Acid:
                     evt = LocalEvent("OnDeathAcid");
                     evt.Execute();
-                    evt = ((LogicGeneralObject)Battle).LocalEvent("Monster_OnDeathAcid");
+                    evt = Battle.LocalEvent("Monster_OnDeathAcid");
                     evt.Execute();
                     break;
             }

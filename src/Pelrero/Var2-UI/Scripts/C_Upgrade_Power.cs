@@ -100,7 +100,7 @@ namespace PelreroUI
 
         public void SetIconMask()
         {
-            m_C_Item.m_C_Level.m_Img_Lock.scaleY = (float)(m_GameUpgrade.MaxLevel-m_GameUpgrade.CurrentLevel)/(float)m_GameUpgrade.MaxLevel;
+            m_C_Item.m_C_Level.m_Img_Lock.scaleY = (m_GameUpgrade.MaxLevel-m_GameUpgrade.CurrentLevel)/(float)m_GameUpgrade.MaxLevel;
         }
 
         public void SetAnim()

@@ -41,29 +41,29 @@ namespace Pelrero.Gameplay
 
             FSMUtility.AddScripts<BattleUIFSM.SS_Root>( Root );
 
-            ( ( TreeNode_OrderedDict<FSMState> )Root ).AddChild( "Menu", S_Menu = NewStateWithScript<SS_Menu>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Merge", S_Menu_Merge = NewStateWithScript<BattleUIFSM.SS_Menu_Merge>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Building", S_Menu_Building = NewStateWithScript<BattleUIFSM.SS_Menu_Building>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Equip", S_Menu_Equip = NewStateWithScript<BattleUIFSM.SS_Menu_Equip>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Lottery", S_Menu_Lottery = NewStateWithScript<BattleUIFSM.SS_Menu_Lottery>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Rank", S_Menu_Rank = NewStateWithScript<BattleUIFSM.SS_Menu_Rank>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Shop", S_Menu_Shop = NewStateWithScript<BattleUIFSM.SS_Menu_Shop>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_Menu ).AddChild( "Menu_Delete", S_Menu_Delete = NewState() );
+            Root.AddChild( "Menu", S_Menu = NewStateWithScript<SS_Menu>() );
+                S_Menu.AddChild( "Menu_Merge", S_Menu_Merge = NewStateWithScript<BattleUIFSM.SS_Menu_Merge>() );
+                S_Menu.AddChild( "Menu_Building", S_Menu_Building = NewStateWithScript<BattleUIFSM.SS_Menu_Building>() );
+                S_Menu.AddChild( "Menu_Equip", S_Menu_Equip = NewStateWithScript<BattleUIFSM.SS_Menu_Equip>() );
+                S_Menu.AddChild( "Menu_Lottery", S_Menu_Lottery = NewStateWithScript<BattleUIFSM.SS_Menu_Lottery>() );
+                S_Menu.AddChild( "Menu_Rank", S_Menu_Rank = NewStateWithScript<BattleUIFSM.SS_Menu_Rank>() );
+                S_Menu.AddChild( "Menu_Shop", S_Menu_Shop = NewStateWithScript<BattleUIFSM.SS_Menu_Shop>() );
+                S_Menu.AddChild( "Menu_Delete", S_Menu_Delete = NewState() );
 
-            ( ( TreeNode_OrderedDict<FSMState> )Root ).AddChild( "Message", S_Message = NewStateWithScript<BattleUIFSM.SS_Message>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_Message ).AddChild( "Message_Building", S_Message_Building = NewStateWithScript<BattleUIFSM.SS_Message_Building>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_Message ).AddChild( "Message_Equip", S_Message_Equip = NewStateWithScript<BattleUIFSM.SS_Message_Equip>() );
+            Root.AddChild( "Message", S_Message = NewStateWithScript<BattleUIFSM.SS_Message>() );
+                S_Message.AddChild( "Message_Building", S_Message_Building = NewStateWithScript<BattleUIFSM.SS_Message_Building>() );
+                S_Message.AddChild( "Message_Equip", S_Message_Equip = NewStateWithScript<BattleUIFSM.SS_Message_Equip>() );
 
-            ( ( TreeNode_OrderedDict<FSMState> )Root ).AddChild( "TopMenu", S_TopMenu = NewStateWithScript<SS_TopMenu>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_TopMenu ).AddChild( "TopMenu_Enemy", S_TopMenu_Enemy = NewStateWithScript<BattleUIFSM.SS_TopMenu_Enemy>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_TopMenu ).AddChild( "TopMenu_Recipe", S_TopMenu_Recipe = NewStateWithScript<BattleUIFSM.SS_TopMenu_Recipe>() );
-                ( ( TreeNode_OrderedDict<FSMState> )S_TopMenu ).AddChild( "TopMenu_Overview", S_TopMenu_Overview = NewStateWithScript<BattleUIFSM.SS_TopMenu_Overview>() );
+            Root.AddChild( "TopMenu", S_TopMenu = NewStateWithScript<SS_TopMenu>() );
+                S_TopMenu.AddChild( "TopMenu_Enemy", S_TopMenu_Enemy = NewStateWithScript<BattleUIFSM.SS_TopMenu_Enemy>() );
+                S_TopMenu.AddChild( "TopMenu_Recipe", S_TopMenu_Recipe = NewStateWithScript<BattleUIFSM.SS_TopMenu_Recipe>() );
+                S_TopMenu.AddChild( "TopMenu_Overview", S_TopMenu_Overview = NewStateWithScript<BattleUIFSM.SS_TopMenu_Overview>() );
 
-            ( ( TreeNode_OrderedDict<FSMState> )Root ).AddChild( "TurretEquipment", S_TurretEquipment = NewStateWithScript<BattleUIFSM.SS_TurretEquipment>() );
+            Root.AddChild( "TurretEquipment", S_TurretEquipment = NewStateWithScript<BattleUIFSM.SS_TurretEquipment>() );
 
-            ( ( TreeNode_OrderedDict<FSMState> )Root ).AddChild( "Config", S_Config = NewStateWithScript<BattleUIFSM.SS_Config>() );
+            Root.AddChild( "Config", S_Config = NewStateWithScript<BattleUIFSM.SS_Config>() );
 
-            ( ( TreeNode_OrderedDict<FSMState> )Root ).AddChild( "Shop", S_Shop = NewState() );
+            Root.AddChild( "Shop", S_Shop = NewState() );
         }
 
         private FSMState NewStateWithScript<T>()where T:FSMStateScript
@@ -180,7 +180,7 @@ namespace Pelrero.Gameplay
                 {
                     FSMUtility.ExitSubStates( this.FSM.S_Menu_Delete );
                     FSMUtility.EnterTo( this.State, this.FSM.S_Menu_Delete );
-                    ( ( C_BaseFSMLogic )BattleUIFSM.Battle.FSMLogic ).SendSignal( "Click_Construct_Remove" );
+                    BattleUIFSM.Battle.FSMLogic.SendSignal( "Click_Construct_Remove" );
                 }
 
                 break;

@@ -97,7 +97,7 @@ namespace PelreroBattleUI
 
             for (int i = 0; i < m_List_Bullets.numItems; i++)
             {
-                var bullet = ((GComponent)m_List_Bullets).GetChildAt(i) as UI_C_TowerHUD_Bullet_Item;
+                var bullet = m_List_Bullets.GetChildAt(i) as UI_C_TowerHUD_Bullet_Item;
                 bullet.m_Replace.timeScale = 1f / m_turret.ReloadTime * Main.MainTimeScale;
                 if (i < current)
                 {
@@ -112,7 +112,7 @@ namespace PelreroBattleUI
 
         private void ReloadBullet()
         {
-            foreach (GObject o in ((GComponent)m_List_Bullets).GetChildren())
+            foreach (GObject o in m_List_Bullets.GetChildren())
             {
                 var bullet = (UI_C_TowerHUD_Bullet_Item)o;
                 bullet.m_Replace.timeScale = 1f / m_turret.ReloadTime * Main.MainTimeScale;

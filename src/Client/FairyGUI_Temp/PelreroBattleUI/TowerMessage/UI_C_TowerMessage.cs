@@ -177,8 +177,8 @@ namespace PelreroBattleUI
 
         private void SetProperty(Turret turret)
         {
-            var baseMessageList = ((GComponent)m_C_BasicMessage.m_List_Message).GetChildAt(0) as UI_C_BuildingMessage_Turret_BaseMessage_New;
-            var advancedMessageList = ((GComponent)m_C_BasicMessage.m_List_Message).GetChildAt(1) as UI_C_BuildingMessage_Turret_OtherMessage_New;
+            var baseMessageList = m_C_BasicMessage.m_List_Message.GetChildAt(0) as UI_C_BuildingMessage_Turret_BaseMessage_New;
+            var advancedMessageList = m_C_BasicMessage.m_List_Message.GetChildAt(1) as UI_C_BuildingMessage_Turret_OtherMessage_New;
 
             void AddAttribute(string key, string value)
             {
@@ -309,7 +309,7 @@ namespace PelreroBattleUI
         {
             UpdateEquipSlots();
             int index = NumberEX.Clamp(Turret.Equipments.Count - 1, 0, m_C_AttachMessage.m_List_Equips.numItems - 1);
-            var item = ((GComponent)m_C_AttachMessage.m_List_Equips).GetChildAt(index) as UI_C_TowerMessage_Equip_Item;
+            var item = m_C_AttachMessage.m_List_Equips.GetChildAt(index) as UI_C_TowerMessage_Equip_Item;
             if (item != null)
             {
                 item.m_Loader_Equip.url =
@@ -344,7 +344,7 @@ namespace PelreroBattleUI
             {
                 for (int i = 0; i < -needed; i++)
                 {
-                    var item = ((GComponent)m_C_AttachMessage.m_List_Equips).GetChildAt(numItem - 1 - i) as UI_C_TowerMessage_Equip_Item;
+                    var item = m_C_AttachMessage.m_List_Equips.GetChildAt(numItem - 1 - i) as UI_C_TowerMessage_Equip_Item;
                     if (item != null)
                     {
                         item.m_Hide.Play();

@@ -35,7 +35,7 @@ namespace UIPackage_Main
         public void SetGameUpgrade( GameUpgrade gameUpgrade )
         {
             this.data = gameUpgrade;
-            this.m_Label_Name.text = ((C_SettingLogic)gameUpgrade.SettingLogic).Key;
+            this.m_Label_Name.text = gameUpgrade.SettingLogic.Key;
             TextBuilder builder = TextBuilder.Spawn();
             builder.AppendLine( string.Format( "当前等级：{0}", gameUpgrade.Data.currentLevel ) );
             builder.AppendLine(string.Format("最大等级：{0}", gameUpgrade.MaxLevel));

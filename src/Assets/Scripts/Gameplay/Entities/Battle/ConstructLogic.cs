@@ -22,7 +22,7 @@ namespace Pelrero.Gameplay
 
             public Map.ConstructCollection Constructs => Map.Constructs;
 
-            private Battle Battle => (Battle)Obj;
+            private Battle Battle => Obj;
 
             protected override void OnDespawn(PoolEventContext context)
             {

@@ -33,7 +33,7 @@ namespace PelreroBattleUI
         public override void ConstructFromResource()
         {
             base.ConstructFromResource();
-            ((GComponent)GRoot.inst).AddChildAt(this, 0);
+            GRoot.inst.AddChildAt(this, 0);
             m_Hide.Play();
         }
 
