@@ -88,8 +88,7 @@ namespace Pelrero.MonsterSystem
 
         public string GetLocalName()
         {
-            string localName = LocalizationCenter.GetText("Monster", Key, "Name");
-            return localName;
+            return LocalizationCenter.GetText("Monster", Key, "Name");
         }
 
         public string GetLocalDescription()

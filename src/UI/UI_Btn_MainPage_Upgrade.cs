@@ -53,8 +53,7 @@ namespace PelreroUI
                 var v = l.CurrentLevel > 0;
                 var k = r.CurrentLevel > 0;
                 if (v != k) return k.CompareTo(v);
-                var result = NaturalComparator.Compare(l.Setting.Key, r.Setting.Key);
-                return result;
+                return NaturalComparator.Compare(l.Setting.Key, r.Setting.Key);
             });
             foreach (var upgrade in upgradeListAll)
             {

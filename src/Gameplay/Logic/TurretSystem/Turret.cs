@@ -766,8 +766,7 @@ namespace Pelrero.TurretSystem
 
         private Bullet Bullet_Spawn()
         {
-            var bullet = SimplePools.Spawn<Bullet>();
-            return bullet;
+            return SimplePools.Spawn<Bullet>();
         }
 
         private void Bullet_Despawn(Bullet bullet)

@@ -11,8 +11,7 @@ namespace Pelrero.TurretSystem
 
         private static (Turret.AttackRangeTypes, Vector2Int, Vector2Int) GetTableSetKey(Turret.AttackRangeTypes type, Vector2Int range, Vector2Int size)
         {
-            var data = (type, range, size);
-            return data;
+            return (type, range, size);
         }
 
         public static RangeTable GetRangeSet(Turret.AttackRangeTypes type, Vector2Int range, Vector2Int size)

@@ -178,8 +178,7 @@ namespace Pelrero.EquipmentSystem
         }
         public string GetLocalTsukkomi()
         {
-            string text = LocalizationCenter.GetText("Equipment", Key, "Description");
-            return text;
+            return LocalizationCenter.GetText("Equipment", Key, "Description");
         }
         public List<string> GetLocalDescriptionList(bool template = false)
         {

@@ -76,9 +76,7 @@ namespace PelreroBattleUI
         {
             get
             {
-                var list = (GComponent)m_List_Items;
-                UI_C_Recipe_Item result = (UI_C_Recipe_Item)list.GetChildAt(1);
-                return result;
+                return (UI_C_Recipe_Item)m_List_Items.GetChildAt(1);
             }
         }
         public static UI_View_BattleMainUI UIMain => UICenter.View_Battle_Main;
