@@ -209,7 +209,7 @@ namespace Pelrero.Gameplay
                         layer = layer + (attack * layer_mul + acidDamage);
                     }
                     Debug.Log($"F塔酸液层数: {layer:0}");
-                    targetConstruct.Turret.StatusGroup.Add("turret_F_buff", targetConstruct.Turret.Id, 9999, layer, 0, 0, 0, 0);
+                    targetConstruct.Turret.StatusGroup.Add("turret_F_buff", targetConstruct.Turret.Id, GameConstants.InfinityLifetime, layer, 0, 0, 0, 0);
                 }
 
                 if (targetConstruct.Setting.Key == "turret_X")

@@ -738,7 +738,7 @@ namespace Pelrero.EquipmentSystem
                      Battle.ConstructLogic.CollectTurretInRange(eRange, turrets);
                      foreach (var t in turrets)
                      {
-                         t.StatusGroup.Add(tStatusSettingKey,Id,9999,1,0,0,0,0);
+                         t.StatusGroup.Add(tStatusSettingKey,Id,GameConstants.InfinityLifetime,1,0,0,0,0);
                      }
                     return true;
                 }

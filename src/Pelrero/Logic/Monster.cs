@@ -193,7 +193,7 @@ public class Monster: LogicGeneralObject<Monster>
         if (0 < levelHP)
         {
             // 使用等级设置HP生成的简易BUFF，
-            StatusGroup.Add("LevelSetting_HPMax", Id, 9999, 1, levelHP);
+            StatusGroup.Add("LevelSetting_HPMax", Id, GameConstants.InfinityLifetime, 1, levelHP);
         }
         HP = HP_Max;
         Shield = Shield_Max;
@@ -497,7 +497,7 @@ public class Monster: LogicGeneralObject<Monster>
             monster.Graphic.RawMoveAlongPath(Math.Max(0f, Graphic.DistanceToOrigin + (i + 1) * offset));
             monster.Graphic.RotateToPathForward();
             monster.StatusGroup.RemoveByKey("schizogenesis_unit");
-            monster.StatusGroup.Add("schizogenesis_unit", monster.Id, 9999, 1, HP);
+            monster.StatusGroup.Add("schizogenesis_unit", monster.Id, GameConstants.InfinityLifetime, 1, HP);
             monster.HP_Set(HP); // 数值直接设置
         }  
         battle.onSchizogenesis?.Invoke();
@@ -547,7 +547,7 @@ public class Monster: LogicGeneralObject<Monster>
         m_summonedMonsters.Add(entity);
         if (0 < HPMax_Base)
         {
-            entity.StatusGroup.Add("HPMax_Base", entity.Id, 9999, 1, HPMax_Base, 0, 0, 0);
+            entity.StatusGroup.Add("HPMax_Base", entity.Id, GameConstants.InfinityLifetime, 1, HPMax_Base, 0, 0, 0);
         }
         if (release)
         {

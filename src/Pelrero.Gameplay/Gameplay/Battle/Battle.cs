@@ -324,7 +324,7 @@ namespace Pelrero.Gameplay
                         var item = ShopLogic.ShopItem_GetBySetting(setting);
                         if (item != null)
                         {
-                            item.StatusGroup.Add("Disable", key, 9999, 1, 0, 0, 0, 0);
+                            item.StatusGroup.Add("Disable", key, GameConstants.InfinityLifetime, 1, 0, 0, 0, 0);
                         }
                         return true;
                     }
@@ -425,8 +425,8 @@ namespace Pelrero.Gameplay
                         foreach (var monster in MonsterLogic.Monsters)
                         {
                             if (monster.IsDead) { continue; }
-                            if (monster != tall && monster.Setting.Type == MonsterTypes.Ordinary) { monster.StatusGroup.Add(statusKey2, context.InvokerEntity.Id, 9999, 1, 0, 0, 0, 0); }
-                            else { monster.StatusGroup.Add(statusKey, context.InvokerEntity.Id, 9999, 1, 0, 0, 0, 0); }
+                            if (monster != tall && monster.Setting.Type == MonsterTypes.Ordinary) { monster.StatusGroup.Add(statusKey2, context.InvokerEntity.Id, GameConstants.InfinityLifetime, 1, 0, 0, 0, 0); }
+                            else { monster.StatusGroup.Add(statusKey, context.InvokerEntity.Id, GameConstants.InfinityLifetime, 1, 0, 0, 0, 0); }
                         }
                         return true;
                     }
@@ -538,7 +538,7 @@ namespace Pelrero.Gameplay
                         var targetTurret = target.Turret;
                         if (targetTurret != null)
                         {
-                            targetTurret.StatusGroup.Add(settingKey, context.CurrentEntity.Id, 9999, 1, 0, 0, 0, 0);
+                            targetTurret.StatusGroup.Add(settingKey, context.CurrentEntity.Id, GameConstants.InfinityLifetime, 1, 0, 0, 0, 0);
                         }
                         return true;
                     }
@@ -561,7 +561,7 @@ namespace Pelrero.Gameplay
                         var settingKey = parameters[1].AsString();
                         if (0 < construct.EffectLayer)
                         {
-                            this.StatusGroup.Add(settingKey, construct.Id, 9999, construct.EffectLayer, 0, 0, 0, 0);
+                            this.StatusGroup.Add(settingKey, construct.Id, GameConstants.InfinityLifetime, construct.EffectLayer, 0, 0, 0, 0);
                         }
                         else
                         {
@@ -611,7 +611,7 @@ namespace Pelrero.Gameplay
             var result = MonsterLogic.GenerateSpecialMonster(spawner, setting, effect);
             if (result == null) { return; }
             result.SourceId = spawner.Id;
-            result.StatusGroup.Add("MapObject_18_Buff", spawner.Id, 9999, 1, 0, 0, 0, 0);
+            result.StatusGroup.Add("MapObject_18_Buff", spawner.Id, GameConstants.InfinityLifetime, 1, 0, 0, 0, 0);
             var e = LocalEvent("OnSpawnMonster");
             e = e.SetParams(result.Id);
             e.Execute();
@@ -635,7 +635,7 @@ namespace Pelrero.Gameplay
             var result = MonsterLogic.GenerateSpecialMonster(spawner, setting, effect);
             if (result == null) { return; }
             result.SourceId = spawner.Id;
-            result.StatusGroup.Add("MapObject_19_Buff", spawner.Id, 9999, 1, 0, 0, 0, 0);
+            result.StatusGroup.Add("MapObject_19_Buff", spawner.Id, GameConstants.InfinityLifetime, 1, 0, 0, 0, 0);
             var e = LocalEvent("OnSpawnMonster");
             e = e.SetParams(result.Id);
             e.Execute();

@@ -175,7 +175,7 @@ namespace Pelrero.TurretSystem
                 // 什么？让我来看看你的血量
                 if (0 < acidDamage)
                 {
-                    monster.StatusGroup.Add("acid_buff", monster.Id, 9999, acidDamage, 0, 0, 0, 0);
+                    monster.StatusGroup.Add("acid_buff", monster.Id, GameConstants.InfinityLifetime, acidDamage, 0, 0, 0, 0);
                 }
             }
         }
@@ -213,7 +213,7 @@ namespace Pelrero.TurretSystem
                 // 什么？让我来看看你的血量
                 if (0 < resultAcidSplashDamage)
                 {
-                    monster.StatusGroup.Add("acid_buff", monster.Id, 9999, resultAcidSplashDamage, 0, 0, 0, 0);
+                    monster.StatusGroup.Add("acid_buff", monster.Id, GameConstants.InfinityLifetime, resultAcidSplashDamage, 0, 0, 0, 0);
                 }
                 
                 monster.TrySettleDamageLink(resultSplashDamage);

@@ -674,7 +674,7 @@ namespace Pelrero.Gameplay
                             newTurret.StatusGroup.Add(
                                 "turret_F_buff",
                                 newTurret.Id,
-                                9999,
+                                GameConstants.InfinityLifetime,
                                 len
                             );
                         }

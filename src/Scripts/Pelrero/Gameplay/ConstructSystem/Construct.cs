@@ -1088,7 +1088,7 @@ namespace Pelrero.ConstructSystem
                             => CubicGridCoord.GetManhattanDistance(coord, l.construct.Coord).CompareTo(
                                 CubicGridCoord.GetManhattanDistance(coord, r.construct.Coord)));
                         var turret = turrets[0];
-                        turret.StatusGroup.Add(status, this.Id, 9999, 1);
+                        turret.StatusGroup.Add(status, this.Id, GameConstants.InfinityLifetime, 1);
                     }
 
                     return true;
