@@ -162,7 +162,7 @@ namespace Pelrero.Gameplay
         public List<EquipmentSetting> EquipmentFragment_ToConfig()
         {
             var resultList = new List<EquipmentSetting>();
-            resultList.Resize(20);
+            resultList.Resize(GameConstants.BattlePrepare_EquipmentSettingMax);
             foreach (var kv in m_equipFragmentIndexDict)
             {
                 var list = kv.Key.Items;

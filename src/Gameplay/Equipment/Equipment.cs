@@ -699,7 +699,7 @@ namespace Pelrero.EquipmentSystem
                 {
                     var context2 = context.Parameters[0].AsString();
                     using var ts = (Buffers.SpawnList<Construct>());
-                    Battle.ConstructLogic.CollectOwnConstruct_Turret(1, 5, true, false, ts);
+                    Battle.ConstructLogic.CollectOwnConstruct_Turret(GameConstants.BaseTurretLevel_Min, GameConstants.BaseTurretLevel_Max, true, false, ts);
                     m_itemUseContext.AddTargetSelectTask(
                         m_itemUseContext.GetTask_SelectTurretWindow(context2, ts, 1, 1));
                     return true;

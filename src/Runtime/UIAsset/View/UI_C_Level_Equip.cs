@@ -89,7 +89,7 @@ namespace PelreroUI {
             m_List_Selected.RemoveChildrenToPool();
             SelectedFragmentSet.Clear();
             slotList.Clear();
-            for (int i = 0; i < 20;) {
+            for (int i = 0; i < Pelrero.Gameplay.GameConstants.BattlePrepare_EquipmentSettingMax;) {
                 var fragment = BattlePrepare.EquipFragment_GetFragmentByIndex(i);
                 if (fragment != null) {
                     var obj = AddFragmentFromPool(m_List_Selected, fragment, false);

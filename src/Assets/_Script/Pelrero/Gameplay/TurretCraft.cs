@@ -145,7 +145,7 @@ namespace Pelrero.Gameplay
             {
                 return false;
             }
-            if (turretSetting.Level <= 0 || turretSetting.Level > 5)
+            if (turretSetting.Level <= 0 || turretSetting.Level > GameConstants.BaseTurretLevel_Max)
             {
                 return false;
             }

@@ -817,7 +817,7 @@ namespace Pelrero.Gameplay
                     }
                     else if (difficultySetting.Type == DifficultyTypes.Hidden)
                     {
-                        if (difficultySetting.Level + 7 <= difficult)
+                        if (difficultySetting.Level + GameConstants.DifficultyLevel_NormalMax <= difficult)
                         {
                             Difficulty_Unlock(difficultySetting);
                         }
