@@ -76,7 +76,7 @@ namespace Pelrero.EquipmentSystem
         /// </summary>
         public EquipmentSetting Setting => SettingLogic.Setting;
         
-        #region Note2: 存储层，应该获取Data，而不是Setting
+        #region 存储层，应该获取Data，而不是Setting
 
         /// <summary>
         /// 该装备所在炮塔
@@ -156,7 +156,7 @@ namespace Pelrero.EquipmentSystem
         
         #endregion
 
-        #region Note5: 存储层缓存
+        #region 存储层缓存
 
         /// <summary>
         /// 装备是否在仓库
@@ -169,7 +169,7 @@ namespace Pelrero.EquipmentSystem
         public bool InTurret => Turret!=null; 
 
         #endregion
-        #region Note11: 逻辑层LE
+        #region 逻辑层LE
 
         /// <summary>
         /// 效果强度系数
@@ -194,7 +194,7 @@ namespace Pelrero.EquipmentSystem
         #endregion
         
         
-        #region Note12: 逻辑层价值
+        #region 逻辑层价值
 
         /// <summary>
         /// 最小效果范围
@@ -213,7 +213,7 @@ namespace Pelrero.EquipmentSystem
 
         
 
-        #region Note13: 逻辑层状态
+        #region 逻辑层状态
 
         /// <summary>
         /// 装备在炮塔上
@@ -510,11 +510,11 @@ namespace Pelrero.EquipmentSystem
                     int num = Battle.ConstructLogic.CountTurretCellNumberInRange(eRange);
                     return context.TryAdd_Base(num);
                 }
-                #region Note23: 3级效果
+                #region 3级效果
                 
-                #region Note22: 2级效果
-                #region Note21: 1级效果
-                #region Note18: 逻辑层效果
+                #region 2级效果
+                #region 1级效果
+                #region 逻辑层效果
 
                 case Properties.EffectRange_Turret_WithOutEquip:
                 {
@@ -624,10 +624,10 @@ namespace Pelrero.EquipmentSystem
                 }
                 #endregion
                 
-                #region Note24: 4级效果
-                #region Note23: 3级效果
+                #region 4级效果
+                #region 3级效果
                 
-                #region Note17: 逻辑层操作
+                #region 逻辑层操作
                 case Actions.Destory:
                 {
                     var force = context.Parameters[0].AsBool();
