@@ -1093,11 +1093,12 @@ namespace Pelrero.Gameplay
                             if (keyValuePair.Value.Data.gained)
                             {
                                 GameUpgradeDict[keyValuePair.Key].LocalAction(GameUpgrade.Actions.AddUseTime).SetParams(-1).Execute();
-                                foreach (var gameUpgrade in GameUpgradeDict.Values)
-                                {
-                                    gameUpgrade.LockTime = NumberEX.Clamp(gameUpgrade.LockTime - 1, 0);
-                                }
                             }
+                        }
+
+                        foreach (var gameUpgrade in GameUpgradeDict.Values)
+                        {
+                            gameUpgrade.LockTime = NumberEX.Clamp(gameUpgrade.LockTime - 1, 0);
                         }
 
                         break;
