@@ -36,10 +36,11 @@ namespace Pelrero.PerformSystem {
         }
 
         public override void OnDespawn(PoolEventContext context) {
-            base.OnDespawn(context);
             if (TurretPerformer) {
                 TurretPerformer.OnSpawnVFX -= OnSpawnVFX;
             }
+
+            base.OnDespawn(context);
 
             m_cachedRange = 0;
             m_posFrom1 = Vector3.zero;
